@@ -1,0 +1,140 @@
+using UnityEngine;
+
+public class WeaponFireCone : WeaponBase
+{
+	public GameObject weaponSecondFireCone;
+
+	private const float lifeTime = 2f;
+
+	public AudioClip fireStart;
+
+	public AudioClip fireEnd;
+
+	private const float orgHpDamage = 180f;
+
+	private float speed = 250f;
+
+	private float expansion = 1.1f;
+
+	private bool isMotherCone;
+
+	private bool startedLoop;
+
+	private GameObject rotor;
+
+	private float spawnTime;
+
+	private float age;
+
+	private float rev;
+
+	private Transform fire;
+
+	private Material fireMaterial;
+
+	private void Start()
+	{
+		hpDamage = 180f;
+		rotor = SpaceShipControl.Current.gameObject;
+		fire = base.gameObject.transform.Find("fire");
+		fireMaterial = ((MeshRenderer)fire.GetComponent(typeof(MeshRenderer))).materials[0];
+		rev = 1f;
+		if (Random.Range(0f, 1f) > 0.5f)
+		{
+			rev = -1f;
+		}
+		if (isMotherCone)
+		{
+			GameController.Current.audio.PlayOneShot(fireStart);
+		}
+		if (PlayerPrefs.GetInt("fxMute", 0) == 1)
+		{
+			base.audio.volume = 0f;
+		}
+		myTransform = base.transform;
+	}
+
+	public void SetIsMotherCone()
+	{
+		isMotherCone = true;
+	}
+
+	private void Update()
+	{
+		if (HUDManager.Paused)
+		{
+			base.audio.Stop();
+			startedLoop = false;
+			return;
+		}
+		Tick();
+		if (isMotherCone)
+		{
+			if (rotor == null)
+			{
+				Object.Destroy(base.gameObject);
+				return;
+			}
+			if (spawnTime >= 0.1f)
+			{
+				spawnTime = 0f;
+				GameObject gameObject = (GameObject)Object.Instantiate(weaponSecondFireCone, myTransform.position, myTransform.rotation);
+				WeaponFireCone weaponFireCone = (WeaponFireCone)gameObject.GetComponent(typeof(WeaponFireCone));
+				weaponFireCone.isMotherCone = false;
+			}
+			spawnTime += Time.deltaTime;
+			age += Time.deltaTime;
+			myTransform.position = rotor.transform.position;
+			if (age > 0.131f && !startedLoop)
+			{
+				startedLoop = true;
+				base.audio.Play();
+			}
+			if (!(age < 2f))
+			{
+				base.audio.Stop();
+				if (isMotherCone)
+				{
+					GameController.Current.audio.PlayOneShot(fireEnd);
+				}
+				Object.Destroy(base.gameObject);
+			}
+		}
+		else
+		{
+			age += Time.deltaTime;
+			float num = Time.deltaTime * speed;
+			myTransform.Translate(0f, 0f, num);
+			num = Time.deltaTime * 320f * rev;
+			fire.Rotate(num, num, num);
+			float num2 = Mathf.Lerp(0.729412f, 0f, age / 2f);
+			fireMaterial.SetColor("_TintColor", new Color(num2, num2, num2, 0.5019607f));
+			if (age <= 2f)
+			{
+				if (expansion < 0f)
+				{
+					expansion = 0f;
+				}
+				float num3 = myTransform.localScale.x + expansion * Time.deltaTime;
+				myTransform.localScale = new Vector3(num3, num3, num3);
+				num2 = 1f - age / 2f;
+				hpDamage = Mathf.Max(30f, 180f * num2);
+			}
+			else
+			{
+				Object.Destroy(base.gameObject);
+			}
+		}
+	}
+
+	public override void ApplyDamage(GameObject src, float damage, bool derailLeft, float shipSpeed)
+	{
+		BlowUp();
+	}
+
+	public override void BlowUp()
+	{
+		Object.Instantiate(explosion, myTransform.position, myTransform.rotation);
+		Object.Destroy(base.gameObject);
+	}
+}

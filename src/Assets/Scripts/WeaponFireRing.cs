@@ -1,0 +1,97 @@
+using UnityEngine;
+
+public class WeaponFireRing : WeaponBase
+{
+	public AudioClip fireSound;
+
+	private const float stopSpeed = 30f;
+
+	private float speed = 75f;
+
+	private float acceleration = 0.01f;
+
+	private float age;
+
+	private const float lifeTime = 3f;
+
+	private bool playSound;
+
+	private const float orgHpDamage = 600f;
+
+	private float rev;
+
+	private Transform fire;
+
+	private Material fireMaterial;
+
+	public bool PlaySound
+	{
+		set
+		{
+			playSound = value;
+		}
+	}
+
+	private void Start()
+	{
+		hpDamage = 600f;
+		fire = base.gameObject.transform.Find("Fire");
+		fireMaterial = ((MeshRenderer)fire.GetComponent(typeof(MeshRenderer))).materials[0];
+		if (playSound)
+		{
+			GameController.Current.audio.PlayOneShot(fireSound);
+		}
+		rev = 1f;
+		if (Random.Range(0f, 1f) > 0.5f)
+		{
+			rev = -1f;
+		}
+		myTransform = base.transform;
+	}
+
+	private void Update()
+	{
+		if (!HUDManager.Paused)
+		{
+			Tick();
+		}
+	}
+
+	private void FixedUpdate()
+	{
+		float num = Time.deltaTime * 80f * rev;
+		fire.Rotate(num, num, num);
+		age += Time.deltaTime;
+		float num2 = Time.deltaTime * speed;
+		speed -= Time.deltaTime * 30f;
+		speed = Mathf.Max(50f, speed);
+		myTransform.Translate(0f, 0f, num2);
+		if (age <= 3f)
+		{
+			float num3 = Mathf.Lerp(0.729412f, 0f, age / 3f);
+			fireMaterial.SetColor("_TintColor", new Color(num3, num3, num3, 0.5019607f));
+			num = Time.deltaTime * acceleration;
+			float num4 = myTransform.localScale.x + num;
+			myTransform.localScale = new Vector3(num4, num4, num4);
+			acceleration += Time.deltaTime * 0.45f;
+			num3 = 1f - age / 3f;
+			hpDamage = 600f * num3;
+			hpDamage = Mathf.Max(100f, hpDamage);
+		}
+		else
+		{
+			Object.Destroy(base.gameObject);
+		}
+	}
+
+	public override void BlowUp()
+	{
+		Object.Instantiate(explosion, myTransform.position, myTransform.rotation);
+		Object.Destroy(base.gameObject);
+	}
+
+	public override void ApplyDamage(GameObject src, float damage, bool derailLeft, float shipSpeed)
+	{
+		BlowUp();
+	}
+}

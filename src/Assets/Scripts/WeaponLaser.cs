@@ -1,0 +1,152 @@
+using UnityEngine;
+
+public class WeaponLaser : MonoBehaviour
+{
+	private const float applyDamageTime = 0.35f;
+
+	private const float width = 2f;
+
+	private const float hpDamage = 600f;
+
+	public AudioClip fireSound;
+
+	private float length = 950f;
+
+	private float offset = 470f;
+
+	private float shootDurationSeconds = 2f;
+
+	private SpaceShipControl rotor;
+
+	private float shootTimer;
+
+	private Vector3 originalScale;
+
+	private IEnemy obstacle;
+
+	private Vector3 gap;
+
+	public LayerMask mask;
+
+	private float currApplyDamageTime;
+
+	private float widening;
+
+	private Transform myTransform;
+
+	private bool barr;
+
+	private void Start()
+	{
+		rotor = SpaceShipControl.Current;
+		originalScale = base.transform.localScale;
+		base.transform.localScale = new Vector3(0f, 0f, base.transform.localScale.z);
+		GameController.Current.audio.PlayOneShot(fireSound);
+		myTransform = base.transform;
+	}
+
+	private void Update()
+	{
+		if (HUDManager.Paused)
+		{
+			return;
+		}
+		if (obstacle != null && obstacle.GetTransform() == null)
+		{
+			obstacle = null;
+		}
+		shootTimer += Time.deltaTime;
+		if (shootTimer >= shootDurationSeconds)
+		{
+			Object.Destroy(base.gameObject);
+			return;
+		}
+		if (widening < 2f)
+		{
+			widening += Time.deltaTime * 2f;
+			if (widening > 2f)
+			{
+				widening = 2f;
+			}
+			myTransform.localScale = new Vector3(widening, widening, myTransform.localScale.z);
+		}
+		Vector3 position = rotor.transform.position;
+		Vector3 position2 = new Vector3(position.x, position.y, position.z - length);
+		RaycastHit hitInfo = default(RaycastHit);
+		if (Physics.Linecast(position, position2, out hitInfo, mask.value))
+		{
+			if (hitInfo.collider.gameObject.name.StartsWith("Enemy_") || hitInfo.collider.gameObject.name.StartsWith("EnemyTurret") || hitInfo.collider.gameObject.name.StartsWith("fourship") || hitInfo.collider.gameObject.name.StartsWith("StructurePart") || (hitInfo.collider.gameObject.name.StartsWith("Boss") && !hitInfo.collider.gameObject.name.StartsWith("Boss_2")))
+			{
+				barr = false;
+				HitEnemy(hitInfo.collider.gameObject, hitInfo.point);
+			}
+			else if (hitInfo.collider.gameObject.name.StartsWith("BarrierShield"))
+			{
+				barr = true;
+				HitEnemy(hitInfo.collider.gameObject, hitInfo.point);
+			}
+			else if (hitInfo.collider.gameObject.name.StartsWith("Enemy"))
+			{
+				barr = false;
+				EnemyWeaponBase component = hitInfo.collider.gameObject.GetComponent<EnemyWeaponBase>();
+				if (component != null)
+				{
+					component.BlowUp();
+				}
+			}
+			else if (hitInfo.collider.gameObject.name.StartsWith("WeaponBoss"))
+			{
+				barr = false;
+				BossWeaponBase component2 = hitInfo.collider.gameObject.GetComponent<BossWeaponBase>();
+				if (component2 != null)
+				{
+					component2.ApplyDamage(600f, false);
+				}
+			}
+			else
+			{
+				barr = false;
+				obstacle = null;
+			}
+		}
+		else
+		{
+			obstacle = null;
+		}
+		if (obstacle == null)
+		{
+			Vector3 position3 = new Vector3(rotor.transform.position.x, myTransform.position.y, rotor.transform.position.z - offset);
+			myTransform.position = position3;
+			myTransform.localScale = originalScale;
+			return;
+		}
+		currApplyDamageTime += Time.deltaTime;
+		if (currApplyDamageTime > 0.35f)
+		{
+			if (!barr)
+			{
+				obstacle.ApplyDamage(600f, obstacle.GetTransform().position);
+			}
+			currApplyDamageTime = 0f;
+		}
+		float num = 0f;
+		Vector3 position4 = obstacle.GetTransform().position;
+		position4 -= gap;
+		num = Vector3.Distance(position4, rotor.transform.position);
+		float num2 = 1f - num / length;
+		float x = num2 * length;
+		myTransform.localScale = new Vector3(myTransform.localScale.x, myTransform.localScale.x, length - x);
+		Vector3 position5 = new Vector3(rotor.transform.position.x, myTransform.position.y, rotor.transform.position.z - offset * (num / length));
+		myTransform.position = position5;
+	}
+
+	private void HitEnemy(GameObject hitObject, Vector3 hitPos)
+	{
+		if (obstacle == null || hitObject.transform.position.z > obstacle.GetTransform().position.z)
+		{
+			currApplyDamageTime = 0f;
+			obstacle = (IEnemy)hitObject.GetComponent(typeof(IEnemy));
+		}
+		gap = obstacle.GetTransform().position - hitPos;
+	}
+}

@@ -1,0 +1,48 @@
+using UnityEngine;
+
+public class RotorVagg : MonoBehaviour
+{
+    private Quaternion comingFromRoll;
+    private Quaternion leftRoll;
+    private Quaternion rightRoll;
+    private Quaternion normalRoll;
+
+    private float lastX;
+    private float lastDist;
+    private float maxDist = 50f;
+
+    void Start()
+    {
+        leftRoll = new Quaternion();
+        leftRoll.eulerAngles = new Vector3(00f, 0180f, 0-45f);
+        rightRoll = new Quaternion();
+        rightRoll.eulerAngles = new Vector3(000f, 180f, 0+45f);
+        normalRoll = new Quaternion();
+        normalRoll.eulerAngles = new Vector3(00f, 0180f, 000f);
+    }
+
+    void Update()
+    {
+        float currDist = SpaceShipControl.Current.GetXDistToDesiredPosition();
+
+        if (!SpaceShipControl.Current.Activated || SpaceShipControl.Current.ExitScene)
+        {
+            if (lastDist > maxDist)
+                lastDist = maxDist;
+            currDist = lastDist - (Time.deltaTime * 24f);
+        }
+        lastDist = currDist;
+        if (currDist > 0.000001f)
+        {
+            Quaternion target = new Quaternion();
+
+            if (lastX > transform.position.x)
+                target = Quaternion.Slerp(normalRoll, leftRoll, (currDist / maxDist));
+            else
+                target = Quaternion.Slerp(normalRoll, rightRoll, (currDist / maxDist));
+
+            transform.rotation = target;
+        }
+        lastX = transform.position.x;
+    }
+}

@@ -1,0 +1,123 @@
+using UnityEngine;
+using System.Collections.Generic;
+
+public class Enemy_11_2 : EnemyBase {
+	
+	// Assigned objects
+	public GameObject missile;
+	public GameObject plasmaBall;
+	public GameObject satFireVisualExplosion;
+	public GameObject satExplosion;
+	
+	// Assigned components
+	private List<Transform> sats;
+	private Transform axis;
+	private Transform ship;
+	
+	// Constants
+	private float checkKillSatTime = 0.5f;
+	
+	// Variables
+	private float currCheckKillSatTime;
+	private float orgShieldHull;
+	
+	void Start () {
+		base.Start();
+		
+		shipClass = 11;
+		mass = 45.0f;
+		shipSpeed = 40.0f;
+		
+		orgShieldHull = shields + hull;
+		
+		sats = new List<Transform>();
+		sats.Add(transform.Find("Axis/Sat1"));
+		sats.Add(transform.Find("Axis/Sat2"));
+		sats.Add(transform.Find("Axis/Sat3"));
+		sats.Add(transform.Find("Axis/Sat4"));
+		sats.Add(transform.Find("Axis/Sat5"));
+		sats.Add(transform.Find("Axis/Sat6"));
+		sats.Add(transform.Find("Axis/Sat7"));
+		sats.Add(transform.Find("Axis/Sat8"));
+		axis = transform.Find("Axis");
+		ship = transform.Find("Ship");
+		
+		behaviour = new EnemyBehaviourChmmr(this, axis, ship, (SphereCollider)GetComponent(typeof(SphereCollider)), 2);
+	}
+	
+	protected override void Update () {
+		if(HUDManager.Paused)
+			return;
+		
+		base.Update();
+		
+		behaviour.ResolveBehaviour();
+		
+		// Sats kill
+		
+		if(currCheckKillSatTime > checkKillSatTime) {
+			int limit = (int)Mathf.Round(((shields+hull)/orgShieldHull) * sats.Count);
+			if(limit <= 0) limit = 1;
+			
+			int lastExists = 0;
+			foreach(Transform sat in sats) {
+				if(sat == null) continue;
+				lastExists++;
+			}
+			if(lastExists > limit) {
+				Transform sat = null;
+				int index = (int)Mathf.Round((float)Random.Range(0, sats.Count -1));
+				for(int i = 0; i < sats.Count; i++) {
+					if(sats[index] != null) {
+						sat = sats[index];
+						break;
+					}
+					index++;
+					if(index >= sats.Count)
+						index = 0;
+				}
+				
+				if(sat != null) {
+					Object.Instantiate(satExplosion, sat.position, sat.rotation);
+					Destroy(sat.gameObject);
+				}
+			}
+			currCheckKillSatTime = 0;
+		}
+		currCheckKillSatTime += Time.deltaTime;
+    }
+	
+	public override void ShowVisualEffect() {
+		foreach(Transform sat in sats) {
+			if(sat == null) continue;
+			
+			var pos1 = Vector3.Normalize(sat.position - ship.position);
+			var pos2 = ship.position + pos1*50;
+			
+			Object.Instantiate(satFireVisualExplosion ,pos2, sat.rotation);
+		}
+	}
+	
+	public override void ShootMissile(int intensity) {
+		float closestDist = 9999;
+		Transform closest = null;
+		foreach(Transform sat in sats) {
+			if(sat == null) continue;
+			float currDist = Vector3.Distance(sat.position, SpaceShipControl.Current.transform.position);
+			if(currDist < closestDist) {
+				closestDist = currDist;
+				closest = sat;
+			}
+		}
+		Vector3 pos1 = new Vector3(transform.position.x-15, transform.position.y, transform.position.z);
+		Vector3 pos2 = new Vector3(transform.position.x+15, transform.position.y, transform.position.z);
+		Object.Instantiate(missile, pos1, closest.rotation);
+		Object.Instantiate(missile, pos2, closest.rotation);
+		
+		GameObject pplasmaball = (GameObject)Object.Instantiate(plasmaBall, transform.position, closest.rotation);
+		pplasmaball.transform.LookAt(SpaceShipControl.Current.transform);
+	}
+	
+	public override void ShootBullet(int intensity) {
+	}
+}

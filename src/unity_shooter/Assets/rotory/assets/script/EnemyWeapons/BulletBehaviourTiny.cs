@@ -1,0 +1,37 @@
+using UnityEngine;
+
+public class BulletBehaviourTiny : BulletBehaviourEnemyBase
+{
+    // Use this for initialization
+    protected void Start()
+    {
+        base.Start();
+
+        speed = 200;
+        hpDamage = 25;
+
+        if (GameController.Current.CurrLevel == 5) {
+            hpDamage = 20;
+        }
+    }
+    
+    // Update is called once per frame
+    private void Update()
+    {
+        // no updates when paused
+        if (HUDManager.Paused)
+        {
+            return;
+        }
+
+        // not dieing
+        if (!Tick())
+        {
+            return;
+        }
+
+        // move forward
+        float currSpeed = Time.deltaTime * speed;
+        myTransform.Translate(0, 0, currSpeed);
+    }
+}
