@@ -1,0 +1,9 @@
+// Stand-in for LitJson's two types that src/Assets/Scipts/LitJson/LitJsonTypes.cs names (no member is used).
+namespace LitJson {
+	
+	public class JsonWriter {
+	}
+	
+	public interface IJsonWrapper {
+	}
+}
