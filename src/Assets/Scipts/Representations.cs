@@ -130,6 +130,7 @@ public enum PhaseType {
 	Both = 0,
 	Special = 1,
 	Bullets = 2,
+	PostPhase = 3,
 };
 
 public enum PreviewObject {

@@ -39,7 +39,7 @@ public class WeaponMissileNucularBlast : WeaponBase
 			if (currExpansionTime > 1.5f)
 			{
 				float num3 = 1.5f;
-				float num4 = num3 - currExpansionTime;
+				float num4 = currExpansionTime - num3;
 				float num5 = Mathfx.Coserp(1f, 0f, num4 / num3);
 				Color color = new Color(0.5f, 0.5f, 0.5f, 0.5f * num5);
 				fireBallMat.SetColor("_TintColor", color);

@@ -1,0 +1,31 @@
+using UnityEngine;
+
+/**
+ * Interpolation with easing. t is held to 0..1, so a caller that lets it run past 1 gets the end value.
+ */
+public static class Mathfx {
+	
+	// Ease in and out
+	public static float Hermite(float start, float end, float t) {
+		t = Mathf.Clamp01(t);
+		return Mathf.Lerp(start, end, t * t * (3f - 2f * t));
+	}
+	
+	// Ease out
+	public static float Sinerp(float start, float end, float t) {
+		t = Mathf.Clamp01(t);
+		return Mathf.Lerp(start, end, Mathf.Sin(t * Mathf.PI * 0.5f));
+	}
+	
+	// Ease in
+	public static float Coserp(float start, float end, float t) {
+		t = Mathf.Clamp01(t);
+		return Mathf.Lerp(start, end, 1f - Mathf.Cos(t * Mathf.PI * 0.5f));
+	}
+	
+	// Ease in and out along a sine curve
+	public static float Shermite(float start, float end, float t) {
+		t = Mathf.Clamp01(t);
+		return Mathf.Lerp(start, end, 0.5f - 0.5f * Mathf.Cos(t * Mathf.PI));
+	}
+}
