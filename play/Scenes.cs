@@ -14,6 +14,7 @@ public static class Scenes {
 	static readonly Vector3 CAMERA_ROT = new Vector3(48.57f, 180f, 0f);
 	const float CAMERA_FOV = 52.5f;
 	const int BOSS_LAYER = 8; // the ship's bossesMask: a boss overhead after a respawn
+	const int ENEMY_WEAPON_LAYER = 9; // enemies' and bosses' shots: they pass through each other
 	
 	// Components the children with these names carry (their scripts look them up)
 	static readonly Dictionary<string, Type> childKinds = new Dictionary<string, Type> {
@@ -206,6 +207,7 @@ public static class Scenes {
 	}
 	
 	static void BuildAssets() {
+		Physics.IgnoreLayerCollision(ENEMY_WEAPON_LAYER, ENEMY_WEAPON_LAYER);
 		explosion = Make<Transform>("Explosion", null, 0).gameObject;
 		sparks = Make<ParticleSystem>("NoShieldsSparks", null, 0).gameObject;
 		floatLabel = Make<FloatUpLabel>("FloatUpLabel", null, 0).gameObject;
@@ -306,12 +308,14 @@ public static class Scenes {
 	static GameObject EW<T>(string name, float radius, params string[] children) where T : EnemyWeaponBase {
 		T w = Make<T>(name, "EnemyWeapon", radius, children);
 		w.explosion = explosion;
+		w.gameObject.layer = ENEMY_WEAPON_LAYER;
 		return w.gameObject;
 	}
 	
 	static GameObject BW<T>(string name, string tag, float radius, params string[] children) where T : BossWeaponBase {
 		T w = Make<T>(name, tag, radius, children);
 		w.explosion = explosion;
+		w.gameObject.layer = ENEMY_WEAPON_LAYER;
 		return w.gameObject;
 	}
 	

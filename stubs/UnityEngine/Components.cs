@@ -154,6 +154,11 @@ namespace UnityEngine {
 	}
 
 	public sealed class Physics {
+		internal static HashSet<int> ignoredLayers = new HashSet<int>();
+		public static void IgnoreLayerCollision(int layer1, int layer2) {
+			ignoredLayers.Add(layer1 * 32 + layer2);
+			ignoredLayers.Add(layer2 * 32 + layer1);
+		}
 		public static bool Linecast(Vector3 start, Vector3 end, out RaycastHit hitInfo) {
 			return Engine.Linecast(start, end, out hitInfo, ~4); // every layer but Ignore Raycast
 		}

@@ -478,7 +478,7 @@ namespace UnityEngine {
 			for (int i = 0; i < bs.Count; i++) {
 				for (int j = i + 1; j < bs.Count; j++) {
 					Body a = bs[i], b = bs[j];
-					if (a.root == b.root) {
+					if (a.root == b.root || Physics.ignoredLayers.Contains(a.c.gameObject.layer * 32 + b.c.gameObject.layer)) {
 						continue;
 					}
 					float rr = a.r + b.r;

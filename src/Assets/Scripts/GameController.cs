@@ -164,7 +164,6 @@ public class GameController : MonoBehaviour {
 		startTimer = 0f;
 		starting = true;
 		
-		SpaceShipControl.Current.Shields = SpaceShipControl.BASE_SHIELDS + PlayerPrefs.GetFloat("keypturSkjoldur", 0f); // Reset stores shields-100 as the bought shields
 		SpaceShipControl.Current.Reset(betweenLevels);
 		PlayMusic(IntroPlayer);
 	}

@@ -23,9 +23,10 @@ public static class Mathfx {
 		return Mathf.Lerp(start, end, 1f - Mathf.Cos(t * Mathf.PI * 0.5f));
 	}
 	
-	// Ease in and out along a sine curve
+	// Ease in and out between two angles in degrees, the short way round
 	public static float Shermite(float start, float end, float t) {
 		t = Mathf.Clamp01(t);
-		return Mathf.Lerp(start, end, 0.5f - 0.5f * Mathf.Cos(t * Mathf.PI));
+		float turn = ((end - start) % 360f + 540f) % 360f - 180f;
+		return start + turn * t * t * (3f - 2f * t);
 	}
 }
