@@ -1,0 +1,87 @@
+using System;
+using System.Collections.Generic;
+using System.Reflection;
+using UnityEngine;
+using Xunit;
+
+// The bosses, fought from the main menu's PLAY (coordinates from the top left, 480x800).
+public class BossTests {
+	
+	const string FIRE = "touch 240 700 0.1"; // the ship flies under the boss and fires up the screen
+	
+	Host host;
+	string printed = "";
+	
+	// PLAY on the main menu with the level reached; its waves last the given seconds, then its boss arrives
+	BossBehaviour Boss(int level, float levelTime) {
+		UnityEngine.Random.seed = level;
+		host = Game.Start("langPicked\ti\t0", "gameRuns\ti\t1", "reachedLevel\ti\t" + level);
+		host.Run("wait 0.2");
+		Assert.Contains("scene " + (level + 1), host.Run("tap 100 228"));
+		GameController.Current.levelTime = levelTime;
+		Until(60f, () => GameObject.FindWithTag("Boss") != null);
+		Assert.True(GameController.Current.currLevelTime >= levelTime);
+		return GameObject.FindWithTag("Boss").GetComponent<BossBehaviour>();
+	}
+	
+	// The command (0.1 s) repeats until the condition holds, at most the given game seconds
+	void Until(float seconds, Func<bool> done, string command = "wait 0.1") {
+		for (float t = 0f; t < seconds && !done(); t += 0.1f) {
+			printed += host.Run(command);
+		}
+		Assert.True(done(), "not within " + seconds + " s");
+	}
+	
+	[Fact]
+	public void BossArrivesWhenTimeIsUpFiresAndDiesToTheShipsGunsWhichEndsTheLevel() {
+		BossBehaviour boss = Boss(3, 5f);
+		Until(30f, () => GameObject.FindWithTag("BossWeapon") != null);
+		boss.hull = 300f; // a weaker hull: the first main gun would need a minute
+		Until(30f, () => boss == null, FIRE);
+		Until(30f, () => GameController.Current.PlayingCutScene);
+		Assert.Equal(SceneType.PostBoss, CutSceneManager.Current.CurrScene);
+		Until(120f, () => printed.Contains("scene 5"));
+		Assert.Equal(4, PlayerPrefs.GetInt("reachedLevel", 1));
+	}
+	
+	[Fact]
+	public void LastLifeLostInTheBossFightTheBossLeavesThenGameOver() {
+		BossBehaviour boss = Boss(3, 5f);
+		SpaceShipControl ship = SpaceShipControl.Current;
+		Until(30f, () => boss.transform.position.z > -170f); // parked in front of the ship
+		Until(30f, () => {
+			ship.ApplyDamage(1000f, ship.transform.position);
+			return ship.Lives < 0;
+		});
+		float z = boss.transform.position.z;
+		Until(10f, () => {
+			if (boss != null) {
+				z = boss.transform.position.z;
+			}
+			return boss == null;
+		});
+		Assert.True(z < -1000f, "gone at z " + z); // flown back up the screen
+		Until(0.5f, () => GameController.Current.PlayingCutScene); // at once, not after the ship's 5 s wait
+		Assert.Equal(SceneType.GameOver, CutSceneManager.Current.CurrScene);
+		Assert.Equal(3, PlayerPrefs.GetInt("reachedLevel", 1));
+	}
+	
+	[Fact]
+	public void BossNPicksOnlyPhases3NMinus2To3N() {
+		BindingFlags own = BindingFlags.NonPublic | BindingFlags.Instance;
+		FieldInfo[] phases = {typeof(BossBehaviour).GetField("currShootPhase", own), typeof(BossBehaviour).GetField("currSpecialPhase", own)};
+		for (int n = 3; n <= 6; n++) {
+			BossBehaviour boss = Boss(n, 5f);
+			HashSet<int> seen = new HashSet<int>();
+			for (int i = 0; i < 600 && SpaceShipControl.Current.Lives >= 0; i++) { // 60 s of the fight, while the ship lasts
+				foreach (FieldInfo f in phases) {
+					seen.Add((int)f.GetValue(boss));
+				}
+				host.Run("wait 0.1");
+			}
+			seen.Remove(0); // none picked yet
+			Assert.NotEmpty(seen);
+			Assert.All(seen, p => Assert.InRange(p, 3 * n - 2, 3 * n));
+		}
+	}
+}

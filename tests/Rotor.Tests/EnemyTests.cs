@@ -1,0 +1,152 @@
+using System.Collections.Generic;
+using System.Globalization;
+using System.Reflection;
+using UnityEngine;
+using Xunit;
+
+public class EnemyTests {
+	
+	// The tag and name of enemy type id (EnemyType)
+	static string Tag(int id) {
+		return "Enemy_" + (id / 2 + 1) + "_" + (id % 2 + 1);
+	}
+	
+	static List<GameObject> All(params string[] tags) {
+		List<GameObject> found = new List<GameObject>();
+		foreach (string tag in tags) {
+			found.AddRange(GameObject.FindGameObjectsWithTag(tag));
+		}
+		return found;
+	}
+	
+	static List<GameObject> Enemies() {
+		List<GameObject> found = new List<GameObject>();
+		for (int id = 0; id < 38; id++) {
+			found.AddRange(GameObject.FindGameObjectsWithTag(Tag(id)));
+		}
+		return found;
+	}
+	
+	[Fact]
+	public void AWaveOfTheLevelSpawnsAndMoves() {
+		Random.seed = 3;
+		Host host = LevelTests.Play(3, 120f);
+		int wave = MothershipFactory.Current.currPrimaryEnemy;
+		EnemyConfiguration conf = EnemyConfiguration.ConstructConfigurations()[wave];
+		Assert.Contains(3, conf.AppearInLevels);
+		LevelTests.Until(host, 5f, s => GameObject.FindGameObjectsWithTag(Tag(wave)).Length > 0);
+		GameObject enemy = GameObject.FindGameObjectsWithTag(Tag(wave))[0];
+		Vector3 from = enemy.transform.position;
+		Assert.True(from.z < -900f, "spawned above the screen: " + from);
+		host.Run("wait 1");
+		Assert.True(Vector3.Distance(from, enemy.transform.position) > 10f, "moved from " + from + " to " + enemy.transform.position);
+		LevelTests.Until(host, 10f, s => GameObject.FindGameObjectsWithTag(Tag(wave)).Length >= conf.DesiredMinNum);
+	}
+	
+	[Fact]
+	public void ShotEnemiesDropMineralsAndPickupsTheShipScoopsUp() {
+		Random.seed = 5;
+		Host host = LevelTests.Play(1, 600f, "gra_vopnastig\ti\t6"); // the next engine core upgrades the gun
+		SpaceShipControl ship = SpaceShipControl.Current;
+		bool shotDown = false;
+		// fly under the nearest pickup, else under the nearest enemy, firing
+		for (int i = 0; i < 2000 && (ship.credits == 0 || ship.currMainWeaponLevel == 1); i++) {
+			if (!shotDown && All("Mineral").Count > 0) {
+				Assert.True(All("Mineral")[0].transform.position.z < ship.transform.position.z - 100f); // shot down far up the screen, not rammed
+				shotDown = true;
+			}
+			List<GameObject> targets = All("Mineral", "PowerUpWeapon", "PowerUpShield");
+			if (targets.Count == 0) {
+				targets = Enemies();
+			}
+			float x = 240f;
+			float nearest = float.MaxValue;
+			foreach (GameObject t in targets) {
+				float d = ship.transform.position.z - t.transform.position.z;
+				if (d > 0f && d < nearest) {
+					nearest = d;
+					x = GameController.Camera.WorldToScreenPoint(t.transform.position).x;
+				}
+			}
+			host.Run(string.Format(CultureInfo.InvariantCulture, "touch {0} 700 0.1", x));
+		}
+		Assert.True(shotDown);
+		Assert.True(ship.credits > 0);
+		Assert.Equal(2, ship.currMainWeaponLevel);
+	}
+	
+	[Fact]
+	public void EnemyHitsCostTheShipShieldsThenHull() {
+		Random.seed = 7;
+		Host host = LevelTests.Play(1, 600f);
+		SpaceShipControl ship = SpaceShipControl.Current;
+		bool shieldsHit = false;
+		// the ship stays where it starts and does not fire
+		LevelTests.Until(host, 300f, s => {
+			shieldsHit |= ship.Shields < 99f && ship.Hull == 100f;
+			return ship.Hull < 100f;
+		});
+		Assert.True(shieldsHit);
+		Assert.True(ship.Shields < 1f, "hull hit with shields " + ship.Shields);
+	}
+	
+	[Fact]
+	public void EveryLevelHasACompleteConfigurationAndPhasesSwitchWithoutFail() {
+		Random.seed = 9;
+		MethodInfo switchPhase = typeof(MothershipFactory).GetMethod("SwitchPhase", BindingFlags.NonPublic | BindingFlags.Instance);
+		int[] oneOnScreen = {3, 14, 24, 26, 29, 32, 34, 35, 36, 37}; // groups with a master, single ships
+		Dictionary<int, EnemyConfiguration> conf = EnemyConfiguration.ConstructConfigurations();
+		for (int level = 1; level <= 6; level++) {
+			Host host = LevelTests.Play(level, 120f);
+			MothershipFactory factory = MothershipFactory.Current;
+			HashSet<int> types = new HashSet<int>();
+			foreach (int id in conf.Keys) {
+				if (conf[id].AppearInLevels.Contains(level)) {
+					types.Add(id);
+				}
+			}
+			HashSet<int> waves = new HashSet<int>();
+			for (int i = 0; i < 100; i++) {
+				switchPhase.Invoke(factory, null);
+				waves.Add(factory.currPrimaryEnemy);
+				Assert.True(factory.currSecondaryEnemy == EnemyType.NO_ENEMY || types.Contains(factory.currSecondaryEnemy));
+			}
+			Assert.Equal(types, waves); // every type of the level comes, none of another
+			foreach (int id in types) {
+				Assert.Equal(Tag(id), factory.enemies[id].tag);
+				Assert.True(conf[id].DesiredMinNum <= conf[id].MaxNum && conf[id].MaxNum > 0);
+				Assert.True(System.Array.IndexOf(oneOnScreen, id) < 0 || conf[id].MaxNum == 1, Tag(id) + " more than one");
+			}
+		}
+	}
+	
+	[Fact]
+	public void DamageDrainsAnEnemysShieldsThenHullThenBlowsItUp() {
+		Random.seed = 0; // the first wave of level 5: barrier shield ships
+		Host host = LevelTests.Play(5, 600f);
+		LevelTests.Until(host, 20f, s => GameObject.FindGameObjectsWithTag("Enemy_16_1").Length > 0);
+		host.Run("wait 0.02");
+		EnemyBase ship = GameObject.FindGameObjectsWithTag("Enemy_16_1")[0].GetComponent<EnemyBase>();
+		FieldInfo shields = typeof(EnemyBase).GetField("shields", BindingFlags.NonPublic | BindingFlags.Instance);
+		FieldInfo hull = typeof(EnemyBase).GetField("hull", BindingFlags.NonPublic | BindingFlags.Instance);
+		float s0 = (float)shields.GetValue(ship), h0 = (float)hull.GetValue(ship);
+		Assert.True(s0 > 0f && h0 > 0f);
+		
+		ship.ApplyDamage(s0 / 2f, ship.transform.position);
+		Assert.Equal(s0 / 2f, (float)shields.GetValue(ship), 3);
+		Assert.Equal(h0, (float)hull.GetValue(ship), 3);
+		Assert.NotNull(ship.transform.Find("BarrierShield"));
+		Assert.True(ship.IsUnderAttack());
+		
+		ship.ApplyDamage(s0 / 2f + h0 / 2f, ship.transform.position); // what the shields cannot take goes to the hull
+		Assert.Equal(0f, (float)shields.GetValue(ship), 3);
+		Assert.Equal(h0 / 2f, (float)hull.GetValue(ship), 3);
+		Assert.Null(ship.transform.Find("BarrierShield")); // jettisoned with the shields
+		Assert.Empty(All("Mineral"));
+		
+		ship.ApplyDamage(h0 / 2f + 1f, ship.transform.position);
+		Assert.Single(All("Mineral")); // blown up
+		host.Run("wait 0.02");
+		Assert.True(ship == null);
+	}
+}
