@@ -10,26 +10,18 @@ public class BossTests {
 	const string FIRE = "touch 240 700 0.1"; // the ship flies under the boss and fires up the screen
 	
 	Host host;
-	string printed = "";
 	
 	// PLAY on the main menu with the level reached; its waves last the given seconds, then its boss arrives
 	BossBehaviour Boss(int level, float levelTime) {
 		UnityEngine.Random.seed = level;
-		host = Game.Start("langPicked\ti\t0", "gameRuns\ti\t1", "reachedLevel\ti\t" + level);
-		host.Run("wait 0.2");
-		Assert.Contains("scene " + (level + 1), host.Run("tap 100 228"));
-		GameController.Current.levelTime = levelTime;
+		host = Game.Play(level, levelTime);
 		Until(60f, () => GameObject.FindWithTag("Boss") != null);
 		Assert.True(GameController.Current.currLevelTime >= levelTime);
 		return GameObject.FindWithTag("Boss").GetComponent<BossBehaviour>();
 	}
 	
-	// The command (0.1 s) repeats until the condition holds, at most the given game seconds
 	void Until(float seconds, Func<bool> done, string command = "wait 0.1") {
-		for (float t = 0f; t < seconds && !done(); t += 0.1f) {
-			printed += host.Run(command);
-		}
-		Assert.True(done(), "not within " + seconds + " s");
+		Game.Until(host, seconds, s => done(), command);
 	}
 	
 	[Fact]
@@ -40,7 +32,7 @@ public class BossTests {
 		Until(30f, () => boss == null, FIRE);
 		Until(30f, () => GameController.Current.PlayingCutScene);
 		Assert.Equal(SceneType.PostBoss, CutSceneManager.Current.CurrScene);
-		Until(120f, () => printed.Contains("scene 5"));
+		Assert.Contains("scene 5", Game.Until(host, 120f, s => s.Contains("scene ")));
 		Assert.Equal(4, PlayerPrefs.GetInt("reachedLevel", 1));
 	}
 	

@@ -30,23 +30,23 @@ public class EnemyTests {
 	[Fact]
 	public void AWaveOfTheLevelSpawnsAndMoves() {
 		Random.seed = 3;
-		Host host = LevelTests.Play(3, 120f);
+		Host host = Game.Play(3, 120f);
 		int wave = MothershipFactory.Current.currPrimaryEnemy;
 		EnemyConfiguration conf = EnemyConfiguration.ConstructConfigurations()[wave];
 		Assert.Contains(3, conf.AppearInLevels);
-		LevelTests.Until(host, 5f, s => GameObject.FindGameObjectsWithTag(Tag(wave)).Length > 0);
+		Game.Until(host, 5f, s => GameObject.FindGameObjectsWithTag(Tag(wave)).Length > 0);
 		GameObject enemy = GameObject.FindGameObjectsWithTag(Tag(wave))[0];
 		Vector3 from = enemy.transform.position;
 		Assert.True(from.z < -900f, "spawned above the screen: " + from);
 		host.Run("wait 1");
 		Assert.True(Vector3.Distance(from, enemy.transform.position) > 10f, "moved from " + from + " to " + enemy.transform.position);
-		LevelTests.Until(host, 10f, s => GameObject.FindGameObjectsWithTag(Tag(wave)).Length >= conf.DesiredMinNum);
+		Game.Until(host, 10f, s => GameObject.FindGameObjectsWithTag(Tag(wave)).Length >= conf.DesiredMinNum);
 	}
 	
 	[Fact]
 	public void ShotEnemiesDropMineralsAndPickupsTheShipScoopsUp() {
 		Random.seed = 5;
-		Host host = LevelTests.Play(1, 600f, "gra_vopnastig\ti\t6"); // the next engine core upgrades the gun
+		Host host = Game.Play(1, 600f, "gra_vopnastig\ti\t6"); // the next engine core upgrades the gun
 		SpaceShipControl ship = SpaceShipControl.Current;
 		bool shotDown = false;
 		// fly under the nearest pickup, else under the nearest enemy, firing
@@ -78,11 +78,11 @@ public class EnemyTests {
 	[Fact]
 	public void EnemyHitsCostTheShipShieldsThenHull() {
 		Random.seed = 7;
-		Host host = LevelTests.Play(1, 600f);
+		Host host = Game.Play(1, 600f);
 		SpaceShipControl ship = SpaceShipControl.Current;
 		bool shieldsHit = false;
 		// the ship stays where it starts and does not fire
-		LevelTests.Until(host, 300f, s => {
+		Game.Until(host, 300f, s => {
 			shieldsHit |= ship.Shields < 99f && ship.Hull == 100f;
 			return ship.Hull < 100f;
 		});
@@ -97,7 +97,7 @@ public class EnemyTests {
 		int[] oneOnScreen = {3, 14, 24, 26, 29, 32, 34, 35, 36, 37}; // groups with a master, single ships
 		Dictionary<int, EnemyConfiguration> conf = EnemyConfiguration.ConstructConfigurations();
 		for (int level = 1; level <= 6; level++) {
-			Host host = LevelTests.Play(level, 120f);
+			Host host = Game.Play(level, 120f);
 			MothershipFactory factory = MothershipFactory.Current;
 			HashSet<int> types = new HashSet<int>();
 			foreach (int id in conf.Keys) {
@@ -123,8 +123,8 @@ public class EnemyTests {
 	[Fact]
 	public void DamageDrainsAnEnemysShieldsThenHullThenBlowsItUp() {
 		Random.seed = 0; // the first wave of level 5: barrier shield ships
-		Host host = LevelTests.Play(5, 600f);
-		LevelTests.Until(host, 20f, s => GameObject.FindGameObjectsWithTag("Enemy_16_1").Length > 0);
+		Host host = Game.Play(5, 600f);
+		Game.Until(host, 20f, s => GameObject.FindGameObjectsWithTag("Enemy_16_1").Length > 0);
 		host.Run("wait 0.02");
 		EnemyBase ship = GameObject.FindGameObjectsWithTag("Enemy_16_1")[0].GetComponent<EnemyBase>();
 		FieldInfo shields = typeof(EnemyBase).GetField("shields", BindingFlags.NonPublic | BindingFlags.Instance);

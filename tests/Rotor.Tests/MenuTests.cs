@@ -12,14 +12,6 @@ public class MenuTests {
 	// Pause menu
 	const string PAUSE = "tap 240 19", SHIELDS = "tap 240 296", WEAPONS = "tap 240 360", RESUME = "tap 240 608";
 	
-	// A level started from the main menu, its ship flying
-	static Host InLevel() {
-		Host h = Game.Start(ENGLISH, PLAYED);
-		Assert.Contains("scene 2", h.Run(PLAY));
-		h.Run("wait 2.5");
-		return h;
-	}
-	
 	[Fact]
 	public void FirstRunPicksLanguageThenShowsMainMenu() {
 		Host h = Game.Start();
@@ -112,7 +104,7 @@ public class MenuTests {
 	
 	[Fact]
 	public void PauseStopsLevelAndResumeGoesOn() {
-		Host h = InLevel();
+		Host h = Game.Play(1, 120f);
 		GameController gc = GameController.Current;
 		h.Run(PAUSE);
 		h.Run("wait 0.6");
@@ -132,7 +124,7 @@ public class MenuTests {
 	
 	[Fact]
 	public void PauseMenuWeaponPreviewAndRefusedShieldPurchase() {
-		Host h = InLevel();
+		Host h = Game.Play(1, 120f);
 		h.Run(PAUSE);
 		h.Run("wait 0.6");
 		h.Run(WEAPONS);
@@ -174,7 +166,7 @@ public class MenuTests {
 		Assert.True(h.Quit);
 		Assert.True(Engine.QuitRequested);
 		
-		h = InLevel();
+		h = Game.Play(1, 120f);
 		h.Run("back");
 		Assert.Equal(Menu.ConfirmQuitPause, HUDManager.Current.CurrMenu);
 		Assert.True(HUDManager.Paused);

@@ -216,14 +216,11 @@ public class BossBehaviour : MonoBehaviour, IEnemy
 		if(coll.gameObject.name.StartsWith("Weapon") && !coll.gameObject.name.StartsWith("WeaponBoss"))
 		{
 			WeaponBase wep = coll.gameObject.GetComponent<WeaponBase>();
-			if(wep != null)
-			{
-				bool derailLeft = coll.transform.position.x < transform.position.x;
-				bool deflected = shields > 0f && !wep.blockDerail; // Shields make the shot ricochet
-				float damage = wep.hpDamage;
-				TakeDamage(damage);
-				wep.ApplyDamage(gameObject, deflected ? 0f : damage, derailLeft, 0f);
-			}
+			bool derailLeft = coll.transform.position.x < transform.position.x;
+			bool deflected = shields > 0f && !wep.blockDerail; // Shields make the shot ricochet
+			float damage = wep.hpDamage;
+			TakeDamage(damage);
+			wep.ApplyDamage(gameObject, deflected ? 0f : damage, derailLeft, 0f);
 		}
 	}
 	
