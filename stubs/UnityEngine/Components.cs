@@ -49,15 +49,9 @@ namespace UnityEngine {
 
 	public sealed class AudioSource : Behaviour {
 		public float volume = 1f;
-		public AudioClip clip;
-		public bool loop, mute;
 		public bool isPlaying { get; private set; }
-		public AudioClip LastOneShot { get; private set; } // stand-in only: what PlayOneShot last played
-		public int OneShotCount { get; private set; }      // stand-in only: how many PlayOneShot calls
 
 		public void PlayOneShot(AudioClip clip) {
-			LastOneShot = clip;
-			OneShotCount++;
 		}
 		public void Play() { isPlaying = true; }
 		public void Stop() { isPlaying = false; }
@@ -66,9 +60,6 @@ namespace UnityEngine {
 			base.CopyFrom(src, map);
 			AudioSource a = (AudioSource)src;
 			volume = a.volume;
-			clip = a.clip;
-			loop = a.loop;
-			mute = a.mute;
 		}
 	}
 
@@ -95,10 +86,6 @@ namespace UnityEngine {
 			colors = new Dictionary<string, Color>(source.colors);
 		}
 		public void SetColor(string propertyName, Color color) { colors[propertyName] = color; }
-		public Color GetColor(string propertyName) {
-			Color c;
-			return colors.TryGetValue(propertyName, out c) ? c : Color.clear;
-		}
 	}
 
 	public class Renderer : Component {
@@ -139,10 +126,9 @@ namespace UnityEngine {
 
 	public sealed class ParticleSystem : Component {
 		public bool isPlaying { get; private set; }
-		public int particleCount { get; private set; }
 		public void Play() { isPlaying = true; }
 		public void Stop() { isPlaying = false; }
-		public void Emit(int count) { particleCount += count; }
+		public void Emit(int count) { }
 		internal override void CopyFrom(Component src, Dictionary<Object, Object> map) {
 		}
 	}

@@ -90,7 +90,6 @@ namespace UnityEngine {
 			now += FrameSeconds;
 			Time.time = (float)now;
 			Time.deltaTime = FrameSeconds;
-			Time.frameCount++;
 			bool tap = tapPending;
 			tapPending = false;
 			backThisFrame = backPending;
@@ -126,7 +125,6 @@ namespace UnityEngine {
 			if (pendingLevel >= 0) {
 				int n = pendingLevel;
 				pendingLevel = -1;
-				Application.loadedLevel = n;
 				if (SceneLoader != null) {
 					SceneLoader(n);
 				}

@@ -8,7 +8,6 @@ namespace UnityEngine {
 	public sealed class Time {
 		public static float deltaTime { get; internal set; }
 		public static float time { get; internal set; }
-		public static int frameCount { get; internal set; }
 	}
 
 	public sealed class Screen {
@@ -27,7 +26,6 @@ namespace UnityEngine {
 	// A phone: fingers only (no mouse buttons); the first finger moves the mouse position.
 	public sealed class Input {
 		public static Touch[] touches { get { return (Touch[])Engine.frameTouches.Clone(); } }
-		public static int touchCount { get { return Engine.frameTouches.Length; } }
 		public static Vector3 mousePosition { get { return Engine.mouse; } }
 		public static bool GetButton(string buttonName) { return false; }
 		public static bool GetKeyDown(KeyCode key) { return key == KeyCode.Escape && Engine.backThisFrame; }
@@ -91,7 +89,6 @@ namespace UnityEngine {
 	public sealed class Application {
 		public static bool isEditor { get { return false; } }
 		public static NetworkReachability internetReachability { get { return NetworkReachability.ReachableViaLocalAreaNetwork; } }
-		public static int loadedLevel { get; internal set; }
 		public static void LoadLevel(int index) { Engine.pendingLevel = index; }
 		public static void Quit() { Engine.QuitRequested = true; }
 	}
