@@ -23,11 +23,12 @@ namespace UnityEngine {
 
 	public enum KeyCode { None = 0, Escape = 27 }
 
-	// A phone: fingers only (no mouse buttons); the first finger moves the mouse position.
+	// A phone: fingers only (no mouse buttons); the first finger moves the mouse position. The input settings' virtual
+	// buttons: "Fire1" is held while a finger is down, "Fire2" while two are.
 	public sealed class Input {
 		public static Touch[] touches { get { return (Touch[])Engine.frameTouches.Clone(); } }
 		public static Vector3 mousePosition { get { return Engine.mouse; } }
-		public static bool GetButton(string buttonName) { return false; }
+		public static bool GetButton(string buttonName) { return Engine.frameTouches.Length >= (buttonName == "Fire2" ? 2 : 1); }
 		public static bool GetKeyDown(KeyCode key) { return key == KeyCode.Escape && Engine.backThisFrame; }
 	}
 

@@ -43,6 +43,15 @@ public class WeaponTests {
 	}
 	
 	[Fact]
+	public void TheScatterDroneFliesWholeWhileTwoFingersAreDownAndBurstsWhenTheyLift() {
+		UnityEngine.Random.seed = 1;
+		Host host = Game.Play(1, 600f, "validAukavopn\ti\t5"); // the scatter drone in use
+		HashSet<GameObject> seen = new HashSet<GameObject>();
+		Assert.Single(Fired(host, "touch2 240 700 1", seen));
+		Assert.Equal(16, Fired(host, "wait 0.02", seen).Count);
+	}
+	
+	[Fact]
 	public void ActivatingAnAvailableWeaponInItsPreviewMakesTwoFingersFireIt() {
 		UnityEngine.Random.seed = 1;
 		Host host = Game.Play(1, 600f, "rotorVopnLeitarskeyti\ti\t1"); // the tracking missile is available, the missile in use
