@@ -20,7 +20,10 @@ public class LevelTests {
 		Assert.Equal(MothershipFactory.Current.bosses[0].name + "(Clone)", boss.name);
 		boss.GetComponent<BossBehaviour>().ApplyDamage(10000f, boss.transform.position);
 		Game.Until(host, 30f, s => CutSceneManager.Current.CurrScene == SceneType.PostBoss);
-		Assert.Equal("scene 3", Game.Until(host, 120f, s => s.Contains("scene ")).Trim());
+		Assert.Equal("scene 9", Game.Until(host, 120f, s => s.Contains("scene ")).Trim()); // loading, then the next level
+		host.Run("wait 0.1");
+		Assert.Contains("\"" + Text.Get("LOADING") + "\"", host.Run("screen"));
+		Assert.Equal("scene 3", Game.Until(host, 5f, s => s.Contains("scene ")).Trim());
 		Assert.Equal(2, PlayerPrefs.GetInt("reachedLevel", 1));
 		Assert.Equal(2, GameController.Current.CurrLevel);
 		
@@ -55,5 +58,20 @@ public class LevelTests {
 			}
 			Assert.Equal(2, PlayerPrefs.GetInt("reachedLevel", 1));
 		}
+	}
+	
+	[Fact]
+	public void LosingTheLastLifeDuringAStorySceneStaysOnGameOverUntilRetry() {
+		Host host = Game.Play(1, 5f);
+		Game.Until(host, 10f, s => GameController.Current.PlayingCutScene);
+		host.Run("wait 4");
+		Game.Until(host, 60f, s => {
+			SpaceShipControl.Current.ApplyDamage(1000f, SpaceShipControl.Current.transform.position);
+			return SpaceShipControl.Current.Lives < 0;
+		});
+		Game.Until(host, 30f, s => CutSceneManager.Current.CurrScene == SceneType.GameOver);
+		Assert.DoesNotContain("scene ", host.Run("wait 120")); // long after the pre-boss story would have ended
+		Assert.Equal("scene 9", Game.TapLabel(host, "Retry").Trim());
+		Assert.Equal("scene 2", Game.Until(host, 5f, s => s.Contains("scene ")).Trim());
 	}
 }

@@ -33,7 +33,8 @@ public class MenuTests {
 		for (int i = 0; i < 16; i++) {
 			s += h.Run("tap 240 400");
 		}
-		Assert.Contains("scene 2", s);
+		Assert.Contains("scene 9", s); // loading
+		Assert.Contains("scene 2", h.Run("wait 1.1"));
 		Assert.Equal(1, GameController.Current.CurrLevel);
 		Assert.True(PlayerPrefs.GetInt("gameRuns", 0) > 0);
 	}

@@ -13,6 +13,7 @@ public class GameController : MonoBehaviour {
 	private const int										NUM_LEVELS = 6;
 	private const int										SCENE_MAIN_MENU = 0;
 	private const int										SCENE_GAME_WON = 8;
+	private const int										SCENE_LOADING = 9; // TweenIntroAndLevel: "Loading..." then the scene of reachedLevel
 	private const float										LEVEL_START_DELAY = 2f; // Rotor spins up before the ship and the factory start
 	private const float										SCOOP_TIME = 5f; // Time to scoop up the boss's minerals before the post-boss scene
 #endregion
@@ -172,7 +173,7 @@ public class GameController : MonoBehaviour {
 		playingCutScene = false;
 		PlayerPrefs.SetInt("gameRuns", PlayerPrefs.GetInt("gameRuns", 0) + 1);
 		PlayerPrefs.SetInt("reachedLevel", 1); // The intro leads into level 1
-		Application.LoadLevel(2);
+		Application.LoadLevel(SCENE_LOADING);
 	}
 	
 	private void PreBossSceneDone() {
@@ -203,7 +204,7 @@ public class GameController : MonoBehaviour {
 		if (currLevel < NUM_LEVELS) {
 			int next = currLevel + 1;
 			PlayerPrefs.SetInt("reachedLevel", next);
-			Application.LoadLevel(next + 1);
+			Application.LoadLevel(SCENE_LOADING);
 		}
 		else {
 			Application.LoadLevel(SCENE_GAME_WON);
@@ -225,8 +226,10 @@ public class GameController : MonoBehaviour {
 		CutSceneManager.Current.PlayScene(SceneType.GameOver, new CutSceneManager.PostSceneAction(GameOverSceneDone));
 	}
 	
+	/**
+	 * The game-over scene waits for Retry or Main menu (Scene.cs); this runs only when a story scene that was playing ends
+	 */
 	private void GameOverSceneDone() {
-		Application.LoadLevel(SCENE_MAIN_MENU);
 	}
 	
 	/**
