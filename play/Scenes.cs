@@ -363,8 +363,8 @@ public static class Scenes {
 		E<Enemy_13_2>(25, 10f, e => { e.bullet = b[3]; e.missile = enemyMissileStiff; }, "Turret/Chute");
 		E<Enemy_14_1>(26, 10f, e => e.dropDownBomb = dropDownBomb, "exhaust");
 		E<Enemy_14_2>(27, 10f, e => { e.mine = enemyMine; e.bullet = b[4]; }, "ButtChute", "CannonChute1", "CannonChute2");
-		E<Enemy_15_1>(28, 30f, e => { e.dyingExplosions = explosion; e.plasmaBall = plasmaBall; e.bullet = b[5]; }, turrets4);
-		E<Enemy_15_2>(29, 30f, e => { e.dyingExplosions = explosion; e.missile = enemyMissile; e.bullet = b[0]; }, turrets5);
+		E<Enemy_15_1>(28, 0f, e => { e.dyingExplosions = explosion; e.plasmaBall = plasmaBall; e.bullet = b[5]; }, turrets4);
+		E<Enemy_15_2>(29, 0f, e => { e.dyingExplosions = explosion; e.missile = enemyMissile; e.bullet = b[0]; }, turrets5);
 		E<Enemy_16_1>(30, 12f, e => { e.missile1 = enemyMissile; e.missile2 = enemyMissileStiff; }, "BarrierShield", "CannonChute1", "CannonChute2");
 		E<Enemy_16_2>(31, 10f, e => e.bullet = b[1], "CannonChute1", "CannonChute2");
 		E<Enemy_17_1>(32, 8f, e => e.missile = enemyMissileStiff, "MissileBay1", "MissileBay2");

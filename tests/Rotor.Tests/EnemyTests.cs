@@ -19,6 +19,21 @@ public class EnemyTests {
 		return found;
 	}
 	
+	// The enemy type id alone at the spawn line: the factory stops and the waves are cleared
+	static GameObject SpawnAlone(Host host, int id) {
+		MothershipFactory.Current.Activated = false;
+		MothershipFactory.Current.DestroyAllEnemiesOnScreen();
+		host.Run("wait 0.1");
+		GameObject enemy = (GameObject)Object.Instantiate(MothershipFactory.Current.enemies[id], new Vector3(0f, 0f, -1030f), new Quaternion());
+		host.Run("wait 0.02");
+		return enemy;
+	}
+	
+	// The ship at the bottom below world x, firing the main gun
+	static string FireBelow(float x, float seconds) {
+		return string.Format(CultureInfo.InvariantCulture, "touch {0} 780 {1}", GameController.Camera.WorldToScreenPoint(new Vector3(x, 0f, 61f)).x, seconds);
+	}
+	
 	static List<GameObject> Enemies() {
 		List<GameObject> found = new List<GameObject>();
 		for (int id = 0; id < 38; id++) {
@@ -148,5 +163,40 @@ public class EnemyTests {
 		Assert.Single(All("Mineral")); // blown up
 		host.Run("wait 0.02");
 		Assert.True(ship == null);
+	}
+	
+	[Fact]
+	public void AColonnadesMasterAboveTheScreenIsOutOfTheGunsReach() {
+		Random.seed = 11;
+		Host host = Game.Play(3, 600f);
+		GameObject master = SpawnAlone(host, 14); // it stays on the spawn line and moves the other eight
+		host.Run(FireBelow(0f, 8f));
+		Assert.True(master != null && !master.GetComponent<EnemyBase>().IsUnderAttack());
+	}
+	
+	[Fact]
+	public void AJuggernautIsBeatenOnlyWhenItsLastTurretIsShot() {
+		Random.seed = 13;
+		Host host = Game.Play(6, 600f);
+		GameObject juggernaut = SpawnAlone(host, 28);
+		Game.Until(host, 60f, s => juggernaut.transform.position.y < 0f, FireBelow(juggernaut.transform.position.x, 0.1f)); // beaten, it sinks
+		for (int k = 1; k <= 4; k++) {
+			Assert.Null(juggernaut.transform.Find("EnemySuperstructureContainer/EnemyTurret" + k));
+		}
+	}
+	
+	[Fact]
+	public void ABreakApartShipsPartsStopSpreadingWhenTheFirstPartIsGone() {
+		Random.seed = 17;
+		Host host = Game.Play(6, 600f);
+		GameObject ship = SpawnAlone(host, 37);
+		Transform first = ship.transform.Find("StructurePart1");
+		first.GetComponent<EnemyPartBehaviour>().ApplyDamage(1000f, first.position); // shot before the ship breaks apart
+		host.Run("wait 20");
+		Transform last = ship.transform.Find("StructurePart3");
+		float x = last.position.x;
+		host.Run("wait 1");
+		Assert.Equal(x, last.position.x, 3);
+		Assert.False(GameController.OutsideScreen(last.position), "slid off to " + last.position);
 	}
 }

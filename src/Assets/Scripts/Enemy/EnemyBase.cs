@@ -70,7 +70,7 @@ public class EnemyBase : MonoBehaviour, IEnemy {
 		if (HUDManager.Paused) {
 			return;
 		}
-		if (coll.gameObject.name.StartsWith("Weapon") && !coll.gameObject.name.StartsWith("WeaponBoss")) { // The player's weapons
+		if (coll.gameObject.name.StartsWith("Weapon") && !coll.gameObject.name.StartsWith("WeaponBoss") && !GameController.OutsideScreen(transform.position)) { // The player's weapons, once I am on the screen
 			WeaponBase wep = (WeaponBase)coll.gameObject.GetComponent(typeof(WeaponBase));
 			bool derailLeft = coll.transform.position.x < transform.position.x;
 			bool deflected = shields > 0f && !wep.blockDerail; // Shields make the shot ricochet

@@ -169,7 +169,7 @@ public class EnemyBehaviourBreakApart : EnemyBehaviourBase {
 			
 			Vector3 pos = GameController.Camera.WorldToViewportPoint(PickPartPositionAlive());
 					
-			if (pos.x <= 0.2f && desiredBreakApartSpeed > 0f) {
+			if ((pos.x <= 0.2f || parts[0] == null) && desiredBreakApartSpeed > 0f) {
 				currAccBreakApartSpeedTime = 0f;
 				startBreakApartSpeed = breakApartSpeed;
 				desiredBreakApartSpeed = 0f;
