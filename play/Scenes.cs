@@ -273,7 +273,7 @@ public static class Scenes {
 		BuildEnemies();
 		
 		// The bosses' weapons
-		fireBall = BW<FireBall>("WeaponBossFireBall", "BossWeapon", 3f, "fire");
+		fireBall = BW<FireBall>("WeaponBossFireBall", "BossWeapon", 0.05f, "fire"); // grows to 60 times its size: radius 3 by then
 		bubble = BW<BossBubble>("WeaponBossBubble", "BossWeapon", 0.5f);
 		spawnDeath = BW<SpawnDeath>("WeaponBossSpawnDeath", "BossWeapon", 3f, "Ribbon");
 		terrorMissile = BW<TerrorMissile>("WeaponBossTerrorMissile", "BossWeapon", 3f);
@@ -446,6 +446,7 @@ public static class Scenes {
 		Transform beam = b4.transform.Find("LaserTurret/WeaponBossLaser"); // the turret's beam, reaching down to the ship's row
 		beam.localPosition = new Vector3(0f, 0f, 200f);
 		beam.gameObject.AddComponent<SphereCollider>().radius = 15f;
+		beam.gameObject.layer = ENEMY_WEAPON_LAYER;
 		SweepingLaser sweep = beam.gameObject.AddComponent<SweepingLaser>();
 		sweep.explosion = sweep.hitAtExplosion = explosion;
 		Boss5 b5 = Boss<Boss5>("Boss5", "cannonChute", "SapSat/Rotare", "SapSat/Warning", "Dummy");

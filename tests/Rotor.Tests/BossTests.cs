@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Reflection;
 using UnityEngine;
 using Xunit;
@@ -75,5 +76,41 @@ public class BossTests {
 			Assert.NotEmpty(seen);
 			Assert.All(seen, p => Assert.InRange(p, 3 * n - 2, 3 * n));
 		}
+	}
+	
+	[Fact]
+	public void TheLevel1BossFiresItsBulletInItsShootingPhase() {
+		BossBehaviour boss = Boss(1, 5f);
+		UnityEngine.Random.seed = 2; // its first phase: bullets only
+		FieldInfo phase = typeof(BossBehaviour).GetField("phaseType", BindingFlags.NonPublic | BindingFlags.Instance);
+		Until(30f, () => (PhaseType)phase.GetValue(boss) == PhaseType.Bullets);
+		Until(1f, () => GameObject.FindWithTag("BossWeapon") != null);
+	}
+	
+	[Fact]
+	public void AFireballToTheEndOfItsLifeDoesNotHitAShip60UnitsAway() {
+		host = Game.Play(1, 600f);
+		Transform ship = SpaceShipControl.Current.transform;
+		GameObject fireBall = (GameObject)UnityEngine.Object.Instantiate(MothershipFactory.Current.bosses[0].GetComponent<BossBehaviour>().bullet, ship.position, Quaternion.identity);
+		for (int i = 0; i < 48; i++) { // 4.8 s of its 5 s life, while it grows 60 times, kept 60 units beside the ship
+			fireBall.transform.position = ship.position + new Vector3(60f, 0f, 0f);
+			host.Run("wait 0.1");
+		}
+		Assert.True(fireBall != null, "blown up on the ship");
+		Assert.Equal(100f, SpaceShipControl.Current.Shields);
+	}
+	
+	[Fact]
+	public void AnEnemyMissileMeetingBoss4sBeamThrowsNothing() {
+		BossBehaviour boss = Boss(4, 5f);
+		Transform beam = boss.transform.Find("LaserTurret/WeaponBossLaser");
+		Until(60f, () => beam.position.y < 500f); // sweeping
+		UnityEngine.Object.Instantiate(MothershipFactory.Current.enemies[13].GetComponent<Enemy_7_2>().missile, beam.position, Quaternion.identity);
+		TextWriter stderr = Console.Error;
+		StringWriter errors = new StringWriter();
+		Console.SetError(errors);
+		host.Run("wait 0.1");
+		Console.SetError(stderr);
+		Assert.DoesNotContain("[Unity] exception", errors.ToString());
 	}
 }

@@ -181,9 +181,15 @@ public class BossBehaviour : MonoBehaviour, IEnemy
 		}
 	}
 	
-	// Implements the shooting mechanism
+	// Implements the shooting mechanism: a fan down the screen, every other one aimed between the last one's bullets
 	protected virtual void ShootBullets()
 	{
+		inc = !inc;
+		
+		for(float angle = inc ? -20f : -10f; angle <= 20f; angle += 20f)
+		{
+			Instantiate(bullet, transform.position, Quaternion.Euler(0, angle, 0));
+		}
 	}
 	
 	// Sets up a new shooting phase
@@ -191,9 +197,16 @@ public class BossBehaviour : MonoBehaviour, IEnemy
 	{
 	}
 	
-	// Shoots the specials
+	// Shoots the specials: a bullet that sweeps from side to side
 	protected virtual void ShootSpecial()
 	{
+		if(lastBaseAngle > 40f)
+			beamDirection = -1f;
+		else if(lastBaseAngle < -40f)
+			beamDirection = 1f;
+		
+		lastBaseAngle += 8.5f * beamDirection;
+		Instantiate(bullet, transform.position, Quaternion.Euler(0, lastBaseAngle, 0));
 	}
 	
 	// Inits the stuff for special phases
