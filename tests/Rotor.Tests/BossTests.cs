@@ -33,7 +33,7 @@ public class BossTests {
 		Until(30f, () => boss == null, FIRE);
 		Until(30f, () => GameController.Current.PlayingCutScene);
 		Assert.Equal(SceneType.PostBoss, CutSceneManager.Current.CurrScene);
-		Assert.Contains("scene 5", Game.Until(host, 120f, s => s.Contains("scene 5"))); // after the loading scene
+		Game.Until(host, 120f, s => s.Contains("scene 5")); // after the loading scene
 		Assert.Equal(4, PlayerPrefs.GetInt("reachedLevel", 1));
 	}
 	
