@@ -111,11 +111,14 @@ namespace UnityEngine {
 			Broadcast("Update");
 			StartPending();
 			Collide();
-			if (tap) {
+			if (tap) { // as in Unity, a Layout event comes before each event
+				GuiPass(EventType.Layout);
 				GuiPass(EventType.MouseDown);
+				GuiPass(EventType.Layout);
 				GuiPass(EventType.MouseUp);
 			}
 			Drawn = new List<DrawnItem>();
+			GuiPass(EventType.Layout);
 			GuiPass(EventType.Repaint);
 			Event.current.type = EventType.Layout;
 			DueDestroys();

@@ -195,4 +195,16 @@ public class MenuTests {
 		Assert.Equal(10f, p.x, 3);
 		Assert.Equal(-270f, p.y, 3);
 	}
+	
+	[Fact]
+	public void TheFirstIntroPageFadesInThenStaysItsTime() {
+		Host h = Game.Start(ENGLISH);
+		h.Run(PLAY);
+		h.Run("wait 0.02");
+		Scene page = (Scene)Object.FindObjectOfType(typeof(Scene));
+		h.Run("wait " + (page.fadeInTime + page.sceneTime - 0.1f).ToString(System.Globalization.CultureInfo.InvariantCulture));
+		Assert.Contains(Text.Get("INTRO_01"), h.Run("screen"));
+		h.Run("wait 0.2");
+		Assert.Contains(Text.Get("INTRO_02"), h.Run("screen"));
+	}
 }

@@ -108,7 +108,9 @@ public class Scene : MonoBehaviour {
 				ShootMe();
 			}
 			
-			currFadeTime += Time.deltaTime;
+			if (Event.current.type == EventType.Repaint) {
+				currFadeTime += Time.deltaTime;
+			}
 			float percAlpha = 1f - (currFadeTime / fadeTime);
 			GUI.color = new Color(GUI.color.r, GUI.color.g, GUI.color.b, percAlpha);
 		
@@ -133,7 +135,9 @@ public class Scene : MonoBehaviour {
 			
 			return;
 		} else if (fadeIn && fading) {
-			currFadeTime += Time.deltaTime;
+			if (Event.current.type == EventType.Repaint) {
+				currFadeTime += Time.deltaTime;
+			}
 			float percAlpha = currFadeTime / fadeInTime;
 			if (percAlpha > 1f) {
 				percAlpha = 1f;
@@ -226,7 +230,9 @@ public class Scene : MonoBehaviour {
 		
 		DisplayText();
 		
-		currSceneTime += Time.deltaTime;
+		if (Event.current.type == EventType.Repaint) {
+			currSceneTime += Time.deltaTime;
+		}
 		if (currSceneTime > sceneTime && sceneTime > 0f) {
 			Exit();
 		}
@@ -285,7 +291,7 @@ public class Scene : MonoBehaviour {
 			faceWidth += (faceWidth * 0.03f);
 			GUI.DrawTexture(new Rect(x2, y2, cornerWidth, cornerWidth), CutSceneManager.Current.speechCornerUpperLeft);
 			
-			if (person1.Length > 1 && animate) {
+			if (person1.Length > 1 && animate && Event.current.type == EventType.Repaint) {
 				currFrameSeconds1 += Time.deltaTime;
 				if (currFrameSeconds1 >= frameSeconds) {
 					currFrame1++;
@@ -346,7 +352,7 @@ public class Scene : MonoBehaviour {
 			faceWidth += (faceWidth * 0.03f);
 			GUI.DrawTexture(new Rect(x2, y2, cornerWidth, cornerWidth), CutSceneManager.Current.speechCornerLowerRight);
 			
-			if (person2.Length > 1 && animate) {
+			if (person2.Length > 1 && animate && Event.current.type == EventType.Repaint) {
 				currFrameSeconds2 += Time.deltaTime;
 				if (currFrameSeconds2 >= frameSeconds) {
 					currFrame2++;
