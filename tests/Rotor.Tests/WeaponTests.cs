@@ -126,4 +126,27 @@ public class WeaponTests {
 		Assert.Equal(2, SpaceShipControl.Current.GetWeaponInUse());
 		Assert.Equal(new string[] {"WeaponSecondMissileDouble(Clone)", "WeaponSecondMissileDouble(Clone)"}, Fired(host, FIRE2, new HashSet<GameObject>()));
 	}
+	
+	// The shots' positions (nothing else in the scene bears the warhead tag)
+	static List<Vector3> Warheads() {
+		List<Vector3> at = new List<Vector3>();
+		foreach (GameObject w in GameObject.FindGameObjectsWithTag("WeaponSecondWarhead")) {
+			at.Add(w.transform.position);
+		}
+		return at;
+	}
+	
+	[Fact]
+	public void FireRingsStandStillThroughAPauseAndGoOnAfterIt() {
+		UnityEngine.Random.seed = 1;
+		Host host = Game.Play(1, 600f, "validAukavopn\ti\t4"); // the fire ring in use
+		Assert.Equal(10, Fired(host, FIRE2, new HashSet<GameObject>()).Count);
+		host.Run(PAUSE);
+		List<Vector3> at = Warheads();
+		host.Run("wait 4"); // longer than a ring lives
+		Assert.Equal(at, Warheads());
+		host.Run(RESUME);
+		host.Run("wait 4");
+		Assert.Empty(Warheads());
+	}
 }

@@ -59,6 +59,10 @@ public class WeaponFireRing : WeaponBase
 
 	private void FixedUpdate()
 	{
+		if (HUDManager.Paused)
+		{
+			return;
+		}
 		float num = Time.deltaTime * 80f * rev;
 		fire.Rotate(num, num, num);
 		age += Time.deltaTime;
