@@ -32,6 +32,9 @@ public class WeaponPlasmaTorpedo : WeaponBase {
 	}
 
 	void FixedUpdate () {
+		if(HUDManager.Paused)
+			return;
+
 		plasma.Rotate(new Vector3(0, 8, 0));
 		myTransform.Translate(0, 0, -speed);
 	}
