@@ -71,11 +71,11 @@ public class WeaponShatterBall : WeaponBase {
 	
 	public override void  ApplyDamage(GameObject src, float damage, bool derailLeft, float shipSpeed) {
 		if(!isShard) {
-			GameController.Current.audio.PlayOneShot(hitAfterShattering);		
+			GameController.Current.audio.PlayOneShot(hitBeforeShattering);		
 			Instantiate(explosion, myTransform.position, myTransform.rotation);
 		}
 		else {
-			GameController.Current.audio.PlayOneShot(hitBeforeShattering);		
+			GameController.Current.audio.PlayOneShot(hitAfterShattering);		
 			Instantiate(hitEnemySmallExplosion, myTransform.position, myTransform.rotation);
 		}
 		Destroy(gameObject);								
