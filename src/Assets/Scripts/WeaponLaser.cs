@@ -117,7 +117,7 @@ public class WeaponLaser : MonoBehaviour
 		{
 			Vector3 position3 = new Vector3(rotor.transform.position.x, myTransform.position.y, rotor.transform.position.z - offset);
 			myTransform.position = position3;
-			myTransform.localScale = originalScale;
+			myTransform.localScale = new Vector3(myTransform.localScale.x, myTransform.localScale.y, originalScale.z);
 			return;
 		}
 		currApplyDamageTime += Time.deltaTime;
