@@ -371,7 +371,9 @@ public class SpaceShipControl : MonoBehaviour {
 			GUI.color = new Color(1, 1, 1, perc);
 			GUI.DrawTexture(new Rect(0, 0, Screen.width, Screen.height), blood);
 			GUI.color = new Color(1, 1, 1, 1);
-			currBloodTime += Time.deltaTime;
+			if (Event.current.type == EventType.Repaint) {
+				currBloodTime += Time.deltaTime;
+			}
 			if (currBloodTime >= bloodTime) {
 				drawBlood = false;
 				currBloodTime = 0;
@@ -379,7 +381,9 @@ public class SpaceShipControl : MonoBehaviour {
 			}
 		}
 		else if (waitBlood) {
-			currBloodTime += Time.deltaTime;
+			if (Event.current.type == EventType.Repaint) {
+				currBloodTime += Time.deltaTime;
+			}
 			GUI.DrawTexture(new Rect(0, 0, Screen.width, Screen.height), blood);
 			if (currBloodTime >= waitBloodTime && (GameController.Current.currLevelTime < GameController.Current.levelTime || bossHasLeftScene == true)) {
 				waitBlood = false;
@@ -392,7 +396,9 @@ public class SpaceShipControl : MonoBehaviour {
 			GUI.color = new Color(1, 1, 1, perc);
 			GUI.DrawTexture(new Rect(0, 0, Screen.width, Screen.height), blood);
 			GUI.color = new Color(1, 1, 1, 1);
-			currBloodTime += Time.deltaTime;
+			if (Event.current.type == EventType.Repaint) {
+				currBloodTime += Time.deltaTime;
+			}
 			if (currBloodTime >= bloodTime) {
 				removeBlood = false;
 				currBloodTime = 0;
@@ -599,7 +605,7 @@ public class SpaceShipControl : MonoBehaviour {
 			
 			float adjustedZ = gridPoints[gridTop];
 			
-			if (adjustment != 0 && gridTop < 100 && gridTop > 0) {
+			if (adjustment != 0 && gridTop < 100 && gridTop >= 0) {
 				if (adjustment == 1) {
 					adjustedZ = ((gridPoints[gridTop + 5] * 0.2f) + (adjustedZ * 0.8f));
 				}
@@ -1139,7 +1145,7 @@ public class SpaceShipControl : MonoBehaviour {
 			ful.Init(Text.Get("SHIELDS"), pos, LabelColor.Blue);
         } else if (upgradeType == UpgradeType.Weapon) {
 	       	weaponsPoints++; // Eykur vopnastig
-            if (weaponsPoints > NUM_POINTS_TO_MAIN_WEAPON_UPGRADE) {
+            if (weaponsPoints >= NUM_POINTS_TO_MAIN_WEAPON_UPGRADE) {
 				GameController.Current.audio.PlayOneShot(audioPrimaryLevelUp);
                 weaponsPoints = 0;
 				
