@@ -289,7 +289,7 @@ public class MineralsController : MonoBehaviour {
 		Vector3 deflectionVector = pos - explosionPos;
 		deflectionVector.Normalize();
 		
-		System.Object spawnedMineral = Instantiate( minerals.prefab, pos, new Quaternion() );
+		System.Object spawnedMineral = Instantiate( minerals.prefab, pos, Quaternion.identity );
 		MineralBehaviour script = (MineralBehaviour)( (GameObject)spawnedMineral ).GetComponent( typeof(MineralBehaviour) );
 		script.Init( minerals, deflectionVector, enemyMovementVector );
 		
