@@ -301,7 +301,11 @@ namespace UnityEngine {
 			}
 			GameObject g = obj as GameObject;
 			if (g == null) {
-				Component c = (Component)obj;
+				Component c = obj as Component;
+				if (c == null) { // an asset, such as a material
+					obj.destroyed = true;
+					return;
+				}
 				if (c is MonoBehaviour && c.awoken) {
 					Send(c, "OnDestroy");
 				}

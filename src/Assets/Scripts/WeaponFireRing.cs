@@ -88,6 +88,11 @@ public class WeaponFireRing : WeaponBase
 		}
 	}
 
+	private void OnDestroy()
+	{
+		Object.Destroy(fireMaterial);
+	}
+
 	public override void BlowUp()
 	{
 		Object.Instantiate(explosion, myTransform.position, myTransform.rotation);

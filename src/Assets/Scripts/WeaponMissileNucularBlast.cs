@@ -53,6 +53,12 @@ public class WeaponMissileNucularBlast : WeaponBase
 		}
 	}
 
+	private void OnDestroy()
+	{
+		Object.Destroy(fireBallMat);
+		Object.Destroy(blastRingMat);
+	}
+
 	public override void BlowUp()
 	{
 	}
