@@ -36,7 +36,10 @@ public class Host {
 	public string Run(string commandLine) {
 		string[] a = commandLine.Split(new char[] {' ', '\t'}, StringSplitOptions.RemoveEmptyEntries);
 		if (a.Length > 0) {
-			if (a[0] == "tap") {
+			if (!HasNumbers(a)) {
+				output.AppendLine("bad command: " + commandLine);
+			}
+			else if (a[0] == "tap") {
 				Engine.Tap(At(a));
 				Frames(1);
 			}
@@ -66,6 +69,18 @@ public class Host {
 		string s = output.ToString();
 		output.Clear();
 		return s;
+	}
+	
+	// The numbers the command takes are there
+	static bool HasNumbers(string[] a) {
+		int n = a[0] == "tap" ? 2 : a[0] == "touch" || a[0] == "touch2" ? 3 : a[0] == "wait" ? 1 : 0;
+		float f;
+		for (int i = 1; i <= n; i++) {
+			if (i >= a.Length || !float.TryParse(a[i], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out f)) {
+				return false;
+			}
+		}
+		return true;
 	}
 	
 	static Vector2 At(string[] a) {
