@@ -504,7 +504,7 @@ public class HUDManager : MonoBehaviour {
 						fadeOutPauseMenu = false;
 					}
 					
-					currPauseFadeInOut += Time.deltaTime;
+					if(Event.current.type == EventType.Repaint) currPauseFadeInOut += Time.deltaTime;
 				} else if(currPauseFadeInOut<pauseFadeInOut) {
 					float a = currPauseFadeInOut/pauseFadeInOut;
 					GUI.color = new Color(GUI.color.r, GUI.color.g, GUI.color.b, a);
@@ -512,7 +512,7 @@ public class HUDManager : MonoBehaviour {
 					
 					GUI.color = new Color(GUI.color.r, GUI.color.g, GUI.color.b, 1);
 					
-					currPauseFadeInOut += Time.deltaTime;
+					if(Event.current.type == EventType.Repaint) currPauseFadeInOut += Time.deltaTime;
 				} else {
 					RenderMenu();
 				}
@@ -761,7 +761,7 @@ public class HUDManager : MonoBehaviour {
 			}
 		}
 		
-		creditsY -= 20*Time.deltaTime;
+		if(Event.current.type == EventType.Repaint) creditsY -= 20*Time.deltaTime;
 		
 		
 		if(Event.current.type == (EventType.MouseUp) || creditsY< -(Screen.height*0.8f)) {
@@ -1025,7 +1025,7 @@ public class HUDManager : MonoBehaviour {
 				xOff = Mathfx.Hermite(startX, endX, currHandTime/handTime);
 			}
 			
-			currHandTime += Time.deltaTime;
+			if(Event.current.type == EventType.Repaint) currHandTime += Time.deltaTime;
 			
 			if(currHandTime >= handTime) {
 				currHandTime = 0;
@@ -1042,7 +1042,7 @@ public class HUDManager : MonoBehaviour {
 			SpaceShipControl.Current.CalculatePosition(new Vector3(xOff, Screen.height-yOff-Screen.height*0.025f));
 		} else if(step==2) {
 			xOff = Mathfx.Hermite(endX, Screen.width/2f-width/2f, currHandTime/handTime);
-			currHandTime += Time.deltaTime;
+			if(Event.current.type == EventType.Repaint) currHandTime += Time.deltaTime;
 			
 			if(currHandTime >= handTime) {
 				currHandTime = 0;
@@ -1054,7 +1054,7 @@ public class HUDManager : MonoBehaviour {
 			
 			SpaceShipControl.Current.CalculatePosition(new Vector3(xOff, Screen.height-yOff-Screen.height*0.025f));
 		} else if(step==3) {
-			currHandTime += Time.deltaTime;
+			if(Event.current.type == EventType.Repaint) currHandTime += Time.deltaTime;
 			
 			if(currHandTime >= 2) {
 				currHandTime = 0;
@@ -1067,7 +1067,7 @@ public class HUDManager : MonoBehaviour {
 			
 			SpaceShipControl.Current.CalculatePosition(new Vector3(xOff+5f, Screen.height-yOff-Screen.height*0.025f));
 		} else if(step==4) {
-			currHandTime += Time.deltaTime;
+			if(Event.current.type == EventType.Repaint) currHandTime += Time.deltaTime;
 			
 			if(currHandTime >= 4) {
 				currHandTime = 0;
@@ -1081,7 +1081,7 @@ public class HUDManager : MonoBehaviour {
 			SpaceShipControl.Current.CalculatePosition(new Vector3(xOff+5f, Screen.height-yOff-Screen.height*0.025f));
 		} else if(step==5) {
 			xOff = Mathfx.Hermite(Screen.width/2f-width/2f, endX, currHandTime/handTime);
-			currHandTime += Time.deltaTime;
+			if(Event.current.type == EventType.Repaint) currHandTime += Time.deltaTime;
 			
 			if(currHandTime >= handTime) {
 				currHandTime = 0;
