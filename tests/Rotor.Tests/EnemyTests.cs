@@ -199,4 +199,17 @@ public class EnemyTests {
 		Assert.Equal(x, last.position.x, 3);
 		Assert.False(GameController.OutsideScreen(last.position), "slid off to " + last.position);
 	}
+	
+	[Fact]
+	public void ASpaceInvaderShipComesFirstTimeAndAgainSoonAfterTheLastIsShotDown() {
+		Random.seed = 19;
+		Host host = Game.Play(4, 600f);
+		for (int i = 0; i < 2; i++) {
+			GameObject ship = SpawnAlone(host, 24);
+			host.Run("wait 1");
+			Assert.True(ship != null, "ship " + i + " gone at once");
+			ship.GetComponent<EnemyBase>().ApplyDamage(1000000f, ship.transform.position);
+			host.Run("wait 3");
+		}
+	}
 }

@@ -14,16 +14,16 @@ public class Enemy_13_1 : EnemyBase {
 
 	//VERY STUPID HACK
 	//There is something weird that adds multiple copies of this precise enemy
-	private static System.DateTime stamp = System.DateTime.Now;
+	private static float stamp = -2f;
 
 	void Start () {
-		if((System.DateTime.Now - stamp).TotalSeconds < 2)
+		if(Time.time - stamp < 2)
 		{
 			Object.Destroy(base.gameObject);
 			return;
 		}
 		
-		stamp = System.DateTime.Now;
+		stamp = Time.time;
 		base.Start();
 		
 		shipClass = 13;
