@@ -212,4 +212,23 @@ public class EnemyTests {
 			host.Run("wait 3");
 		}
 	}
+	
+	[Fact]
+	public void StoopingShipsSpawnedInOneFrameAllSetOff() {
+		Random.seed = 23;
+		Host host = Game.Play(5, 600f);
+		MothershipFactory.Current.Activated = false;
+		foreach (int id in new int[] {13, 27, 30}) { // each keeps its stoop limit apart from the others'
+			MothershipFactory.Current.DestroyAllEnemiesOnScreen();
+			host.Run("wait 0.1");
+			GameObject[] ships = new GameObject[2];
+			for (int i = 0; i < 2; i++) {
+				ships[i] = (GameObject)Object.Instantiate(MothershipFactory.Current.enemies[id], new Vector3(120f * i - 60f, 0f, -1030f), new Quaternion());
+			}
+			host.Run("wait 1");
+			foreach (GameObject ship in ships) {
+				Assert.True(ship.transform.position.z > -1000f, Tag(id) + " stuck at " + ship.transform.position);
+			}
+		}
+	}
 }

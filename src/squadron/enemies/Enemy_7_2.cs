@@ -42,6 +42,8 @@ public class Enemy_7_2 : EnemyBase
                     continue;
 
                 Enemy_7_2 scr = (Enemy_7_2)ship.GetComponent(typeof(Enemy_7_2));
+                if (scr.behaviour == null)
+                    continue; // not started yet, it keeps clear of this one itself
                 float dist = Mathf.Abs(scr.GetStoopLimit() - stoopLimit);
 
                 if (dist < 80)

@@ -40,6 +40,8 @@ public class Enemy_14_2 : EnemyBase {
 					continue;
 
 				Enemy_14_2 gun = (Enemy_14_2)gameO.GetComponent(typeof(Enemy_14_2));
+				if(gun.behaviour == null)
+					continue; // not started yet, it keeps clear of this one itself
 
 				float diff = Mathf.Abs(gun.GetStoopLimit() - trueTo);
 
