@@ -113,4 +113,11 @@ public class BossTests {
 		Console.SetError(stderr);
 		Assert.DoesNotContain("[Unity] exception", errors.ToString());
 	}
+	
+	[Fact]
+	public void TheLevel3BossTakesItsWholeApproachTime() {
+		BossBehaviour boss = Boss(3, 5f);
+		host.Run("wait 5");
+		Assert.True(boss.transform.position.z < -170f, "parked after 5 of its 7 s at " + boss.transform.position);
+	}
 }

@@ -42,6 +42,11 @@ public class Boss3 : BossBehaviour
 		bulletPos8 = gameObject.transform.Find("CannonChute8");		
 	}
 	
+	// The boss runs from the fixed update alone
+	protected override void Update()
+	{
+	}
+	
 	// Fixed update, of course
 	private void FixedUpdate()
 	{
