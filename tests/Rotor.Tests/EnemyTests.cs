@@ -231,4 +231,18 @@ public class EnemyTests {
 			}
 		}
 	}
+	
+	[Fact]
+	public void AnXFollowerFiresFromAllFourChutes() {
+		Random.seed = 29;
+		Host host = Game.Play(2, 600f);
+		SpawnAlone(host, 9);
+		HashSet<float> headings = new HashSet<float>(); // the outer chutes fire 2 degrees out, the inner ones straight
+		Game.Until(host, 30f, s => {
+			foreach (GameObject shot in All("EnemyWeapon")) {
+				headings.Add(Mathf.Round(shot.transform.eulerAngles.y));
+			}
+			return headings.Count == 3;
+		});
+	}
 }

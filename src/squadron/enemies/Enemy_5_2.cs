@@ -70,8 +70,6 @@ public class Enemy_5_2 : EnemyBase
                 Instantiate(bullet, chute4.position, leftQ);
             }
             pop = true;
-
-            subPop = !subPop;
         }
     }
 }
