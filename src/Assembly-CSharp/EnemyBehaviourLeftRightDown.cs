@@ -15,7 +15,7 @@ public class EnemyBehaviourLeftRightDown : EnemyBehaviourBase
     public EnemyBehaviourLeftRightDown(EnemyBase behav, float secondsBetweenShots) : base(behav)
     {
         this.secondsForShootingPhase = UnityEngine.Random.Range(this.secondsForShootingPhase, this.secondsForShootingPhase + 2f);
-        this.secondsForNotShootingPhase = UnityEngine.Random.Range(this.secondsForShootingPhase, this.secondsForShootingPhase + 2f);
+        this.secondsForNotShootingPhase = UnityEngine.Random.Range(this.secondsForNotShootingPhase, this.secondsForNotShootingPhase + 2f);
         this.effectiveForceDown = this.enemyBase.GetShipSpeed();
         this.secondsBetweenBullets = secondsBetweenShots;
     }
@@ -114,7 +114,7 @@ public class EnemyBehaviourLeftRightDown : EnemyBehaviourBase
         else
         {
             this.effectiveForceLeftRight += this.leftRightForce * UnityEngine.Time.deltaTime * num4;
-            this.effectiveForceLeftRight = Mathf.Min(this.enemyBase.GetShipSpeed(), this.effectiveForceLeftRight);
+            this.effectiveForceLeftRight = Mathf.Clamp(this.effectiveForceLeftRight, -this.enemyBase.GetShipSpeed(), this.enemyBase.GetShipSpeed());
             this.lastFullForceLeftRight = this.effectiveForceLeftRight;
             this.currDieLeftRightTime = 0f;
         }

@@ -245,4 +245,23 @@ public class EnemyTests {
 			return headings.Count == 3;
 		});
 	}
+	
+	[Fact]
+	public void ALeftRightDownShipTurnsBackFromTheScreensEdgeNoFasterThanItFlies() {
+		Random.seed = 31;
+		Host host = Game.Play(1, 600f);
+		MothershipFactory.Current.Activated = false;
+		MothershipFactory.Current.DestroyAllEnemiesOnScreen();
+		host.Run("wait 0.1");
+		GameObject ship = (GameObject)Object.Instantiate(MothershipFactory.Current.enemies[6], new Vector3(130f, 0f, -180f), new Quaternion()); // at the left edge
+		host.Run("wait 0.02");
+		float speed = ship.GetComponent<EnemyBase>().GetShipSpeed();
+		float x = ship.transform.position.x, fastest = 0f;
+		for (int i = 0; i < 250 && ship != null; i++) {
+			host.Run("wait 0.02");
+			fastest = Mathf.Max(fastest, Mathf.Abs(ship.transform.position.x - x) / 0.02f);
+			x = ship.transform.position.x;
+		}
+		Assert.True(fastest <= speed + 0.01f, "sideways at " + fastest + ", flies at " + speed);
+	}
 }
