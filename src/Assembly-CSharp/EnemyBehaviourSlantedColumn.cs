@@ -70,12 +70,12 @@ public class EnemyBehaviourSlantedColumn : EnemyBehaviourBase
     }
     private bool CheckAllExpired()
     {
-        bool result = false;
+        bool result = true;
         foreach (GameObject current in this.others)
         {
             if (current != null)
             {
-                result = true;
+                result = false;
                 break;
             }
         }
