@@ -119,6 +119,7 @@ public class Boss4 : BossBehaviour
 			{
 				sweeping = false;
 				laser.position = new Vector3(1000f, 1000f, 1000f);
+				return;
 			}
 			
 			if(!sweepingLaserInited)
@@ -271,12 +272,12 @@ public class Boss4 : BossBehaviour
 				Quaternion quat = new Quaternion();
 				quat.eulerAngles = new Vector3(0, lastBaseAngle - baseAngle, 0);
 				
-				baseAngle -= 4.5f;
-				
 				if(inc)
 					Instantiate(bullet, GetBulletPos(lastBaseAngle - baseAngle), quat);
 				else
 					Instantiate(bullet, GetBulletPos(lastBaseAngle - baseAngle), quat);
+				
+				baseAngle -= 4.5f;
 			}
 		}
 	}
