@@ -78,6 +78,7 @@ public class MothershipFactory : MonoBehaviour
 
         bossApproachTimer = 0f;
 
+        enemyConfiguration = EnemyConfiguration.ConstructConfigurations();
         ResetOccurances();
     }
 

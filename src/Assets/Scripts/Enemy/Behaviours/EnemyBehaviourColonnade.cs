@@ -66,7 +66,7 @@ public class EnemyBehaviourColonnade : EnemyBehaviourBase {
                 count++;
             }
 
-            unitMoving = (GameObject)others[UnityEngine.Random.Range(0, others.Count - 1)];
+            unitMoving = (GameObject)others[UnityEngine.Random.Range(0, others.Count)];
 
         }
 
@@ -153,7 +153,7 @@ public class EnemyBehaviourColonnade : EnemyBehaviourBase {
     }
 
     void PickNextBloke() {
-        int index = UnityEngine.Random.Range(0, others.Count - 1);
+        int index = UnityEngine.Random.Range(0, others.Count);
         bool found = false;
         for(int ii = index; ii < others.Count; ii++) {
             if(((GameObject)others[ii]) != null && ((GameObject)others[ii]).transform.position.z < desiredStation) {

@@ -63,7 +63,7 @@ public class EnemyBehaviourCongaLine : EnemyBehaviourBase {
             last = newPoint;
         }
         Vector2 finalPoint = new Vector2(UnityEngine.Random.Range(-80f, -20f), 400f);
-        if(finalPoint.x < 0f) {
+        if(UnityEngine.Random.Range(0f, 1f) > 0.5f) {
             finalPoint = new Vector2(UnityEngine.Random.Range(20f, 80f), 400f);
         }
         points.Add(finalPoint);

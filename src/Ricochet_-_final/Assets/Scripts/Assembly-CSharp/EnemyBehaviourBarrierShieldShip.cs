@@ -89,8 +89,6 @@ public class EnemyBehaviourBarrierShieldShip : EnemyBehaviourBase {
 		
 		
 		if (!beaten) {
-			ResolveCollision(CollisionResolveType.xAxis);
-			
 			float speed = enemyBase.GetShipSpeed();
 			if (speed > 0) {
 				float dist = 1.1f * Time.deltaTime * speed;
