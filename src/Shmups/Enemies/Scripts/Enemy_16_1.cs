@@ -42,7 +42,7 @@ public class Enemy_16_1 : EnemyBase {
 				if(go.GetHashCode() == gameObject.GetHashCode()){continue;}
 				
 				Enemy_16_1 behv = (Enemy_16_1) go.GetComponent(typeof(Enemy_16_1));
-			if(behv.behaviour == null){continue;} // not started yet, it keeps clear of this one itself
+				if(behv.behaviour == null){continue;} // not started yet, it keeps clear of this one itself
 				float diff = Mathf.Abs(behv.GetStoopLimit() - init);
 				if(diff < 30)
 				{
