@@ -199,4 +199,69 @@ public class EnemyTests {
 		Assert.Equal(x, last.position.x, 3);
 		Assert.False(GameController.OutsideScreen(last.position), "slid off to " + last.position);
 	}
+	
+	[Fact]
+	public void ASpaceInvaderShipComesFirstTimeAndAgainSoonAfterTheLastIsShotDown() {
+		Random.seed = 19;
+		Host host = Game.Play(4, 600f);
+		for (int i = 0; i < 2; i++) {
+			GameObject ship = SpawnAlone(host, 24);
+			host.Run("wait 1");
+			Assert.True(ship != null, "ship " + i + " gone at once");
+			ship.GetComponent<EnemyBase>().ApplyDamage(1000000f, ship.transform.position);
+			host.Run("wait 3");
+		}
+	}
+	
+	[Fact]
+	public void StoopingShipsSpawnedInOneFrameAllSetOff() {
+		Random.seed = 23;
+		Host host = Game.Play(5, 600f);
+		MothershipFactory.Current.Activated = false;
+		foreach (int id in new int[] {13, 27, 30}) { // each keeps its stoop limit apart from the others'
+			MothershipFactory.Current.DestroyAllEnemiesOnScreen();
+			host.Run("wait 0.1");
+			GameObject[] ships = new GameObject[2];
+			for (int i = 0; i < 2; i++) {
+				ships[i] = (GameObject)Object.Instantiate(MothershipFactory.Current.enemies[id], new Vector3(120f * i - 60f, 0f, -1030f), new Quaternion());
+			}
+			host.Run("wait 1");
+			foreach (GameObject ship in ships) {
+				Assert.True(ship.transform.position.z > -1000f, Tag(id) + " stuck at " + ship.transform.position);
+			}
+		}
+	}
+	
+	[Fact]
+	public void AnXFollowerFiresFromAllFourChutes() {
+		Random.seed = 29;
+		Host host = Game.Play(2, 600f);
+		SpawnAlone(host, 9);
+		HashSet<float> headings = new HashSet<float>(); // the outer chutes fire 2 degrees out, the inner ones straight
+		Game.Until(host, 30f, s => {
+			foreach (GameObject shot in All("EnemyWeapon")) {
+				headings.Add(Mathf.Round(shot.transform.eulerAngles.y));
+			}
+			return headings.Count == 3;
+		});
+	}
+	
+	[Fact]
+	public void ALeftRightDownShipTurnsBackFromTheScreensEdgeNoFasterThanItFlies() {
+		Random.seed = 31;
+		Host host = Game.Play(1, 600f);
+		MothershipFactory.Current.Activated = false;
+		MothershipFactory.Current.DestroyAllEnemiesOnScreen();
+		host.Run("wait 0.1");
+		GameObject ship = (GameObject)Object.Instantiate(MothershipFactory.Current.enemies[6], new Vector3(130f, 0f, -180f), new Quaternion()); // at the left edge
+		host.Run("wait 0.02");
+		float speed = ship.GetComponent<EnemyBase>().GetShipSpeed();
+		float x = ship.transform.position.x, fastest = 0f;
+		for (int i = 0; i < 250 && ship != null; i++) {
+			host.Run("wait 0.02");
+			fastest = Mathf.Max(fastest, Mathf.Abs(ship.transform.position.x - x) / 0.02f);
+			x = ship.transform.position.x;
+		}
+		Assert.True(fastest <= speed + 0.01f, "sideways at " + fastest + ", flies at " + speed);
+	}
 }
