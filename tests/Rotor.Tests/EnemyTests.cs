@@ -179,6 +179,7 @@ public class EnemyTests {
 		Random.seed = 13;
 		Host host = Game.Play(6, 600f);
 		GameObject juggernaut = SpawnAlone(host, 28);
+		SpaceShipControl.Current.Shields = 10000f; // its shots cost 123 each on level 6: all lives would go first
 		Game.Until(host, 60f, s => juggernaut.transform.position.y < 0f, FireBelow(juggernaut.transform.position.x, 0.1f)); // beaten, it sinks
 		for (int k = 1; k <= 4; k++) {
 			Assert.Null(juggernaut.transform.Find("EnemySuperstructureContainer/EnemyTurret" + k));
@@ -198,5 +199,23 @@ public class EnemyTests {
 		host.Run("wait 1");
 		Assert.Equal(x, last.position.x, 3);
 		Assert.False(GameController.OutsideScreen(last.position), "slid off to " + last.position);
+	}
+	
+	[Fact]
+	public void EnemyBulletsHitHarderOnLaterLevels() {
+		Random.seed = 19;
+		Host host = Game.Play(3, 600f);
+		SpawnAlone(host, 0); // the waves stopped: no other shots
+		List<GameObject> e = MothershipFactory.Current.enemies;
+		GameObject[] bullets = {e[1].GetComponent<Enemy_1_2>().bullet, e[3].GetComponent<Enemy_2_2>().Bullet, e[4].GetComponent<Enemy_3_1>().bullet,
+			e[5].GetComponent<Enemy_3_2>().bullet, e[6].GetComponent<Enemy_4_1>().bullet, e[20].GetComponent<Enemy_11_1>().bullet};
+		float[] level1Damage = {35f, 35f, 40f, 25f, 35f, 40f}; // needle, speedy, stiletto, tiny, wiry, slab
+		SpaceShipControl ship = SpaceShipControl.Current;
+		for (int i = 0; i < bullets.Length; i++) {
+			ship.Shields = 100f;
+			Object.Instantiate(bullets[i], ship.transform.position, Quaternion.identity);
+			host.Run("wait 0.04");
+			Assert.Equal(100f - level1Damage[i] - 100f * 2f / 6f, ship.Shields, 1); // level 3 of 6 adds a third of 100
+		}
 	}
 }

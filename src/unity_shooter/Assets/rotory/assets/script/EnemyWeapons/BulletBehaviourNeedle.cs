@@ -5,14 +5,14 @@ public class BulletBehaviourNeedle : BulletBehaviourEnemyBase
     // Use this for initialization
     protected void Start()
     {
-        base.Start();
-
         speed = 200;
         hpDamage = 35;
         
         if (GameController.Current.CurrLevel == 5) {
             hpDamage = 30;
         }
+
+        base.Start();
     }
 
     // Update is called once per frame

@@ -5,13 +5,13 @@ public class BulletBehaviourStiletto : BulletBehaviourEnemyBase
     // Use this for initialization
     protected void Start()
     {
-        base.Start();
-
         hpDamage = 40;
 
         if (GameController.Current.CurrLevel == 5) {
             hpDamage = 35;
         }
+
+        base.Start();
     }
     
     // Update is called once per frame

@@ -5,14 +5,14 @@ public class BulletBehaviourTiny : BulletBehaviourEnemyBase
     // Use this for initialization
     protected void Start()
     {
-        base.Start();
-
         speed = 200;
         hpDamage = 25;
 
         if (GameController.Current.CurrLevel == 5) {
             hpDamage = 20;
         }
+
+        base.Start();
     }
     
     // Update is called once per frame
