@@ -113,4 +113,24 @@ public class BossTests {
 		Console.SetError(stderr);
 		Assert.DoesNotContain("[Unity] exception", errors.ToString());
 	}
+	
+	[Fact]
+	public void ADimensionBallsShardsKeepTheirLowerDamageAndHigherSpeed() {
+		host = Game.Play(5, 600f);
+		MothershipFactory.Current.Activated = false; // no waves: the ship alone with the ball
+		MothershipFactory.Current.DestroyAllEnemiesOnScreen();
+		GameObject ball = (GameObject)UnityEngine.Object.Instantiate(MothershipFactory.Current.bosses[4].GetComponent<Boss5>().dimensionBall, new Vector3(0f, 0f, -600f), Quaternion.identity);
+		Until(2f, () => ball == null); // shattered into eight
+		GameObject[] shards = GameObject.FindGameObjectsWithTag("BossWeapon");
+		Assert.Equal(8, shards.Length);
+		host.Run("wait 1"); // past their speed ramp
+		Vector3 from = shards[0].transform.position;
+		host.Run("wait 0.5");
+		Assert.Equal(0.55f * 1.6f * 25f, Vector3.Distance(from, shards[0].transform.position), 1); // 1.6 times the ball's speed a fixed frame
+		SpaceShipControl ship = SpaceShipControl.Current;
+		ship.Shields = 100f;
+		shards[1].transform.position = ship.transform.position;
+		host.Run("wait 0.02");
+		Assert.Equal(100f - (40f + 80f * 0.4f) / 2.5f, ship.Shields, 1); // the ball's level-5 damage over 2.5
+	}
 }

@@ -31,7 +31,7 @@ public class ShatterBall : BossWeaponBase
     }
 
     // Use this for initialization
-    void Start()
+    void Awake()
     {
         hpDamage = 40;
         float currLevelPerc = ((float)(GameController.Current.CurrLevel - 1) / 10);
@@ -96,7 +96,7 @@ public class ShatterBall : BossWeaponBase
                 ShatterBall ss = (ShatterBall)go.GetComponent(typeof(ShatterBall));
                 ss.hpDamage = hpDamage / 2.5f;
                 ss.isShatterable = false;
-                ss.speed = speed * 1.6f;
+                ss.orgSpeed = speed * 1.6f;
                 ss.explosion = explosionSmall;
 				
                 startDeg += numDegrees;
