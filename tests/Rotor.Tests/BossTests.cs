@@ -133,4 +133,16 @@ public class BossTests {
 		host.Run("wait 0.02");
 		Assert.Equal(100f - (40f + 80f * 0.4f) / 2.5f, ship.Shields, 1); // the ball's level-5 damage over 2.5
 	}
+	
+	[Fact]
+	public void AGreenMistGrowsForTwoSecondsAndReachesAShip14UnitsAway() {
+		host = Game.Play(4, 600f);
+		Transform ship = SpaceShipControl.Current.transform;
+		GameObject mist = (GameObject)UnityEngine.Object.Instantiate(MothershipFactory.Current.bosses[3].GetComponent<Boss4>().limpet, ship.position, Quaternion.identity);
+		for (int i = 0; i < 125 && mist != null; i++) { // 2.5 s kept 14 units beside the ship (radius 6): its radius 2 grows five times
+			mist.transform.position = ship.position + new Vector3(14f, 0f, 0f);
+			host.Run("wait 0.02");
+		}
+		Assert.True(SpaceShipControl.Current.Shields < 100f, "never reached the ship");
+	}
 }

@@ -64,7 +64,7 @@ public class GreenMist : BossWeaponBase
             speed = orgSpeed * 10;
         }
 
-        if (currSpeedTime < speedTime)
+        if (currGrowTime < growTime)
         {
             transform.localScale = Vector3.Lerp(orgScale, finScale, (float)currGrowTime / growTime);
             currGrowTime += Time.deltaTime;
