@@ -24,7 +24,7 @@ public class BaneMissile : BossWeaponBase {
 		base.Update();
 		float deltaDistance = Time.deltaTime * speed;
 		acceleration += (acceleration * Time.deltaTime);
-		speed += acceleration;
+		speed += acceleration * Time.deltaTime;
 		
 		transform.Translate (0, 0, deltaDistance);
 		
