@@ -15,6 +15,7 @@ public class EnemyMineBehaviour :EnemyWeaponBase {
 	private float maxForwardSpeed = 110.5f;
 	float timeToBeep;
 	float currTimeToBeep;
+	bool blownUp;
 	
 	// Use this for initialization
 	protected void Start () {
@@ -49,7 +50,7 @@ public class EnemyMineBehaviour :EnemyWeaponBase {
 		age+= Time.deltaTime;
 		currTimeToBeep += Time.deltaTime;
 
-		if(currTimeToBeep > timeToBeep){
+		if(currTimeToBeep > timeToBeep && rotor != null){
 			PickNextBeepSound();
 			GameController.Current.audio.PlayOneShot(track);
 		}
@@ -109,6 +110,10 @@ public class EnemyMineBehaviour :EnemyWeaponBase {
 	}
 
 	public override void BlowUp(){
+		if(blownUp){
+			return;
+		}
+		blownUp = true;
 		Instantiate(explosion, myTransform.position, Quaternion.identity);
 		Destroy(gameObject);
 	}
