@@ -47,8 +47,11 @@ public class FireBall : BossWeaponBase
         float currScale = Mathf.Lerp(1.0f, 60.0f, currLifeTime / lifeTime);
         transform.localScale = new Vector3(currScale, currScale, currScale);
 
-        //speed slows down
-        speed = Mathf.Lerp(1.8f, 1.2f, currLifeTime / lifeTime);
+        //speed slows down, unless derailed
+        if (afterCollisionAngle <= 0f)
+        {
+            speed = Mathf.Lerp(1.8f, 1.2f, currLifeTime / lifeTime);
+        }
 
         currLifeTime += Time.deltaTime;
         //fade out
