@@ -116,7 +116,9 @@ public class MenuTests {
 		h.Run("wait 1");
 		Assert.Equal(t, gc.currLevelTime);
 		h.Run(RESUME);
-		h.Run("wait 0.6");
+		h.Run("wait 0.3");
+		Assert.True(HUDManager.Paused); // the menu fades out over half a second
+		h.Run("wait 0.3");
 		Assert.False(HUDManager.Paused);
 		Assert.Equal(Menu.None, HUDManager.Current.CurrMenu);
 		Assert.Equal(1f, gc.IntroPlayer.volume);
