@@ -22,39 +22,39 @@ public class EnemyBehaviourLeftRightDown : EnemyBehaviourBase
     public override void ResolveBehaviour()
     {
         this.ResolveCollision(CollisionResolveType.xAxis);
-        float num = 0.1f;
-        float num2 = 1f;
+        float fullDownForce = 0.1f;
+        float fullLeftRightForce = 1f;
         if (this.currMoveTimer > this.currMoveTimeLimit)
         {
             this.currMoveTimeLimit = UnityEngine.Random.Range(1, 5);
             this.currMoveTimer = 0f;
-            int num3 = Mathf.RoundToInt(UnityEngine.Random.Range(0, 4));
-            if (num3 == 0)
+            int move = Mathf.RoundToInt(UnityEngine.Random.Range(0, 4));
+            if (move == 0)
             {
                 if (!this.goingLeft || this.goingDown || this.goingRight)
                 {
                     this.currRampUpTime = 0f;
                 }
-                this.leftRightForce = num2;
+                this.leftRightForce = fullLeftRightForce;
                 this.downForce = 0f;
             }
-            else if (num3 == 1)
+            else if (move == 1)
             {
                 if (this.goingLeft || !this.goingRight || this.goingDown)
                 {
                     this.currRampUpTime = 0f;
                 }
-                this.leftRightForce = -num2;
+                this.leftRightForce = -fullLeftRightForce;
                 this.downForce = 0f;
             }
-            else if (num3 == 2)
+            else if (move == 2)
             {
                 if (this.goingLeft || this.goingRight || !this.goingDown)
                 {
                     this.currRampUpTime = 0f;
                 }
                 this.leftRightForce = 0f;
-                this.downForce = num;
+                this.downForce = fullDownForce;
             }
             else
             {
@@ -67,7 +67,7 @@ public class EnemyBehaviourLeftRightDown : EnemyBehaviourBase
                 this.shootingPhaseTimer = 0f;
             }
         }
-        Vector3 vector = UnityEngine.Camera.main.WorldToViewportPoint(base.transform.position);
+        Vector3 viewportPos = UnityEngine.Camera.main.WorldToViewportPoint(base.transform.position);
         if (base.transform.position.z < -540f)
         {
             if (this.goingLeft || this.goingRight || !this.goingDown)
@@ -75,36 +75,36 @@ public class EnemyBehaviourLeftRightDown : EnemyBehaviourBase
                 this.currRampUpTime = 0f;
             }
             this.leftRightForce = 0f;
-            this.downForce = num;
+            this.downForce = fullDownForce;
         }
-        else if (base.transform.position.z >= 0f || (double)this.lifeTime > 30.0)
+        else if (base.transform.position.z >= 0f || this.lifeTime > 30.0)
         {
             if (this.goingLeft || this.goingRight || !this.goingDown)
             {
                 this.currRampUpTime = 0f;
             }
             this.leftRightForce = 0f;
-            this.downForce = num;
+            this.downForce = fullDownForce;
         }
         this.lifeTime += UnityEngine.Time.deltaTime;
-        float num4 = 10f;
-        if (vector.x < 0.3)
+        float leftRightRampRate = 10f;
+        if (viewportPos.x < 0.3)
         {
             if (this.goingRight || !this.goingLeft)
             {
                 this.currRampUpTime = 0f;
             }
-            this.leftRightForce = -num2;
-            num4 = 50f;
+            this.leftRightForce = -fullLeftRightForce;
+            leftRightRampRate = 50f;
         }
-        else if (vector.x > 0.7)
+        else if (viewportPos.x > 0.7)
         {
             if (!this.goingRight || this.goingLeft)
             {
                 this.currRampUpTime = 0f;
             }
-            this.leftRightForce = num2;
-            num4 = 50f;
+            this.leftRightForce = fullLeftRightForce;
+            leftRightRampRate = 50f;
         }
         if (this.leftRightForce == 0f)
         {
@@ -113,7 +113,7 @@ public class EnemyBehaviourLeftRightDown : EnemyBehaviourBase
         }
         else
         {
-            this.effectiveForceLeftRight += this.leftRightForce * UnityEngine.Time.deltaTime * num4;
+            this.effectiveForceLeftRight += this.leftRightForce * UnityEngine.Time.deltaTime * leftRightRampRate;
             this.effectiveForceLeftRight = Mathf.Clamp(this.effectiveForceLeftRight, -this.enemyBase.GetShipSpeed(), this.enemyBase.GetShipSpeed());
             this.lastFullForceLeftRight = this.effectiveForceLeftRight;
             this.currDieLeftRightTime = 0f;
