@@ -31,22 +31,22 @@ public class EnemyBehaviourJuggernaut : EnemyBehaviourBase
     {
         if (this.beaten)
         {
-            float num = this.enemyBase.GetShipSpeed();
+            float speed = this.enemyBase.GetShipSpeed();
             if (this.currSlowDownTime < this.slowDownTime)
             {
-                num = UnityEngine.Mathf.Lerp(0f, this.orgSpeed * 2.5f, this.currSlowDownTime / this.slowDownTime);
-                this.enemyBase.SetShipSpeed(num);
+                speed = UnityEngine.Mathf.Lerp(0f, this.orgSpeed * 2.5f, this.currSlowDownTime / this.slowDownTime);
+                this.enemyBase.SetShipSpeed(speed);
                 this.currSlowDownTime += UnityEngine.Time.deltaTime;
             }
-            float num2 = 1.1f * UnityEngine.Time.deltaTime * num;
-            float num3 = 1.1f * UnityEngine.Time.deltaTime * num / 1.5f;
+            float forwardStep = 1.1f * UnityEngine.Time.deltaTime * speed;
+            float sinkStep = 1.1f * UnityEngine.Time.deltaTime * speed / 1.5f;
             if (this.movesWeirdly)
             {
-                base.transform.Translate(num2, -num3, 0f);
+                base.transform.Translate(forwardStep, -sinkStep, 0f);
             }
             else
             {
-                base.transform.Translate(0f, -num3, num2);
+                base.transform.Translate(0f, -sinkStep, forwardStep);
             }
             if (this.timeSinceLastExplosion >= this.secondsBetweenExplosions)
             {
@@ -61,14 +61,14 @@ public class EnemyBehaviourJuggernaut : EnemyBehaviourBase
             float shipSpeed = this.enemyBase.GetShipSpeed();
             if (shipSpeed > 0f)
             {
-                float num4 = 1.1f * UnityEngine.Time.deltaTime * shipSpeed;
+                float step = 1.1f * UnityEngine.Time.deltaTime * shipSpeed;
                 if (this.movesWeirdly)
                 {
-                    base.transform.Translate(num4, 0f, 0f);
+                    base.transform.Translate(step, 0f, 0f);
                 }
                 else
                 {
-                    base.transform.Translate(0f, 0f, num4);
+                    base.transform.Translate(0f, 0f, step);
                 }
             }
             if (base.transform.position.z >= this.stoopLimit && this.currSlowDownTime < this.slowDownTime)
