@@ -36,8 +36,8 @@ public class EnemyBehaviourPrickVanish : EnemyBehaviourBase
         }
         if (this.currCheckOutScreenTime > this.checkOutScreenTime && !this.overrideExit)
         {
-            Vector3 vector = GameController.Camera.WorldToViewportPoint(base.transform.position);
-            if (vector.x < 0.05f || vector.x > 0.95f)
+            Vector3 viewportPos = GameController.Camera.WorldToViewportPoint(base.transform.position);
+            if (viewportPos.x < 0.05f || viewportPos.x > 0.95f)
             {
                 this.enemyBase.SetShipSpeed(80f);
                 this.overrideExit = true;
@@ -50,35 +50,32 @@ public class EnemyBehaviourPrickVanish : EnemyBehaviourBase
         {
             if (this.currSpeedUpTime < this.speedUpTime)
             {
-                float num = UnityEngine.Mathf.Lerp(this.startAtSpeed, 90f, this.currSpeedUpTime / this.speedUpTime);
-                this.enemyBase.SetShipSpeed(num);
+                this.enemyBase.SetShipSpeed(UnityEngine.Mathf.Lerp(this.startAtSpeed, 90f, this.currSpeedUpTime / this.speedUpTime));
                 this.currSpeedUpTime += UnityEngine.Time.deltaTime;
             }
-            float num2 = 1.1f * UnityEngine.Time.deltaTime * this.enemyBase.GetShipSpeed();
-            base.transform.Translate(0f, 0f, num2);
+            base.transform.Translate(0f, 0f, 1.1f * UnityEngine.Time.deltaTime * this.enemyBase.GetShipSpeed());
             return;
         }
-        if ((double)this.lifeTime > 30.0)
+        if (this.lifeTime > 30.0)
         {
             this.overrideExit = true;
         }
         this.lifeTime += UnityEngine.Time.deltaTime;
-        float num3 = this.enemyBase.GetShipSpeed();
+        float speed = this.enemyBase.GetShipSpeed();
         if (base.transform.position.z >= this.stoopLimit || this.settled)
         {
-            if (num3 > 5f)
+            if (speed > 5f)
             {
-                num3 = UnityEngine.Mathf.Lerp(this.baseSpeed, 0f, this.breakTime);
+                speed = UnityEngine.Mathf.Lerp(this.baseSpeed, 0f, this.breakTime);
                 this.breakTime += UnityEngine.Time.deltaTime;
-                this.enemyBase.SetShipSpeed(num3);
+                this.enemyBase.SetShipSpeed(speed);
                 this.prick = false;
             }
             else if (this.prick)
             {
                 if (this.currContractTime < this.contractTime)
                 {
-                    Vector3 localScale = Vector3.Lerp(this.originalScale, new Vector3(0f, 0f, 0f), this.currContractTime / this.contractTime);
-                    base.transform.localScale = localScale;
+                    base.transform.localScale = Vector3.Lerp(this.originalScale, new Vector3(0f, 0f, 0f), this.currContractTime / this.contractTime);
                     this.currContractTime += UnityEngine.Time.deltaTime;
                     if (this.currContractTime >= this.contractTime)
                     {
@@ -87,8 +84,7 @@ public class EnemyBehaviourPrickVanish : EnemyBehaviourBase
                 }
                 else if (this.currExpandTime < this.expandTime)
                 {
-                    Vector3 localScale2 = Vector3.Lerp(new Vector3(0f, 0f, 0f), this.originalScale, this.currExpandTime / this.expandTime);
-                    base.transform.localScale = localScale2;
+                    base.transform.localScale = Vector3.Lerp(new Vector3(0f, 0f, 0f), this.originalScale, this.currExpandTime / this.expandTime);
                     this.currExpandTime += UnityEngine.Time.deltaTime;
                 }
                 else
@@ -109,44 +105,42 @@ public class EnemyBehaviourPrickVanish : EnemyBehaviourBase
                 this.timeSinceLastBullet += UnityEngine.Time.deltaTime;
             }
         }
-        if (num3 > 5f)
+        if (speed > 5f)
         {
-            float num4 = 1.1f * UnityEngine.Time.deltaTime * num3;
-            base.transform.Translate(0f, 0f, num4);
+            base.transform.Translate(0f, 0f, 1.1f * UnityEngine.Time.deltaTime * speed);
         }
     }
     private void PickNewSpot()
     {
-        float num = -90f;
-        float maxExclusive = 80f;
-        float num2 = -350f;
-        float maxExclusive2 = -20f;
-        float x = UnityEngine.Random.Range(num, maxExclusive);
-        float z = UnityEngine.Random.Range(num2, maxExclusive2);
-        Vector3 vector = new Vector3(x, base.transform.position.y, z);
-        GameObject[] array = GameObject.FindGameObjectsWithTag("Enemy_10_1");
-        for (int i = 0; this.GetNearest(array, vector) < 30f && i < 100; i++)
+        float minX = -90f;
+        float maxX = 80f;
+        float minZ = -350f;
+        float maxZ = -20f;
+        float x = UnityEngine.Random.Range(minX, maxX);
+        float z = UnityEngine.Random.Range(minZ, maxZ);
+        Vector3 spot = new Vector3(x, base.transform.position.y, z);
+        GameObject[] others = GameObject.FindGameObjectsWithTag("Enemy_10_1");
+        for (int i = 0; this.GetNearest(others, spot) < 30f && i < 100; i++)
         {
-            x = UnityEngine.Random.Range(num, maxExclusive);
-            z = UnityEngine.Random.Range(num2, maxExclusive2);
-            vector = new Vector3(x, base.transform.position.y, z);
+            x = UnityEngine.Random.Range(minX, maxX);
+            z = UnityEngine.Random.Range(minZ, maxZ);
+            spot = new Vector3(x, base.transform.position.y, z);
         }
-        base.transform.position = vector;
+        base.transform.position = spot;
     }
     private float GetNearest(GameObject[] others, Vector3 testPos)
     {
-        float num = 999f;
-        GameObject[] array = others;
-        for (int i = 0; i < array.Length; i++)
+        float nearest = 999f;
+        for (int i = 0; i < others.Length; i++)
         {
-            GameObject gameObject = array[i];
-            float num2 = Vector3.Distance(gameObject.transform.position, testPos);
-            if (num2 < num)
+            GameObject other = others[i];
+            float distance = Vector3.Distance(other.transform.position, testPos);
+            if (distance < nearest)
             {
-                num = num2;
+                nearest = distance;
             }
         }
-        return num;
+        return nearest;
     }
     public void DamageTaken()
     {
