@@ -18,22 +18,22 @@ public class EnemyBehaviourMineLayer : EnemyBehaviourBase
         this.secondsBetweenMines = secondsBetweenMines;
         this.timeSinceLastBullet = 500f;
         this.timeSinceLastMine = 500f;
-        float num = UnityEngine.Random.Range(0f, 1f);
+        float sidePick = UnityEngine.Random.Range(0f, 1f);
         Vector3 position = this.enemyBase.gameObject.transform.position;
-        Quaternion quaternion = base.transform.rotation;
-        if (num >= 0.5f)
+        Quaternion rotation = base.transform.rotation;
+        if (sidePick >= 0.5f)
         {
             this.enemyBase.gameObject.transform.position = new Vector3(100f, position.y, position.z);
             this.shift = -1f;
-            quaternion.eulerAngles = new Vector3(quaternion.eulerAngles.x, quaternion.eulerAngles.y - 1f, quaternion.eulerAngles.z);
+            rotation.eulerAngles = new Vector3(rotation.eulerAngles.x, rotation.eulerAngles.y - 1f, rotation.eulerAngles.z);
         }
         else
         {
             this.enemyBase.gameObject.transform.position = new Vector3(-100f, position.y, position.z);
             this.shift = 1f;
-            quaternion.eulerAngles = new Vector3(quaternion.eulerAngles.x, quaternion.eulerAngles.y + 1f, quaternion.eulerAngles.z);
+            rotation.eulerAngles = new Vector3(rotation.eulerAngles.x, rotation.eulerAngles.y + 1f, rotation.eulerAngles.z);
         }
-        base.transform.rotation = quaternion;
+        base.transform.rotation = rotation;
         this.startRotation = this.enemyBase.gameObject.transform.rotation;
         this.backRotation.eulerAngles = new Vector3(this.startRotation.eulerAngles.x, 0f, this.startRotation.eulerAngles.z);
     }
@@ -52,8 +52,7 @@ public class EnemyBehaviourMineLayer : EnemyBehaviourBase
                 {
                     this.currRotateTime = 0f;
                     this.phase = 2;
-                    Quaternion quaternion = this.backRotation;
-                    this.backRotation.eulerAngles = new Vector3(quaternion.eulerAngles.x, quaternion.eulerAngles.y + this.shift * 1.2f, quaternion.eulerAngles.z);
+                    this.backRotation.eulerAngles = new Vector3(this.backRotation.eulerAngles.x, this.backRotation.eulerAngles.y + this.shift * 1.2f, this.backRotation.eulerAngles.z);
                 }
             }
             else if (this.phase == 2)
@@ -93,7 +92,6 @@ public class EnemyBehaviourMineLayer : EnemyBehaviourBase
             this.ShootBullet(2);
         }
         this.timeSinceLastBullet += UnityEngine.Time.deltaTime;
-        float num = 1.1f * UnityEngine.Time.deltaTime * this.enemyBase.GetShipSpeed();
-        base.transform.Translate(0f, 0f, num);
+        base.transform.Translate(0f, 0f, 1.1f * UnityEngine.Time.deltaTime * this.enemyBase.GetShipSpeed());
     }
 }
