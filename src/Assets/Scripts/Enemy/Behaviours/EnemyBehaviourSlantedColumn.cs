@@ -15,8 +15,7 @@ public class EnemyBehaviourSlantedColumn : EnemyBehaviourBase
     public EnemyBehaviourSlantedColumn(EnemyBase behav, string tagName, float secondsBetweenBullets) : base(behav)
     {
         this.secondsBetweenBullets = secondsBetweenBullets;
-        int num = GameObject.FindGameObjectsWithTag(tagName).Length;
-        if (num <= 1)
+        if (GameObject.FindGameObjectsWithTag(tagName).Length <= 1)
         {
             this.master = true;
         }
@@ -34,8 +33,8 @@ public class EnemyBehaviourSlantedColumn : EnemyBehaviourBase
     }
     private void SpawnOthers()
     {
-        Quaternion quaternion = default(Quaternion);
-        quaternion.eulerAngles = new Vector3(0f, 350f, 0f);
+        Quaternion rotation = default(Quaternion);
+        rotation.eulerAngles = new Vector3(0f, SLANTED_COLUMN_ROTATION, 0f);
 
         if (EnemyBehaviourSlantedColumn.lastSide)
         {
@@ -45,27 +44,27 @@ public class EnemyBehaviourSlantedColumn : EnemyBehaviourBase
         {
             EnemyBehaviourSlantedColumn.lastSide = true;
         }
-        float num = 120f;
+        float x = 120f;
         if (EnemyBehaviourSlantedColumn.lastSide)
         {
-            num = -num;
-            quaternion.eulerAngles = new Vector3(0f, -350f, 0f);
+            x = -x;
+            rotation.eulerAngles = new Vector3(0f, -SLANTED_COLUMN_ROTATION, 0f);
         }
-        float num2 = -1030f;
-        int num3 = UnityEngine.Random.Range(5, 10);
-        for (int i = 0; i < num3; i++)
+        float z = -1030f;
+        int count = UnityEngine.Random.Range(5, 10);
+        for (int i = 0; i < count; i++)
         {
-            Vector3 position = new Vector3(num, 0f, num2);
-            GameObject gameObject = (GameObject)UnityEngine.Object.Instantiate(this.enemyBase.gameObject, position, quaternion);
-            this.others.Add(gameObject);
-            num += 20f;
+            Vector3 position = new Vector3(x, 0f, z);
+            GameObject other = (GameObject)UnityEngine.Object.Instantiate(this.enemyBase.gameObject, position, rotation);
+            this.others.Add(other);
+            x += 20f;
             if (EnemyBehaviourSlantedColumn.lastSide)
             {
-                num -= 40f;
-                EnemyBase enemyBase = (EnemyBase)gameObject.GetComponent(typeof(EnemyBase));
-                enemyBase.SetLeftSlant(true);
+                x -= 40f;
+                EnemyBase otherBase = (EnemyBase)other.GetComponent(typeof(EnemyBase));
+                otherBase.SetLeftSlant(true);
             }
-            num2 -= 130f;
+            z -= 130f;
         }
     }
     private bool CheckAllExpired()
@@ -105,15 +104,15 @@ public class EnemyBehaviourSlantedColumn : EnemyBehaviourBase
                 }
                 if (this.leftSlant)
                 {
-                    float num = base.transform.rotation.eulerAngles.y;
-                    num -= UnityEngine.Time.deltaTime * this.rotateSpeed;
-                    base.transform.eulerAngles = new Vector3(base.transform.eulerAngles.x, num, base.transform.eulerAngles.z);
+                    float yaw = base.transform.rotation.eulerAngles.y;
+                    yaw -= UnityEngine.Time.deltaTime * this.rotateSpeed;
+                    base.transform.eulerAngles = new Vector3(base.transform.eulerAngles.x, yaw, base.transform.eulerAngles.z);
                 }
                 else
                 {
-                    float num2 = base.transform.rotation.eulerAngles.y;
-                    num2 += UnityEngine.Time.deltaTime * this.rotateSpeed;
-                    base.transform.eulerAngles = new Vector3(base.transform.eulerAngles.x, num2, base.transform.eulerAngles.z);
+                    float yaw = base.transform.rotation.eulerAngles.y;
+                    yaw += UnityEngine.Time.deltaTime * this.rotateSpeed;
+                    base.transform.eulerAngles = new Vector3(base.transform.eulerAngles.x, yaw, base.transform.eulerAngles.z);
                 }
             }
             if (this.currRotTime <= this.rotTime)
