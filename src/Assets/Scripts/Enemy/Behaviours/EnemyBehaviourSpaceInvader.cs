@@ -70,24 +70,24 @@ public class EnemyBehaviourSpaceInvader : EnemyBehaviourBase
             base.transform.Translate(0f, 0f, UnityEngine.Time.deltaTime * 140f);
             return;
         }
-        float num = (base.transform.position.z + 600f) / 620f;
-        float num2 = Mathf.Lerp(this.phase2Time, this.phase2Time * 0.6f, num);
-        float num3 = Mathf.Lerp(this.phase4Time, this.phase4Time * 0.6f, num);
+        float t = (base.transform.position.z + 600f) / 620f;
+        float phase2Length = Mathf.Lerp(this.phase2Time, this.phase2Time * 0.6f, t);
+        float phase4Length = Mathf.Lerp(this.phase4Time, this.phase4Time * 0.6f, t);
         if (this.phase == 1)
         {
-            float num4 = 1.1f * UnityEngine.Time.deltaTime * this.downSpeed;
-            float num5 = 1.1f * UnityEngine.Time.deltaTime * this.sideSpeed;
-            num = Mathf.Min(1f, this.currPhase1Time / this.speedUpTime);
-            this.downSpeed = Mathf.Lerp(0f, this.baseSpeed, num);
-            this.sideSpeed = Mathf.Lerp(this.baseSpeed, 0f, num);
+            float downStep = 1.1f * UnityEngine.Time.deltaTime * this.downSpeed;
+            float sideStep = 1.1f * UnityEngine.Time.deltaTime * this.sideSpeed;
+            t = Mathf.Min(1f, this.currPhase1Time / this.speedUpTime);
+            this.downSpeed = Mathf.Lerp(0f, this.baseSpeed, t);
+            this.sideSpeed = Mathf.Lerp(this.baseSpeed, 0f, t);
             if (this.goBack)
             {
-                float x = Mathfx.Shermite(-90f, 0f, num);
-                this.body.rotation = Quaternion.Euler(this.body.rotation.eulerAngles.x, x, this.body.rotation.eulerAngles.z);
-                float x2 = Mathf.Lerp(this.shiftShieldAmt, 0f, num);
-                this.shield.localPosition = new Vector3(x2, 0f, 0f);
+                float yaw = Mathfx.Shermite(-90f, 0f, t);
+                this.body.rotation = Quaternion.Euler(this.body.rotation.eulerAngles.x, yaw, this.body.rotation.eulerAngles.z);
+                float shieldX = Mathf.Lerp(this.shiftShieldAmt, 0f, t);
+                this.shield.localPosition = new Vector3(shieldX, 0f, 0f);
             }
-            base.transform.Translate(-num5, 0f, num4);
+            base.transform.Translate(-sideStep, 0f, downStep);
             this.currPhase1Time += UnityEngine.Time.deltaTime;
             if (this.currPhase1Time >= this.phase1Time)
             {
@@ -97,18 +97,18 @@ public class EnemyBehaviourSpaceInvader : EnemyBehaviourBase
         }
         else if (this.phase == 2)
         {
-            float num6 = 1.1f * UnityEngine.Time.deltaTime * this.downSpeed;
-            float num7 = 1.1f * UnityEngine.Time.deltaTime * this.sideSpeed;
-            num = Mathf.Min(1f, this.currPhase2Time / this.speedUpTime);
-            this.downSpeed = Mathf.Lerp(this.baseSpeed, 0f, num);
-            this.sideSpeed = Mathf.Lerp(0f, this.baseSpeed, num);
-            float x3 = Mathfx.Shermite(0f, 90f, num);
-            this.body.rotation = Quaternion.Euler(this.body.rotation.eulerAngles.x, x3, this.body.rotation.eulerAngles.z);
-            float x4 = Mathf.Lerp(0f, -this.shiftShieldAmt, num);
-            this.shield.localPosition = new Vector3(x4, 0f, 0f);
-            base.transform.Translate(num7, 0f, num6);
+            float downStep = 1.1f * UnityEngine.Time.deltaTime * this.downSpeed;
+            float sideStep = 1.1f * UnityEngine.Time.deltaTime * this.sideSpeed;
+            t = Mathf.Min(1f, this.currPhase2Time / this.speedUpTime);
+            this.downSpeed = Mathf.Lerp(this.baseSpeed, 0f, t);
+            this.sideSpeed = Mathf.Lerp(0f, this.baseSpeed, t);
+            float yaw = Mathfx.Shermite(0f, 90f, t);
+            this.body.rotation = Quaternion.Euler(this.body.rotation.eulerAngles.x, yaw, this.body.rotation.eulerAngles.z);
+            float shieldX = Mathf.Lerp(0f, -this.shiftShieldAmt, t);
+            this.shield.localPosition = new Vector3(shieldX, 0f, 0f);
+            base.transform.Translate(sideStep, 0f, downStep);
             this.currPhase2Time += UnityEngine.Time.deltaTime;
-            if (this.currPhase2Time >= num2)
+            if (this.currPhase2Time >= phase2Length)
             {
                 this.phase = 3;
                 this.currPhase3Time = 0f;
@@ -116,16 +116,16 @@ public class EnemyBehaviourSpaceInvader : EnemyBehaviourBase
         }
         else if (this.phase == 3)
         {
-            float num8 = 1.1f * UnityEngine.Time.deltaTime * this.downSpeed;
-            float num9 = 1.1f * UnityEngine.Time.deltaTime * this.sideSpeed;
-            num = Mathf.Min(1f, this.currPhase3Time / this.speedUpTime);
-            this.downSpeed = Mathf.Lerp(0f, this.baseSpeed, num);
-            this.sideSpeed = Mathf.Lerp(this.baseSpeed, 0f, num);
-            float x5 = Mathfx.Shermite(90f, 0f, num);
-            this.body.rotation = Quaternion.Euler(this.body.rotation.eulerAngles.x, x5, this.body.rotation.eulerAngles.z);
-            float x6 = Mathf.Lerp(-this.shiftShieldAmt, 0f, num);
-            this.shield.localPosition = new Vector3(x6, 0f, 0f);
-            base.transform.Translate(num9, 0f, num8);
+            float downStep = 1.1f * UnityEngine.Time.deltaTime * this.downSpeed;
+            float sideStep = 1.1f * UnityEngine.Time.deltaTime * this.sideSpeed;
+            t = Mathf.Min(1f, this.currPhase3Time / this.speedUpTime);
+            this.downSpeed = Mathf.Lerp(0f, this.baseSpeed, t);
+            this.sideSpeed = Mathf.Lerp(this.baseSpeed, 0f, t);
+            float yaw = Mathfx.Shermite(90f, 0f, t);
+            this.body.rotation = Quaternion.Euler(this.body.rotation.eulerAngles.x, yaw, this.body.rotation.eulerAngles.z);
+            float shieldX = Mathf.Lerp(-this.shiftShieldAmt, 0f, t);
+            this.shield.localPosition = new Vector3(shieldX, 0f, 0f);
+            base.transform.Translate(sideStep, 0f, downStep);
             this.currPhase3Time += UnityEngine.Time.deltaTime;
             if (this.currPhase3Time >= this.phase3Time)
             {
@@ -135,18 +135,18 @@ public class EnemyBehaviourSpaceInvader : EnemyBehaviourBase
         }
         else if (this.phase == 4)
         {
-            float num10 = 1.1f * UnityEngine.Time.deltaTime * this.downSpeed;
-            float num11 = 1.1f * UnityEngine.Time.deltaTime * this.sideSpeed;
-            num = Mathf.Min(1f, this.currPhase4Time / this.speedUpTime);
-            this.downSpeed = Mathf.Lerp(this.baseSpeed, 0f, num);
-            this.sideSpeed = Mathf.Lerp(0f, this.baseSpeed, num);
-            float x7 = Mathfx.Shermite(0f, -90f, num);
-            this.body.rotation = Quaternion.Euler(this.body.rotation.eulerAngles.x, x7, this.body.rotation.eulerAngles.z);
-            float x8 = Mathf.Lerp(0f, this.shiftShieldAmt, num);
-            this.shield.localPosition = new Vector3(x8, 0f, 0f);
-            base.transform.Translate(-num11, 0f, num10);
+            float downStep = 1.1f * UnityEngine.Time.deltaTime * this.downSpeed;
+            float sideStep = 1.1f * UnityEngine.Time.deltaTime * this.sideSpeed;
+            t = Mathf.Min(1f, this.currPhase4Time / this.speedUpTime);
+            this.downSpeed = Mathf.Lerp(this.baseSpeed, 0f, t);
+            this.sideSpeed = Mathf.Lerp(0f, this.baseSpeed, t);
+            float yaw = Mathfx.Shermite(0f, -90f, t);
+            this.body.rotation = Quaternion.Euler(this.body.rotation.eulerAngles.x, yaw, this.body.rotation.eulerAngles.z);
+            float shieldX = Mathf.Lerp(0f, this.shiftShieldAmt, t);
+            this.shield.localPosition = new Vector3(shieldX, 0f, 0f);
+            base.transform.Translate(-sideStep, 0f, downStep);
             this.currPhase4Time += UnityEngine.Time.deltaTime;
-            if (this.currPhase4Time >= num3)
+            if (this.currPhase4Time >= phase4Length)
             {
                 this.goBack = true;
                 this.phase = 1;
