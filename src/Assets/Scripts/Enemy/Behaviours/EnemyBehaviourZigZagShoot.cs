@@ -112,8 +112,8 @@ public class EnemyBehaviourZigZagShoot : EnemyBehaviourBase {
 			// Phase two.
 			// Rotate back to 0 pitch for final sweep.
 			
-			float zComponent = Mathfx.Shermite(startRotation.eulerAngles.y, desiredRotation.eulerAngles.y, currRotateBackTime / rotateBackTime);
-			transform.rotation = Quaternion.Euler(transform.rotation.eulerAngles.x, zComponent, transform.rotation.eulerAngles.z);
+			float yComponent = Mathfx.Shermite(startRotation.eulerAngles.y, desiredRotation.eulerAngles.y, currRotateBackTime / rotateBackTime);
+			transform.rotation = Quaternion.Euler(transform.rotation.eulerAngles.x, yComponent, transform.rotation.eulerAngles.z);
 			
 			currRotateBackTime += Time.deltaTime;
 			if(currRotateBackTime >= rotateBackTime) {
