@@ -132,7 +132,7 @@ public class Boss5 : BossBehaviour
 		if (sapSatPhase == 1) {
 			if (!sapSapInited) {
 				sapSapInited = true;
-				Vector2 deployPoint = GameController.CalculateEllipse(smallEllAxis, bigEllAxis, (float)(Mathf.Deg2Rad * (90)), transform.position);
+				Vector2 deployPoint = GameController.CalculateEllipse(smallEllAxis, bigEllAxis, Mathf.Deg2Rad * 90, transform.position);
 				initSapSatPos = new Vector3(sapSat.position.x, sapSat.position.y, sapSat.position.z);
 				deploySapSatPos = new Vector3(deployPoint.x, sapSat.position.y, deployPoint.y);
 			}
