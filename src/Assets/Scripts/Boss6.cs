@@ -293,7 +293,7 @@ public class Boss6 : BossBehaviour {
 			currWaitBetweenEachTurnoff += Time.deltaTime;
 			if (currWaitBetweenEachTurnoff > waitBetweenEachTurnoff && lasers.Count > 0) {
 				currWaitBetweenEachTurnoff = 0;
-				int indexOfElem = (int)Mathf.Round((float)Random.Range(0, lasers.Count));
+				int indexOfElem = (int)Mathf.Round(Random.Range(0, lasers.Count));
 				Transform currTrans = lasers[indexOfElem];
 				lasers.RemoveAt(indexOfElem);
 				transToTurnoffScale.Add(new object[]{0.0f, currTrans}); //start timer at 0
@@ -343,10 +343,10 @@ public class Boss6 : BossBehaviour {
 		inc = !inc;
 		if (currShootPhase == 16) {
 			float currAngle = lastBaseAngle;
-			float inc = 14.4f;
+			float angleStep = 14.4f;
 			for (int i = 0; i < 25; i++) {
 				Instantiate (bullet, bulletPos1.position, Quaternion.Euler(0, currAngle, 0));
-				currAngle += inc;
+				currAngle += angleStep;
 				if (currAngle > 360) {
 					currAngle -= 360;
 				}
