@@ -16,7 +16,7 @@ public class MothershipFactory : MonoBehaviour
 
     //level controling variables which shouldnt be touched normally
     public int currPrimaryEnemy;
-    public int currSecondaryEnemy = 100;
+    public int currSecondaryEnemy = EnemyType.NO_ENEMY;
     private float spawnBoost = 1f;
     private float timeSinceLastSpawn = 999f;
     private float currPhaseTime;
@@ -222,12 +222,12 @@ public class MothershipFactory : MonoBehaviour
 
     private void SpawnCurrentlySelectedEnemies()
     {
-        if (currPrimaryEnemy != 100)
+        if (currPrimaryEnemy != EnemyType.NO_ENEMY)
         {
             GameObject spawn1 = enemies[currPrimaryEnemy];
             Spawn(spawn1, false);
         }
-        if (currSecondaryEnemy != 100)
+        if (currSecondaryEnemy != EnemyType.NO_ENEMY)
         {
             GameObject spawn2 = enemies[currSecondaryEnemy];
             Spawn(spawn2, true);
@@ -285,13 +285,13 @@ public class MothershipFactory : MonoBehaviour
     private void SwitchPhase()
     {
         int primaryPresent = 0;
-        if (currPrimaryEnemy != 100)
+        if (currPrimaryEnemy != EnemyType.NO_ENEMY)
         {
             var prId = activeTags[currPrimaryEnemy];
             primaryPresent = GameObject.FindGameObjectsWithTag(prId).Length;
         }
         int secondaryPresent = 0;
-        if (currSecondaryEnemy != 100)
+        if (currSecondaryEnemy != EnemyType.NO_ENEMY)
         {
             var secId = activeTags[currSecondaryEnemy];
             secondaryPresent = GameObject.FindGameObjectsWithTag(secId).Length;
@@ -330,7 +330,7 @@ public class MothershipFactory : MonoBehaviour
         List<int> canLink = enemyConfiguration[currPrimaryEnemy].CompanionShips;
         currSecondaryEnemy = canLink[(Random.Range(0, canLink.Count))];
         //check if the given one also appears in the current level!
-        if (currSecondaryEnemy != 100 && !enemyConfiguration[currSecondaryEnemy].AppearInLevels.Contains(GameController.Current.CurrLevel))
+        if (currSecondaryEnemy != EnemyType.NO_ENEMY && !enemyConfiguration[currSecondaryEnemy].AppearInLevels.Contains(GameController.Current.CurrLevel))
         {
             bool foundOneInCurrLevel = false;
             foreach (var s in canLink)
@@ -343,7 +343,7 @@ public class MothershipFactory : MonoBehaviour
                 }
             }
             if (!foundOneInCurrLevel)
-                currSecondaryEnemy = 100;
+                currSecondaryEnemy = EnemyType.NO_ENEMY;
         }
     }
 
