@@ -14,11 +14,11 @@ public class RotorVagg : MonoBehaviour
     void Start()
     {
         leftRoll = new Quaternion();
-        leftRoll.eulerAngles = new Vector3(00f, 0180f, 0-45f);
+        leftRoll.eulerAngles = new Vector3(0f, 180f, -45f);
         rightRoll = new Quaternion();
-        rightRoll.eulerAngles = new Vector3(000f, 180f, 0+45f);
+        rightRoll.eulerAngles = new Vector3(0f, 180f, 45f);
         normalRoll = new Quaternion();
-        normalRoll.eulerAngles = new Vector3(00f, 0180f, 000f);
+        normalRoll.eulerAngles = new Vector3(0f, 180f, 0f);
     }
 
     void Update()
