@@ -19,8 +19,8 @@ public class WreckageParticleBehaviour : MonoBehaviour {
 	 * Throws pieces of wreckage off the source, more of them the heavier it was
 	 */
 	public static void SpreadWreckage(GameObject source, float mass) {
-		int num = Mathf.Max(1, Mathf.RoundToInt(mass / MASS_PER_PIECE));
-		for (int i = 0; i < num; i++) {
+		int pieceCount = Mathf.Max(1, Mathf.RoundToInt(mass / MASS_PER_PIECE));
+		for (int i = 0; i < pieceCount; i++) {
 			GameObject piece = new GameObject("Wreckage");
 			piece.transform.position = source.transform.position;
 			WreckageParticleBehaviour wreckage = piece.AddComponent<WreckageParticleBehaviour>();
