@@ -151,10 +151,10 @@ public class Enemy_19_1 : EnemyBase {
 	{
 		
 		turretInitPositions = new Dictionary<Transform, float>();
-		foreach(Transform part in turrets)
+		foreach(Transform turret in turrets)
 		{
-			if(part == null){continue;}
-			turretInitPositions[part] = part.position.z;
+			if(turret == null){continue;}
+			turretInitPositions[turret] = turret.position.z;
 		}
 
 		
@@ -187,9 +187,9 @@ public class Enemy_19_1 : EnemyBase {
 		
 	}
 	
-	public override void OnElementBlowUp (Transform transform)
+	public override void OnElementBlowUp (Transform part)
 	{
-		WreckageParticleBehaviour.SpreadWreckage(transform.gameObject, mass / parts.Count);
+		WreckageParticleBehaviour.SpreadWreckage(part.gameObject, mass / parts.Count);
 	}
 	
 	Transform GetFrontTurret()

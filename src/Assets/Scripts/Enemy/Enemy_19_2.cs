@@ -168,15 +168,15 @@ public class Enemy_19_2 : EnemyBase
         }
     }
 
-    public override void OnElementBlowUp(Transform transform)
+    public override void OnElementBlowUp(Transform part)
     {
-        WreckageParticleBehaviour.SpreadWreckage(transform.gameObject, mass / (float) parts.Count);
+        WreckageParticleBehaviour.SpreadWreckage(part.gameObject, mass / (float) parts.Count);
     }
 
     Transform GetFrontTurret()
     {
         float max = -999;
-        Transform currFrontTurret = null;
+        Transform frontTurret = null;
 
         foreach (Transform t in turrets)
         {
@@ -186,20 +186,20 @@ public class Enemy_19_2 : EnemyBase
             if(t.position.z > max)
             {
                 max = t.position.z;
-                currFrontTurret = t;
+                frontTurret = t;
             }
         }
 
         if(turretInitPositions == null)
             return null;
 
-        if(currFrontTurret != null)
+        if(frontTurret != null)
         {
-            if (Mathf.Abs(turretInitPositions[currFrontTurret] - currFrontTurret.position.z) < 0.1f)
+            if (Mathf.Abs(turretInitPositions[frontTurret] - frontTurret.position.z) < 0.1f)
                 return null;
         }
 
-        return currFrontTurret;
+        return frontTurret;
     }
 
     public override void ShootMissile(int intensity)
