@@ -25,13 +25,13 @@ public class Enemy_14_2 : EnemyBase {
 
 		//Aim calculation
 		int its = 0;
-		float trueTo = 0;
+		float stoopLimit = 0;
 		GameObject[] guns = GameObject.FindGameObjectsWithTag("Enemy_14_2");
 		bool repeat = true;
 
 		while(repeat)
 		{
-			trueTo = -(Random.Range(0.5f, 1f) * 300);
+			stoopLimit = -(Random.Range(0.5f, 1f) * 300);
 			repeat = false;
 
 			foreach(GameObject gameO in guns)
@@ -43,7 +43,7 @@ public class Enemy_14_2 : EnemyBase {
 				if(gun.behaviour == null)
 					continue; // not started yet, it keeps clear of this one itself
 
-				float diff = Mathf.Abs(gun.GetStoopLimit() - trueTo);
+				float diff = Mathf.Abs(gun.GetStoopLimit() - stoopLimit);
 
 				if(diff < 30)
 				{
@@ -58,7 +58,7 @@ public class Enemy_14_2 : EnemyBase {
 				break;
 		}
 
-		behaviour = new EnemyBehaviourAimAndShoot(this, trueTo, SpaceShipControl.Current.gameObject, 3.5f, 1.5f);
+		behaviour = new EnemyBehaviourAimAndShoot(this, stoopLimit, SpaceShipControl.Current.gameObject, 3.5f, 1.5f);
 	}
 	
 	public float GetStoopLimit() {

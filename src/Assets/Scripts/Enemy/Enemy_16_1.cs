@@ -29,13 +29,13 @@ public class Enemy_16_1 : EnemyBase {
 		shipSpeed = speed;
 		
 		int i = 0;
-		float init = 0;
+		float stoopLimit = 0;
 		GameObject[] enemies = GameObject.FindGameObjectsWithTag("Enemy_16_1");
 		
 		bool notDone = true;
 		while(notDone)
 		{
-			init = -(UnityEngine.Random.Range(0f,1f)*200f + 50f);
+			stoopLimit = -(UnityEngine.Random.Range(0f,1f)*200f + 50f);
 			notDone = false;
 			foreach(GameObject go in enemies)
 			{
@@ -43,7 +43,7 @@ public class Enemy_16_1 : EnemyBase {
 				
 				Enemy_16_1 behv = (Enemy_16_1) go.GetComponent(typeof(Enemy_16_1));
 				if(behv.behaviour == null){continue;} // not started yet, it keeps clear of this one itself
-				float diff = Mathf.Abs(behv.GetStoopLimit() - init);
+				float diff = Mathf.Abs(behv.GetStoopLimit() - stoopLimit);
 				if(diff < 30)
 				{
 					notDone = true;
@@ -58,7 +58,7 @@ public class Enemy_16_1 : EnemyBase {
 		
 		
 		
-		behaviour = new EnemyBehaviourBarrierShieldShip(this, init, 1.8f);
+		behaviour = new EnemyBehaviourBarrierShieldShip(this, stoopLimit, 1.8f);
 
 	}
 	

@@ -25,7 +25,7 @@ public class Enemy_7_2 : EnemyBase
 
         // try to generate a non colliding limit
         // max of 100 tries
-        GameObject[] s72 = GameObject.FindGameObjectsWithTag("Enemy_7_2");
+        GameObject[] ships = GameObject.FindGameObjectsWithTag("Enemy_7_2");
         bool colliding = true;
         int iter = 0;
        
@@ -36,7 +36,7 @@ public class Enemy_7_2 : EnemyBase
             stoopLimit = -(Random.Range(0.5f, 1f) * 300);
             colliding = false;
 
-            foreach (GameObject ship in s72)
+            foreach (GameObject ship in ships)
             {
                 if(ship.GetHashCode() == gameObject.GetHashCode())
                     continue;
