@@ -91,10 +91,10 @@ public class Enemy_11_2 : EnemyBase {
 		foreach(Transform sat in sats) {
 			if(sat == null) continue;
 			
-			var pos1 = Vector3.Normalize(sat.position - ship.position);
-			var pos2 = ship.position + pos1*50;
+			var direction = Vector3.Normalize(sat.position - ship.position);
+			var pos = ship.position + direction*50;
 			
-			Object.Instantiate(satFireVisualExplosion ,pos2, sat.rotation);
+			Object.Instantiate(satFireVisualExplosion ,pos, sat.rotation);
 		}
 	}
 	
@@ -114,8 +114,8 @@ public class Enemy_11_2 : EnemyBase {
 		Object.Instantiate(missile, pos1, closest.rotation);
 		Object.Instantiate(missile, pos2, closest.rotation);
 		
-		GameObject pplasmaball = (GameObject)Object.Instantiate(plasmaBall, transform.position, closest.rotation);
-		pplasmaball.transform.LookAt(SpaceShipControl.Current.transform);
+		GameObject ball = (GameObject)Object.Instantiate(plasmaBall, transform.position, closest.rotation);
+		ball.transform.LookAt(SpaceShipControl.Current.transform);
 	}
 	
 	public override void ShootBullet(int intensity) {

@@ -7,7 +7,7 @@ public class Enemy_1_2 : EnemyBase
     Transform cannonChute1;
     Transform cannonChute2;
 
-    private int bob = 0;
+    private int shotCount = 0;
     void Start()
     {
         base.Start();
@@ -35,12 +35,12 @@ public class Enemy_1_2 : EnemyBase
     {
         Quaternion q = new Quaternion();
 
-        if(bob % 2 == 0) {
+        if(shotCount % 2 == 0) {
             Instantiate(bullet, cannonChute1.position, q);
         } else {
             Instantiate(bullet, cannonChute2.position, q);
         }
 
-        bob++;
+        shotCount++;
     }
 }
