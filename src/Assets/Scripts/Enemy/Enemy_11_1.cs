@@ -69,7 +69,7 @@ public class Enemy_11_1 : EnemyBase {
 			}
 			if(lastExists > limit) {
 				Transform sat = null;
-				int index = (int)Mathf.Round((float)Random.Range(0, sats.Count));
+				int index = (int)Mathf.Round(Random.Range(0, sats.Count));
 				for(int i = 0; i < sats.Count; i++) {
 					if(sats[index] != null) {
 						sat = sats[index];

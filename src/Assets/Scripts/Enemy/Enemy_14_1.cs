@@ -50,7 +50,7 @@ public class Enemy_14_1 : EnemyBase {
 	}
 	
 	public override void ShootMissile (int intensity) {
-		Vector3 pos = new Vector3(Random.Range(-100, 100), transform.position.y, (int)Random.Range(-300, 10));
+		Vector3 pos = new Vector3(Random.Range(-100, 100), transform.position.y, Random.Range(-300, 10));
 		GameObject bomb = (GameObject)Object.Instantiate(dropDownBomb, pos, transform.rotation);
 		EnemyDropDownBomb dropDownBombScript = (EnemyDropDownBomb)bomb.GetComponent(typeof(EnemyDropDownBomb));
 		dropDownBombScript.isMother = true;

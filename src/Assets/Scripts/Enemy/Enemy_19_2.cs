@@ -170,7 +170,7 @@ public class Enemy_19_2 : EnemyBase
 
     public override void OnElementBlowUp(Transform part)
     {
-        WreckageParticleBehaviour.SpreadWreckage(part.gameObject, mass / (float) parts.Count);
+        WreckageParticleBehaviour.SpreadWreckage(part.gameObject, mass / parts.Count);
     }
 
     Transform GetFrontTurret()
