@@ -121,7 +121,6 @@ public class Enemy_11_1 : EnemyBase {
 				closest = sat;
 			}
 		}
-		var playerShipLook2 = Quaternion.LookRotation(SpaceShipControl.Current.transform.position - closest.position);
-		Object.Instantiate(bullet ,closest.position, playerShipLook2);
+		Object.Instantiate(bullet ,closest.position, Quaternion.LookRotation(SpaceShipControl.Current.transform.position - closest.position));
 	}
 }

@@ -45,9 +45,7 @@ public class Enemy_13_1 : EnemyBase {
 		behaviour.ResolveBehaviour();
 		
 		Quaternion look = Quaternion.LookRotation(SpaceShipControl.Current.transform.position - transform.position);
-		Quaternion currLook = Quaternion.Slerp(turret1.rotation, look, Time.deltaTime*4);
-		
-		turret1.rotation = currLook;
+		turret1.rotation = Quaternion.Slerp(turret1.rotation, look, Time.deltaTime*4);
     }
 	
 	public override void ShootMissile (int intensity) {

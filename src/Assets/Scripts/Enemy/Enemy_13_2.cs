@@ -36,9 +36,7 @@ public class Enemy_13_2 : EnemyBase {
 		behaviour.ResolveBehaviour();
 		
 		Quaternion look = Quaternion.LookRotation(SpaceShipControl.Current.transform.position - transform.position);
-		Quaternion currLook = Quaternion.Slerp(turret.rotation, look, Time.deltaTime*4);
-		
-		turret.rotation = currLook;
+		turret.rotation = Quaternion.Slerp(turret.rotation, look, Time.deltaTime*4);
     }
 	
 	public override void ShootMissile (int intensity) {

@@ -32,8 +32,7 @@ public class Enemy_18_1 : EnemyBase {
 	
 		behaviour.ResolveBehaviour();
 		
-		Quaternion rot = Quaternion.LookRotation(SpaceShipControl.Current.transform.position - transform.position);
-		turret.rotation = rot;
+		turret.rotation = Quaternion.LookRotation(SpaceShipControl.Current.transform.position - transform.position);
 		
 	}
 	

@@ -126,10 +126,7 @@ public class Enemy_19_1 : EnemyBase {
 		{
 			Quaternion intendedRotation = Quaternion.LookRotation(SpaceShipControl.Current.transform.position - currFrontTurret.position);
 
-			Quaternion rot = Quaternion.Slerp(currFrontTurret.rotation, intendedRotation, Time.deltaTime*2);
-			
-	
-			currFrontTurret.rotation = rot;
+			currFrontTurret.rotation = Quaternion.Slerp(currFrontTurret.rotation, intendedRotation, Time.deltaTime*2);
 
 		}
 		foreach(Transform trans in turrets)
@@ -137,10 +134,7 @@ public class Enemy_19_1 : EnemyBase {
 
 			if(trans == null || trans == currFrontTurret){continue;}
 
-			Quaternion rot = Quaternion.Slerp(trans.rotation, turrPointDown, Time.deltaTime*4);
-			
-	
-			trans.rotation = rot;
+			trans.rotation = Quaternion.Slerp(trans.rotation, turrPointDown, Time.deltaTime*4);
 
 		}
 		

@@ -122,9 +122,7 @@ public class Enemy_19_2 : EnemyBase
         {
             
             Quaternion nextRot = Quaternion.LookRotation(SpaceShipControl.Current.transform.position - currFrontTurret.position);
-            Quaternion smooth = Quaternion.Slerp(currFrontTurret.rotation, nextRot, Time.deltaTime * 2);
-
-            currFrontTurret.rotation = smooth;
+            currFrontTurret.rotation = Quaternion.Slerp(currFrontTurret.rotation, nextRot, Time.deltaTime * 2);
         }
 
         foreach (Transform t in turrets)
@@ -132,8 +130,7 @@ public class Enemy_19_2 : EnemyBase
             if (t == null || t == currFrontTurret)
                 continue;
 
-            Quaternion nextRot = Quaternion.Slerp(t.rotation, turrPointDown, Time.deltaTime * 4);
-            t.rotation = nextRot;
+            t.rotation = Quaternion.Slerp(t.rotation, turrPointDown, Time.deltaTime * 4);
         }
     }
 
