@@ -126,10 +126,7 @@ public class Enemy_19_1 : EnemyBase {
 		{
 			Quaternion intendedRotation = Quaternion.LookRotation(SpaceShipControl.Current.transform.position - currFrontTurret.position);
 
-			Quaternion rot = Quaternion.Slerp(currFrontTurret.rotation, intendedRotation, Time.deltaTime*2);
-			
-	
-			currFrontTurret.rotation = rot;
+			currFrontTurret.rotation = Quaternion.Slerp(currFrontTurret.rotation, intendedRotation, Time.deltaTime*2);
 
 		}
 		foreach(Transform trans in turrets)
@@ -137,10 +134,7 @@ public class Enemy_19_1 : EnemyBase {
 
 			if(trans == null || trans == currFrontTurret){continue;}
 
-			Quaternion rot = Quaternion.Slerp(trans.rotation, turrPointDown, Time.deltaTime*4);
-			
-	
-			trans.rotation = rot;
+			trans.rotation = Quaternion.Slerp(trans.rotation, turrPointDown, Time.deltaTime*4);
 
 		}
 		
@@ -151,10 +145,10 @@ public class Enemy_19_1 : EnemyBase {
 	{
 		
 		turretInitPositions = new Dictionary<Transform, float>();
-		foreach(Transform part in turrets)
+		foreach(Transform turret in turrets)
 		{
-			if(part == null){continue;}
-			turretInitPositions[part] = part.position.z;
+			if(turret == null){continue;}
+			turretInitPositions[turret] = turret.position.z;
 		}
 
 		
@@ -187,9 +181,9 @@ public class Enemy_19_1 : EnemyBase {
 		
 	}
 	
-	public override void OnElementBlowUp (Transform transform)
+	public override void OnElementBlowUp (Transform part)
 	{
-		WreckageParticleBehaviour.SpreadWreckage(transform.gameObject, mass / parts.Count);
+		WreckageParticleBehaviour.SpreadWreckage(part.gameObject, mass / parts.Count);
 	}
 	
 	Transform GetFrontTurret()
