@@ -35,7 +35,7 @@ public class BulletBehaviourMarioSlab : BulletBehaviourEnemyBase
         float actSpeed = speed * 2;
         if (currRampUpTime < rampUpTime)
         {
-            actSpeed = Mathf.Lerp(speed / 20, speed * 2, (float)currRampUpTime / rampUpTime);
+            actSpeed = Mathf.Lerp(speed / 20, speed * 2, currRampUpTime / rampUpTime);
         }
 
         // move forward

@@ -55,7 +55,7 @@ public class FireBall : BossWeaponBase
 
         currLifeTime += Time.deltaTime;
         //fade out
-        float color = Mathf.Lerp((float)186 / 255, 0, (float)currLifeTime / lifeTime);
+        float color = Mathf.Lerp((float)186 / 255, 0, currLifeTime / lifeTime);
         fireMaterial.SetColor("_TintColor", new Color(color, color, color, (float)128 / 255));
 
         // check if out of bounds	

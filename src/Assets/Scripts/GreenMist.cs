@@ -56,7 +56,7 @@ public class GreenMist : BossWeaponBase
 
         if (currSpeedTime < speedTime)
         {
-            speed = Mathf.Lerp(orgSpeed, orgSpeed * 10, (float)currSpeedTime / speedTime);
+            speed = Mathf.Lerp(orgSpeed, orgSpeed * 10, currSpeedTime / speedTime);
             currSpeedTime += Time.deltaTime;
         }
         else
@@ -66,7 +66,7 @@ public class GreenMist : BossWeaponBase
 
         if (currGrowTime < growTime)
         {
-            transform.localScale = Vector3.Lerp(orgScale, finScale, (float)currGrowTime / growTime);
+            transform.localScale = Vector3.Lerp(orgScale, finScale, currGrowTime / growTime);
             currGrowTime += Time.deltaTime;
         }
 		

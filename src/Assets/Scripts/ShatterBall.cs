@@ -60,7 +60,7 @@ public class ShatterBall : BossWeaponBase
 
         if (currSpeedTime < speedTime)
         {
-            speed = Mathf.Lerp(orgSpeed * 5, orgSpeed, (float)currSpeedTime / speedTime);
+            speed = Mathf.Lerp(orgSpeed * 5, orgSpeed, currSpeedTime / speedTime);
             currSpeedTime += Time.deltaTime;
         }
         else
