@@ -101,10 +101,10 @@ public class EnemyDropDownBomb :EnemyWeaponBase {
 		}
 	}
 
-	void OnCollisionEnter (Collision obj) {
-		if(obj.gameObject.name.Contains("Rotor")){
+	void OnCollisionEnter (Collision collision) {
+		if(collision.gameObject.name.Contains("Rotor")){
 			BlowUp();
-		} else if (obj.gameObject.name.StartsWith("Weapon")){
+		} else if (collision.gameObject.name.StartsWith("Weapon")){
 			BlowUp();
 		}
 	}

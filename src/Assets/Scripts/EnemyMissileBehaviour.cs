@@ -107,9 +107,9 @@ public class EnemyMissileBehaviour :EnemyWeaponBase {
 			HandleHit (coll.gameObject);
 		}
 	}
-	void HandleHit(GameObject obj){
+	void HandleHit(GameObject weaponObject){
 
-		WeaponBase weapon = obj.GetComponent<WeaponBase>();
+		WeaponBase weapon = weaponObject.GetComponent<WeaponBase>();
 		damageResist -= weapon.hpDamage;
 
 		if(damageResist < 0){

@@ -70,9 +70,9 @@ public class EnemyPhotonTorpedoBehaviour : EnemyWeaponBase
 		}
 	}
 
-	private void OnCollisionEnter(Collision obj)
+	private void OnCollisionEnter(Collision collision)
 	{
-		if (obj.gameObject.name.StartsWith("Rotor"))
+		if (collision.gameObject.name.StartsWith("Rotor"))
 		{
 			BlowUp();
 		}

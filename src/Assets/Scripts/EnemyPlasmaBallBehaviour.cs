@@ -56,9 +56,9 @@ public class EnemyPlasmaBallBehaviour : EnemyWeaponBase
 		}
 	}
 
-	private void OnCollisionEnter(Collision obj)
+	private void OnCollisionEnter(Collision collision)
 	{
-		if (obj.gameObject.name.Contains("Rotor"))
+		if (collision.gameObject.name.Contains("Rotor"))
 		{
 			BlowUp();
 		}
