@@ -69,9 +69,9 @@ public class EnemyDropDownBomb :EnemyWeaponBase {
 				
 				BreakApart();
 				exploding = true;
-				GameObject side = (GameObject) Instantiate(breakApartExplosion, myTransform.position, myTransform.rotation);
+				GameObject shatterExplosion = (GameObject) Instantiate(breakApartExplosion, myTransform.position, myTransform.rotation);
 
-				Destroy(side, 4);
+				Destroy(shatterExplosion, 4);
 				Destroy(gameObject, 5);
 				gameObject.transform.position = new Vector3(1000, 1000, 1000); //move it out of sight
 			}
@@ -85,10 +85,10 @@ public class EnemyDropDownBomb :EnemyWeaponBase {
 		
 		float rot = Random.Range(10, 25);
 		for(int i=0; i<20; i++){
-			GameObject side = (GameObject) Instantiate(smallBomb, myTransform.position, 
+			GameObject bomb = (GameObject) Instantiate(smallBomb, myTransform.position, 
 			                                           Quaternion.Euler(0 , rot , 0));
-			((EnemyDropDownBomb) side.GetComponent(typeof(EnemyDropDownBomb))).isMother = false;
-			side.transform.localScale *= 0.45f;
+			((EnemyDropDownBomb) bomb.GetComponent(typeof(EnemyDropDownBomb))).isMother = false;
+			bomb.transform.localScale *= 0.45f;
 			rot+= Random.Range(10, 25);
 		}
 	}

@@ -49,11 +49,11 @@ public class EnemyMissileBehaviourStiff :EnemyWeaponBase {
 
 			Quaternion q = Quaternion.LookRotation(rotor.transform.position - myTransform.position);
 
-			float sp = 1;
+			float turnSpeed = 1;
 			if(Mathf.Abs(desiredPitch - myTransform.rotation.eulerAngles.y) > 180){
-				sp = 0.75f;
+				turnSpeed = 0.75f;
 			}
-			q = Quaternion.Slerp(myTransform.rotation, q, Time.deltaTime * sp);
+			q = Quaternion.Slerp(myTransform.rotation, q, Time.deltaTime * turnSpeed);
 			
 			myTransform.rotation = q;
 		

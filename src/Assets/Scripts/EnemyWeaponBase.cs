@@ -48,13 +48,13 @@ public class EnemyWeaponBase : MonoBehaviour
 		}
 		if (currAdjustLevelTime < adjustLevelTime)
 		{
-			float num = Mathf.Lerp(startElev, 0f, currAdjustLevelTime / adjustLevelTime);
+			float elevation = Mathf.Lerp(startElev, 0f, currAdjustLevelTime / adjustLevelTime);
 			currAdjustLevelTime += Time.deltaTime;
 			if (currAdjustLevelTime >= adjustLevelTime)
 			{
-				num = 0f;
+				elevation = 0f;
 			}
-			myTransform.position = new Vector3(myTransform.position.x, num, myTransform.position.z);
+			myTransform.position = new Vector3(myTransform.position.x, elevation, myTransform.position.z);
 		}
 		return true;
 	}

@@ -93,11 +93,11 @@ public class ShatterBall : BossWeaponBase
 
                 GameObject go = (GameObject)Instantiate(smallerVersion, transform.position, q);
 				
-                ShatterBall ss = (ShatterBall)go.GetComponent(typeof(ShatterBall));
-                ss.hpDamage = hpDamage / 2.5f;
-                ss.isShatterable = false;
-                ss.orgSpeed = speed * 1.6f;
-                ss.explosion = explosionSmall;
+                ShatterBall shard = (ShatterBall)go.GetComponent(typeof(ShatterBall));
+                shard.hpDamage = hpDamage / 2.5f;
+                shard.isShatterable = false;
+                shard.orgSpeed = speed * 1.6f;
+                shard.explosion = explosionSmall;
 				
                 startDeg += numDegrees;
             }

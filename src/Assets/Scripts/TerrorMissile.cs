@@ -21,10 +21,10 @@ public class TerrorMissile : BossWeaponBase
             return;
         }
 
-        float temp = speed;
+        float deltaDistance = speed;
         acceleration += acceleration * Time.deltaTime;
         speed += acceleration;
-        transform.Translate(0, 0, temp);
+        transform.Translate(0, 0, deltaDistance);
 
         // check if out of bounds	
         if (GameController.CheckOutsideBoundsOther(transform.position))
