@@ -44,8 +44,7 @@ public class EnemyPlasmaBallBehaviour : EnemyWeaponBase
 		{
 			return;
 		}
-		float num = Time.deltaTime * speed;
-		myTransform.Translate(0f, 0f, num);
+		myTransform.Translate(0f, 0f, Time.deltaTime * speed);
 	}
 
 	private void OnTriggerEnter(Collider coll)
