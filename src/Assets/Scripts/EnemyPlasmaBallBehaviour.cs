@@ -44,8 +44,7 @@ public class EnemyPlasmaBallBehaviour : EnemyWeaponBase
 		{
 			return;
 		}
-		float num = Time.deltaTime * speed;
-		myTransform.Translate(0f, 0f, num);
+		myTransform.Translate(0f, 0f, Time.deltaTime * speed);
 	}
 
 	private void OnTriggerEnter(Collider coll)
@@ -56,9 +55,9 @@ public class EnemyPlasmaBallBehaviour : EnemyWeaponBase
 		}
 	}
 
-	private void OnCollisionEnter(Collision obj)
+	private void OnCollisionEnter(Collision collision)
 	{
-		if (obj.gameObject.name.Contains("Rotor"))
+		if (collision.gameObject.name.Contains("Rotor"))
 		{
 			BlowUp();
 		}

@@ -60,7 +60,7 @@ public class ShatterBall : BossWeaponBase
 
         if (currSpeedTime < speedTime)
         {
-            speed = Mathf.Lerp(orgSpeed * 5, orgSpeed, (float)currSpeedTime / speedTime);
+            speed = Mathf.Lerp(orgSpeed * 5, orgSpeed, currSpeedTime / speedTime);
             currSpeedTime += Time.deltaTime;
         }
         else
@@ -93,11 +93,11 @@ public class ShatterBall : BossWeaponBase
 
                 GameObject go = (GameObject)Instantiate(smallerVersion, transform.position, q);
 				
-                ShatterBall ss = (ShatterBall)go.GetComponent(typeof(ShatterBall));
-                ss.hpDamage = hpDamage / 2.5f;
-                ss.isShatterable = false;
-                ss.orgSpeed = speed * 1.6f;
-                ss.explosion = explosionSmall;
+                ShatterBall shard = (ShatterBall)go.GetComponent(typeof(ShatterBall));
+                shard.hpDamage = hpDamage / 2.5f;
+                shard.isShatterable = false;
+                shard.orgSpeed = speed * 1.6f;
+                shard.explosion = explosionSmall;
 				
                 startDeg += numDegrees;
             }
