@@ -1,4 +1,4 @@
-// Stand-in for LitJson's two types that src/Assets/Scipts/LitJson/LitJsonTypes.cs names (no member is used).
+// Stand-in for LitJson's two types that src/Assets/Scripts/LitJson/LitJsonTypes.cs names (no member is used).
 namespace LitJson {
 	
 	public class JsonWriter {
