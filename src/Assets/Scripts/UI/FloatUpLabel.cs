@@ -41,15 +41,15 @@ public class FloatUpLabel : MonoBehaviour {
 	
 	private Color GetColor() {
 		// Calculate a normalized (0.0f - 1.0 scale) of how much time has passed
-		float a = 1.0f - (float)(currTime / time);
+		float alpha = 1.0f - currTime / time;
 		
 		
 		if (color == LabelColor.Green){
-			return new Color(0, 255.0f/255.0f, 84.0f/255.0f, a);
+			return new Color(0, 255.0f/255.0f, 84.0f/255.0f, alpha);
         }else if(color == LabelColor.Blue){
-	        return new Color(0, 84.0f/255.0f, 255.0f/255.0f, a);
+	        return new Color(0, 84.0f/255.0f, 255.0f/255.0f, alpha);
         } else {
-            return new Color(204 / 255f, 206 / 255f, 221 / 255f, a);
+            return new Color(204 / 255f, 206 / 255f, 221 / 255f, alpha);
         }
 	}
 	
