@@ -423,14 +423,14 @@ public class Scene : MonoBehaviour {
 		GameObject.Destroy(gameObject);
 		// give one life and health for surviving an episode
 		if (giveLifeAndHealthBig || giveLifeAndHealthSmall) {
-			if (SpaceShipControl.Current.Shields < 100f) {
-				SpaceShipControl.Current.Shields = 100f;
+			if (SpaceShipControl.Current.Shields < SpaceShipControl.BASE_SHIELDS) {
+				SpaceShipControl.Current.Shields = SpaceShipControl.BASE_SHIELDS;
 			}
-			SpaceShipControl.Current.hull = 100f;
+			SpaceShipControl.Current.hull = SpaceShipControl.BASE_HULL;
 			if (giveLifeAndHealthBig) {
 				SpaceShipControl.Current.Lives++;
-				if (SpaceShipControl.Current.Lives > 3) {
-					SpaceShipControl.Current.Lives = 3;
+				if (SpaceShipControl.Current.Lives > SpaceShipControl.MAX_PLAYER_LIVES) {
+					SpaceShipControl.Current.Lives = SpaceShipControl.MAX_PLAYER_LIVES;
 				}
 			}
 		}
