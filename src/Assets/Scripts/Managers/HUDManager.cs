@@ -382,7 +382,7 @@ public class HUDManager : MonoBehaviour {
 			GUI.DrawTexture(new Rect(progressBallX,processedBallYWithinBar, progressBallWidthHeight, progressBallWidthHeight), progressBall);
 			
 			
-			float shieldPerc = (SpaceShipControl.Current.Shields/100f);
+			float shieldPerc = (SpaceShipControl.Current.Shields/SpaceShipControl.BASE_SHIELDS);
 			if(demoMode) shieldPerc = 1f;
 			float currHeight = Mathf.Round(baseShieldHeight*(shieldPerc));
 			float yoff = shieldBarY + (baseShieldHeight-currHeight);
@@ -393,7 +393,7 @@ public class HUDManager : MonoBehaviour {
 			GUI.DrawTexture(new Rect(0,offsetY, shieldBarWidth, baseShieldHeight), shieldBar);
 			GUI.EndGroup();
 			
-			float hullPerc = (SpaceShipControl.Current.hull/100f);
+			float hullPerc = (SpaceShipControl.Current.hull/SpaceShipControl.BASE_HULL);
 			
 			currHeight = baseHullHeight*(hullPerc);
 			yoff = hullBarY + (baseHullHeight-currHeight);
@@ -1162,7 +1162,7 @@ public class HUDManager : MonoBehaviour {
 			GUI.DrawTexture(btn, pauseMenuButtonBg);
 		}
 		
-		int shieldPerc = (int)Mathf.Round((SpaceShipControl.Current.Shields/100f)*100f);
+		int shieldPerc = (int)Mathf.Round((SpaceShipControl.Current.Shields/SpaceShipControl.BASE_SHIELDS)*100f);
 		GUI.Label(btnShadow, Text.Get("SHIELDS_MENU").Replace("%%", "" + shieldPerc), textFontNormalCenteredShadow);
 		GUI.Label(btn, Text.Get("SHIELDS_MENU").Replace("%%", "" + shieldPerc), textFontNormalCentered);
 		
