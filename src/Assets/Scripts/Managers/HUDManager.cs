@@ -408,19 +408,19 @@ public class HUDManager : MonoBehaviour {
 			
 			GUI.DrawTexture(new Rect(upgradesWireX,upgradesWireY, upgradesWireWidth, upgradesWireHeight), upgradesWire);
 			
-			float xx = lifePlugsX;
+			float plugX = lifePlugsX;
 			for(int i=0; i<numLifePlugs; i++) {
 				if(i>SpaceShipControl.Current.Lives) {
-					GUI.DrawTexture(new Rect(xx, lifePlugsY, lifePlugsWidth, lifePlugsHeight), lifePlugDead);	
+					GUI.DrawTexture(new Rect(plugX, lifePlugsY, lifePlugsWidth, lifePlugsHeight), lifePlugDead);	
 				}
-				xx += lifePlugsWidth;
+				plugX += lifePlugsWidth;
 			}
-			xx = lifePlugsX;
+			plugX = lifePlugsX;
 			for(int i=0; i<numLifePlugs; i++) {
 				if(i<=SpaceShipControl.Current.Lives) {
-					GUI.DrawTexture(new Rect(xx, lifePlugsY, lifePlugsWidth, lifePlugsHeight), lifePlugAlive);	
+					GUI.DrawTexture(new Rect(plugX, lifePlugsY, lifePlugsWidth, lifePlugsHeight), lifePlugAlive);	
 				}
-				xx += lifePlugsWidth;
+				plugX += lifePlugsWidth;
 			}
 			
 			if(SpaceShipControl.Current.TimeSinceSecondary<SpaceShipControl.Current.TimeBetweenSecondary) {	
@@ -436,15 +436,15 @@ public class HUDManager : MonoBehaviour {
 				GUI.color = org;
 			}
 			
-			xx = mainUpgradePlugX;
+			plugX = mainUpgradePlugX;
 			int numPlugs = (int)Mathf.Min(numMainPlugs, Mathf.Round((rotor.weaponsPoints/6f) * numMainPlugs));
 			if(demoMode) numPlugs = 10;
 			
 			for(int i=0; i<numPlugs; i++) {
-				GUI.DrawTexture(new Rect(xx,mainUpgradePlugY, mainUpgradePlugWidth, mainUpgradePlugHeight), mainUpgradePlug);
-				xx -= (mainUpgradePlugWidth);
+				GUI.DrawTexture(new Rect(plugX,mainUpgradePlugY, mainUpgradePlugWidth, mainUpgradePlugHeight), mainUpgradePlug);
+				plugX -= (mainUpgradePlugWidth);
 			}
-			xx = secoUpgradePlugX;
+			plugX = secoUpgradePlugX;
 			int secIdx = rotor.CurrSecondaryWeapon+1;
 			while(!rotor.secondaryWeaponUpgradePoints.ContainsKey(secIdx)) {
 				secIdx--;
@@ -452,8 +452,8 @@ public class HUDManager : MonoBehaviour {
 			numPlugs = (int)Mathf.Min(numSecoPlugs, Mathf.Round(((float)rotor.credits/(float)rotor.secondaryWeaponUpgradePoints[secIdx]) * numSecoPlugs));
 			if(demoMode) numPlugs = 5;
 			for(int i=0; i<numPlugs; i++) {
-				GUI.DrawTexture(new Rect(xx,secoUpgradePlugY, secoUpgradePlugWidth, secoUpgradePlugHeight), secoUpgradePlug);
-				xx -= (secoUpgradePlugReduceBy);
+				GUI.DrawTexture(new Rect(plugX,secoUpgradePlugY, secoUpgradePlugWidth, secoUpgradePlugHeight), secoUpgradePlug);
+				plugX -= (secoUpgradePlugReduceBy);
 			}
 			
 			int currWeapIdx = SpaceShipControl.Current.currMainWeaponLevel-1;
@@ -486,8 +486,8 @@ public class HUDManager : MonoBehaviour {
 			
 			if(!demoMode && Paused) {
 				if(fadeOutPauseMenu) {
-					float a = 1 - currPauseFadeInOut/pauseFadeInOut;
-					GUI.color = new Color(GUI.color.r, GUI.color.g, GUI.color.b, a);
+					float alpha = 1 - currPauseFadeInOut/pauseFadeInOut;
+					GUI.color = new Color(GUI.color.r, GUI.color.g, GUI.color.b, alpha);
 					RenderMenu();
 					
 					GUI.color = new Color(GUI.color.r, GUI.color.g, GUI.color.b, 1);
@@ -506,8 +506,8 @@ public class HUDManager : MonoBehaviour {
 					
 					if(Event.current.type == EventType.Repaint) currPauseFadeInOut += Time.deltaTime;
 				} else if(currPauseFadeInOut<pauseFadeInOut) {
-					float a = currPauseFadeInOut/pauseFadeInOut;
-					GUI.color = new Color(GUI.color.r, GUI.color.g, GUI.color.b, a);
+					float alpha = currPauseFadeInOut/pauseFadeInOut;
+					GUI.color = new Color(GUI.color.r, GUI.color.g, GUI.color.b, alpha);
 					RenderMenu();
 					
 					GUI.color = new Color(GUI.color.r, GUI.color.g, GUI.color.b, 1);
