@@ -537,11 +537,11 @@ public class HUDManager : MonoBehaviour {
 			// no backdrop
 		} else if(currMenu==Menu.Preview || currMenu==Menu.Upgrade) {
 			// Masked
-			float xxx = Screen.height*0.043f;
+			float upperBarHeight = Screen.height*0.043f;
 			float upperBarWidth = Screen.width*0.15f;
-			GUI.DrawTexture(new Rect(0, 0, Screen.width, xxx), pauseMenuOpaq);
-			GUI.DrawTexture(new Rect(0, xxx, upperBarWidth, Screen.height), pauseMenuOpaq);
-			GUI.DrawTexture(new Rect(Screen.width-upperBarWidth, xxx, upperBarWidth, Screen.height), pauseMenuOpaq);
+			GUI.DrawTexture(new Rect(0, 0, Screen.width, upperBarHeight), pauseMenuOpaq);
+			GUI.DrawTexture(new Rect(0, upperBarHeight, upperBarWidth, Screen.height), pauseMenuOpaq);
+			GUI.DrawTexture(new Rect(Screen.width-upperBarWidth, upperBarHeight, upperBarWidth, Screen.height), pauseMenuOpaq);
 		} else {
 			GUI.DrawTexture(new Rect(0, 0, Screen.width, Screen.height), pauseMenuOpaq);
 		}
@@ -724,10 +724,10 @@ public class HUDManager : MonoBehaviour {
 		for(int i=0; i<creditsEntries.Count; i++) {
 			string msg = creditsEntries[i];
 			
-			bool hasPreceedingHeader = false;
+			bool nextIsHeader = false;
 			if(i<creditsEntries.Count-1) {
 				if(creditsEntries[i+1].StartsWith("*")) {
-					hasPreceedingHeader = true;
+					nextIsHeader = true;
 				}
 			}
 			
@@ -754,7 +754,7 @@ public class HUDManager : MonoBehaviour {
 			
 			if(isHeader) {
 				y += yPadding*1.6f;
-			} else if(hasPreceedingHeader) {
+			} else if(nextIsHeader) {
 				y += yPadding*2.7f;
 			} else {
 				y += yPadding;
@@ -829,7 +829,7 @@ public class HUDManager : MonoBehaviour {
 	
 	public GUIStyle styleButton;
 	
-	int tickl = 0;
+	int instructionsTicks = 0;
 	void Update() {
 		if(release) {
 			if(currMenu==Menu.Instructions1) {
@@ -852,7 +852,7 @@ public class HUDManager : MonoBehaviour {
 				SpaceShipControl.Current.EndDemoMode(playerOrgPos);
 				playerOrgPos = new Vector3(-999, -999, -999);
 				
-				tickl = 0;
+				instructionsTicks = 0;
 				foreach(Transform t in orgPosses.Keys) {
 					t.position = orgPosses[t];
 				}
@@ -944,7 +944,7 @@ public class HUDManager : MonoBehaviour {
 			doHide = true;
 		}
 		
-		if(tickl<11) tickl++;
+		if(instructionsTicks<11) instructionsTicks++;
 		
 		float labelWidth = Screen.width*0.037953794f;
 		
@@ -1097,7 +1097,7 @@ public class HUDManager : MonoBehaviour {
 		GUI.Label(lblRect, msg, textFontNormalCenteredWrapped);
 		
 		Rect backIngame = new Rect(0, 0, Screen.width, Screen.height);
-		if(tickl>10 && Event.current.type == EventType.MouseUp && ButtonPushed(backIngame)) {
+		if(instructionsTicks>10 && Event.current.type == EventType.MouseUp && ButtonPushed(backIngame)) {
 			release = true;
 		}
 	}
