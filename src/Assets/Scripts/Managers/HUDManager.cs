@@ -1011,8 +1011,8 @@ public class HUDManager : MonoBehaviour {
 		float processedY = originalY + (totAllowedHeight - height - 5f);
 		
 		float width = Screen.width*0.1f;
-		float height2 = width*(65/27f);
-		float yOff = processedY-height2-10;
+		float handHeight = width*(65/27f);
+		float yOff = processedY-handHeight-10;
 		
 		float startX = Screen.width*0.25f-width/2;
 		float endX = Screen.width*0.75f-width/2f;
@@ -1036,7 +1036,7 @@ public class HUDManager : MonoBehaviour {
 					swingCnt = 0;
 				}
 			}
-			Rect lblRect2 = new Rect(xOff, yOff, width, height2);
+			Rect lblRect2 = new Rect(xOff, yOff, width, handHeight);
 			GUI.DrawTexture(lblRect2, fingerInstructions1);
 			
 			SpaceShipControl.Current.CalculatePosition(new Vector3(xOff, Screen.height-yOff-Screen.height*0.025f));
@@ -1049,7 +1049,7 @@ public class HUDManager : MonoBehaviour {
 				step++;
 				SpaceShipControl.Current.DemoOverrideShoot = false;
 			}
-			Rect lblRect2 = new Rect(xOff, yOff, width, height2);
+			Rect lblRect2 = new Rect(xOff, yOff, width, handHeight);
 			GUI.DrawTexture(lblRect2, fingerInstructions1);
 			
 			SpaceShipControl.Current.CalculatePosition(new Vector3(xOff, Screen.height-yOff-Screen.height*0.025f));
@@ -1062,7 +1062,7 @@ public class HUDManager : MonoBehaviour {
 				demoWeaponInst = ((GameObject)Instantiate(demoWeapon, SpaceShipControl.Current.transform.position, SpaceShipControl.Current.transform.rotation)).GetComponent<WeaponShatterBall>();
 				demoWeaponInst.demoMode = true;
 			}
-			Rect lblRect2 = new Rect(xOff, yOff, width, height2);
+			Rect lblRect2 = new Rect(xOff, yOff, width, handHeight);
 			GUI.DrawTexture(lblRect2, fingerInstructions1);
 			
 			SpaceShipControl.Current.CalculatePosition(new Vector3(xOff+5f, Screen.height-yOff-Screen.height*0.025f));
@@ -1076,7 +1076,7 @@ public class HUDManager : MonoBehaviour {
 				demoWeaponInst = null;
 				SpaceShipControl.Current.DemoOverrideShoot = true;
 			}
-			Rect lblRect2 = new Rect(xOff, yOff, width, height2);
+			Rect lblRect2 = new Rect(xOff, yOff, width, handHeight);
 			GUI.DrawTexture(lblRect2, fingerInstructions2);
 			SpaceShipControl.Current.CalculatePosition(new Vector3(xOff+5f, Screen.height-yOff-Screen.height*0.025f));
 		} else if(step==5) {
@@ -1087,7 +1087,7 @@ public class HUDManager : MonoBehaviour {
 				currHandTime = 0;
 				step = 1;
 			}
-			Rect lblRect2 = new Rect(xOff, yOff, width, height2);
+			Rect lblRect2 = new Rect(xOff, yOff, width, handHeight);
 			GUI.DrawTexture(lblRect2, fingerInstructions1);
 			SpaceShipControl.Current.CalculatePosition(new Vector3(xOff, Screen.height-yOff-Screen.height*0.025f));
 		}
@@ -1126,8 +1126,8 @@ public class HUDManager : MonoBehaviour {
 		
 		float bgX = Mathf.Round((Screen.width/2f) - (width/2f));
 		
-		float height2 = width*0.8f;
-		float btnX = Mathf.Round((Screen.width/2f) - (height2/2f));
+		float btnWidth = width*0.8f;
+		float btnX = Mathf.Round((Screen.width/2f) - (btnWidth/2f));
 		float pauseBtnY = Screen.height*0.225f;
 		
 		float pauseBtnWidth = Screen.height*0.03f;
@@ -1140,11 +1140,11 @@ public class HUDManager : MonoBehaviour {
 		
 		if(!PlayerPrefs.HasKey("backgroundColor") || PlayerPrefs.GetInt("backgroundColor", 0)==0) {
 			if(canUpgradeNormally) {
-				Rect b = new Rect(btnX, pauseBtnY, height2, standardButtonHeight);
+				Rect b = new Rect(btnX, pauseBtnY, btnWidth, standardButtonHeight);
 				GUI.DrawTexture(b, pauseMenuButtonBg);
 				
-				GUI.Label(new Rect(btnX+1, pauseBtnY+1, height2, standardButtonHeight), Text.Get("UPGRADE"), textFontNormalCenteredShadow);
-				GUI.Label(new Rect(btnX, pauseBtnY, height2, standardButtonHeight), Text.Get("UPGRADE"), textFontNormalCentered);
+				GUI.Label(new Rect(btnX+1, pauseBtnY+1, btnWidth, standardButtonHeight), Text.Get("UPGRADE"), textFontNormalCenteredShadow);
+				GUI.Label(new Rect(btnX, pauseBtnY, btnWidth, standardButtonHeight), Text.Get("UPGRADE"), textFontNormalCentered);
 				
 				if(Event.current.type == (EventType.MouseUp) && ButtonPushed(b)) {
 					StartPreview(PreviewObject.RotorUpgrade);
@@ -1155,8 +1155,8 @@ public class HUDManager : MonoBehaviour {
 		
 		pauseBtnY += (standardButtonHeight + btnY2)*1.5f;
 		
-		Rect btnShadow = new Rect(btnX+1, pauseBtnY + 1, height2, standardButtonHeight);
-		Rect btn = new Rect(btnX, pauseBtnY, height2, standardButtonHeight);
+		Rect btnShadow = new Rect(btnX+1, pauseBtnY + 1, btnWidth, standardButtonHeight);
+		Rect btn = new Rect(btnX, pauseBtnY, btnWidth, standardButtonHeight);
 		
 		if(canUpgradeNormally) {
 			GUI.DrawTexture(btn, pauseMenuButtonBg);
@@ -1171,8 +1171,8 @@ public class HUDManager : MonoBehaviour {
 		}
 		
 		pauseBtnY += standardButtonHeight + btnY2;
-		btnShadow = new Rect(btnX+1, pauseBtnY + 1, height2, standardButtonHeight);
-		btn = new Rect(btnX, pauseBtnY, height2, standardButtonHeight);
+		btnShadow = new Rect(btnX+1, pauseBtnY + 1, btnWidth, standardButtonHeight);
+		btn = new Rect(btnX, pauseBtnY, btnWidth, standardButtonHeight);
 		GUI.DrawTexture(btn, pauseMenuButtonBg);
 		
 		GUI.Label(btnShadow, Text.Get("WEAPONS"), textFontNormalCenteredShadow);
@@ -1184,8 +1184,8 @@ public class HUDManager : MonoBehaviour {
 		
 		pauseBtnY += standardButtonHeight + btnY2;
 		
-		btn = new Rect(btnX, pauseBtnY, height2, standardButtonHeight);
-		btnShadow = new Rect(btnX+1, pauseBtnY + 1, height2, standardButtonHeight);
+		btn = new Rect(btnX, pauseBtnY, btnWidth, standardButtonHeight);
+		btnShadow = new Rect(btnX+1, pauseBtnY + 1, btnWidth, standardButtonHeight);
 		GUI.DrawTexture(btn, pauseMenuButtonBg);
 		
 		GUI.Label(btnShadow, Text.Get("SETTINGS"), textFontNormalCenteredShadow);
@@ -1197,8 +1197,8 @@ public class HUDManager : MonoBehaviour {
 		
 		pauseBtnY += standardButtonHeight + btnY2;
 		
-		btn = new Rect(btnX, pauseBtnY, height2, standardButtonHeight);
-		btnShadow = new Rect(btnX+1, pauseBtnY + 1, height2, standardButtonHeight);
+		btn = new Rect(btnX, pauseBtnY, btnWidth, standardButtonHeight);
+		btnShadow = new Rect(btnX+1, pauseBtnY + 1, btnWidth, standardButtonHeight);
 		GUI.DrawTexture(btn, pauseMenuButtonBg);
 		
 		GUI.Label(btnShadow, Text.Get("INSTRUCTIONS"), textFontNormalCenteredShadow);
@@ -1219,8 +1219,8 @@ public class HUDManager : MonoBehaviour {
 		pauseBtnY += (standardButtonHeight + btnY2)*1.5f;
 		pauseBtnY += pauseBtnWidth;
 		
-		btnShadow = new Rect(btnX+1, pauseBtnY + 1, height2, standardButtonHeight);
-		btn = new Rect(btnX, pauseBtnY, height2, standardButtonHeight);
+		btnShadow = new Rect(btnX+1, pauseBtnY + 1, btnWidth, standardButtonHeight);
+		btn = new Rect(btnX, pauseBtnY, btnWidth, standardButtonHeight);
 		GUI.DrawTexture(btn, pauseMenuButtonBg);
 		
 		GUI.Label(btnShadow, Text.Get("EXIT"), textFontNormalCenteredShadow);
@@ -1508,8 +1508,8 @@ public class HUDManager : MonoBehaviour {
 		
 		float bgX = Mathf.Round((Screen.width/2f) - (width/2f));
 		
-		float height2 = width*0.8f;
-		float btnX = Mathf.Round((Screen.width/2f) - (height2/2f));
+		float btnWidth = width*0.8f;
+		float btnX = Mathf.Round((Screen.width/2f) - (btnWidth/2f));
 		float pauseBtnY = Screen.height*0.225f;
 		
 		float pauseBtnWidth = Screen.height*0.03f;
@@ -1519,10 +1519,10 @@ public class HUDManager : MonoBehaviour {
 		GUI.DrawTexture(new Rect(bgX, bgY, width, bgHeight), pauseMenuBg);
 		
 		
-		Rect btn = new Rect(btnX, pauseBtnY, height2*0.66f, standardButtonHeight);
+		Rect btn = new Rect(btnX, pauseBtnY, btnWidth*0.66f, standardButtonHeight);
 		GUI.DrawTexture(btn, pauseMenuButtonBg);
 		
-		Rect btnShadow = new Rect(btnX, pauseBtnY, height2*0.66f, standardButtonHeight);
+		Rect btnShadow = new Rect(btnX, pauseBtnY, btnWidth*0.66f, standardButtonHeight);
 		GUI.Label(Shadow(btnShadow), Text.Get("MUSIC"), textFontNormalCenteredShadow);
 		GUI.Label(btnShadow, Text.Get("MUSIC"), textFontNormalCentered);
 		
@@ -1538,21 +1538,21 @@ public class HUDManager : MonoBehaviour {
 		}
 		
 		if(!musicMute) {
-			Rect btnShadow2 = new Rect(btnX + height2*0.66f, pauseBtnY, height2*0.33f, standardButtonHeight);
+			Rect btnShadow2 = new Rect(btnX + btnWidth*0.66f, pauseBtnY, btnWidth*0.33f, standardButtonHeight);
 			GUI.Label(Shadow(btnShadow2), Text.Get("ON"), textFontNormalCenteredShadow);
 			GUI.Label(btnShadow2, Text.Get("ON"), textFontNormalCentered);
 		} else {
-			Rect btnShadow2 = new Rect(btnX + height2*0.66f, pauseBtnY, height2*0.33f, standardButtonHeight);
+			Rect btnShadow2 = new Rect(btnX + btnWidth*0.66f, pauseBtnY, btnWidth*0.33f, standardButtonHeight);
 			GUI.Label(Shadow(btnShadow2), Text.Get("OFF"), textFontNormalCenteredShadow);
 			GUI.Label(btnShadow2, Text.Get("OFF"), textFontNormalCentered);
 		}
 		
 		pauseBtnY += standardButtonHeight + btnY2;
 		
-		btn = new Rect(btnX, pauseBtnY - btnY2*0.5f, height2*0.66f, standardButtonHeight);
+		btn = new Rect(btnX, pauseBtnY - btnY2*0.5f, btnWidth*0.66f, standardButtonHeight);
 		GUI.DrawTexture(btn, pauseMenuButtonBg);
 		
-		btnShadow = new Rect(btnX, pauseBtnY - (btnY2*0.5f), height2*0.66f, standardButtonHeight);
+		btnShadow = new Rect(btnX, pauseBtnY - (btnY2*0.5f), btnWidth*0.66f, standardButtonHeight);
 		GUI.Label(Shadow(btnShadow), Text.Get("EFFECTS"), textFontNormalCenteredShadow);
 		GUI.Label(btnShadow, Text.Get("EFFECTS"), textFontNormalCentered);
 		
@@ -1569,21 +1569,21 @@ public class HUDManager : MonoBehaviour {
 		}
 		
 		if(!fxMute) {
-			Rect btnShadow2 = new Rect(btnX + height2*0.66f, pauseBtnY - (btnY2*0.5f), height2*0.33f, standardButtonHeight);
+			Rect btnShadow2 = new Rect(btnX + btnWidth*0.66f, pauseBtnY - (btnY2*0.5f), btnWidth*0.33f, standardButtonHeight);
 			GUI.Label(Shadow(btnShadow2), Text.Get("ON"), textFontNormalCenteredShadow);
 			GUI.Label(btnShadow2, Text.Get("ON"), textFontNormalCentered);
 		} else {
-			Rect btnShadow2 = new Rect(btnX + height2*0.66f, pauseBtnY - (btnY2*0.5f), height2*0.33f, standardButtonHeight);
+			Rect btnShadow2 = new Rect(btnX + btnWidth*0.66f, pauseBtnY - (btnY2*0.5f), btnWidth*0.33f, standardButtonHeight);
 			GUI.Label(Shadow(btnShadow2), Text.Get("OFF"), textFontNormalCenteredShadow);
 			GUI.Label(btnShadow2, Text.Get("OFF"), textFontNormalCentered);
 		}
 		
 		pauseBtnY += standardButtonHeight + btnY2;
 		
-		btn = new Rect(btnX, pauseBtnY - (btnY2*0.5f)*2, height2*0.66f, standardButtonHeight);
+		btn = new Rect(btnX, pauseBtnY - (btnY2*0.5f)*2, btnWidth*0.66f, standardButtonHeight);
 		GUI.DrawTexture(btn, pauseMenuButtonBg);
 		
-		btnShadow = new Rect(btnX, pauseBtnY - (btnY2*0.5f)*2, height2*0.66f, standardButtonHeight);
+		btnShadow = new Rect(btnX, pauseBtnY - (btnY2*0.5f)*2, btnWidth*0.66f, standardButtonHeight);
 		GUI.Label(Shadow(btnShadow), Text.Get("LANGUAGE"), textFontNormalCenteredShadow);
 		GUI.Label(btnShadow, Text.Get("LANGUAGE"), textFontNormalCentered);
 		
@@ -1600,21 +1600,21 @@ public class HUDManager : MonoBehaviour {
 		}
 		
 		if(Text.CurrLanguage==Language.En) {
-			Rect btnShadow2 = new Rect(btnX + height2*0.66f, pauseBtnY - (btnY2*0.5f)*2, height2*0.33f, standardButtonHeight);
+			Rect btnShadow2 = new Rect(btnX + btnWidth*0.66f, pauseBtnY - (btnY2*0.5f)*2, btnWidth*0.33f, standardButtonHeight);
 			GUI.Label(Shadow(btnShadow2), Text.Get("ENGLISH"), textFontNormalCenteredShadow);
 			GUI.Label(btnShadow2, Text.Get("ENGLISH"), textFontNormalCentered);
 		} else {
-			Rect btnShadow2 = new Rect(btnX + height2*0.66f, pauseBtnY - (btnY2*0.5f)*2, height2*0.33f, standardButtonHeight);
+			Rect btnShadow2 = new Rect(btnX + btnWidth*0.66f, pauseBtnY - (btnY2*0.5f)*2, btnWidth*0.33f, standardButtonHeight);
 			GUI.Label(Shadow(btnShadow2), Text.Get("ICELANDIC"), textFontNormalCenteredShadow);
 			GUI.Label(btnShadow2, Text.Get("ICELANDIC"), textFontNormalCentered);
 		}
 		
 		pauseBtnY += (standardButtonHeight + btnY2)*4 + pauseBtnWidth;
 		
-		btn = new Rect(btnX, pauseBtnY, height2, standardButtonHeight);
+		btn = new Rect(btnX, pauseBtnY, btnWidth, standardButtonHeight);
 		GUI.DrawTexture(btn, pauseMenuButtonBg);
 		
-		btnShadow = new Rect(btnX, pauseBtnY, height2, standardButtonHeight);
+		btnShadow = new Rect(btnX, pauseBtnY, btnWidth, standardButtonHeight);
 		GUI.Label(Shadow(btnShadow), Text.Get("BACK"), textFontNormalCenteredShadow);
 		GUI.Label(btnShadow, Text.Get("BACK"), textFontNormalCentered);
 		
@@ -1639,8 +1639,8 @@ public class HUDManager : MonoBehaviour {
 		
 		float bgX = Mathf.Round((Screen.width/2f) - (width/2f));
 		
-		float height2 = width*0.8f;
-		float btnX = Mathf.Round((Screen.width/2f) - (height2/2f));
+		float btnWidth = width*0.8f;
+		float btnX = Mathf.Round((Screen.width/2f) - (btnWidth/2f));
 		float pauseBtnY = Screen.height*0.225f;
 		
 		float pauseBtnWidth = Screen.height*0.03f;
@@ -1664,10 +1664,10 @@ public class HUDManager : MonoBehaviour {
 				GUI.Label(marketErrorRect, Text.Get("WAITING_FOR_APP_STORE"), textFontNormalCentered);
 			}
 		} else {
-			btn = new Rect(btnX, pauseBtnY, height2, standardButtonHeight);
+			btn = new Rect(btnX, pauseBtnY, btnWidth, standardButtonHeight);
 			GUI.DrawTexture(btn, pauseMenuButtonBg);
 			
-			btnShadow = new Rect(btnX, pauseBtnY, height2, standardButtonHeight);
+			btnShadow = new Rect(btnX, pauseBtnY, btnWidth, standardButtonHeight);
 			GUI.Label(Shadow(btnShadow), Text.Get("SHIELD_100"), textFontNormalCenteredShadow);
 			GUI.Label(btnShadow, Text.Get("SHIELD_100"), textFontNormalCentered);
 			
@@ -1679,10 +1679,10 @@ public class HUDManager : MonoBehaviour {
 			
 			pauseBtnY += standardButtonHeight + btnY2;
 			
-			btn = new Rect(btnX, pauseBtnY, height2, standardButtonHeight);
+			btn = new Rect(btnX, pauseBtnY, btnWidth, standardButtonHeight);
 			GUI.DrawTexture(btn, pauseMenuButtonBg);
 			
-			btnShadow = new Rect(btnX, pauseBtnY, height2, standardButtonHeight);
+			btnShadow = new Rect(btnX, pauseBtnY, btnWidth, standardButtonHeight);
 			GUI.Label(Shadow(btnShadow), Text.Get("SHIELD_200"), textFontNormalCenteredShadow);
 			GUI.Label(btnShadow, Text.Get("SHIELD_200"), textFontNormalCentered);
 			
@@ -1694,10 +1694,10 @@ public class HUDManager : MonoBehaviour {
 			
 			pauseBtnY += standardButtonHeight + btnY2;
 			
-			btn = new Rect(btnX, pauseBtnY, height2, standardButtonHeight);
+			btn = new Rect(btnX, pauseBtnY, btnWidth, standardButtonHeight);
 			GUI.DrawTexture(btn, pauseMenuButtonBg);
 			
-			btnShadow = new Rect(btnX, pauseBtnY, height2, standardButtonHeight);
+			btnShadow = new Rect(btnX, pauseBtnY, btnWidth, standardButtonHeight);
 			GUI.Label(Shadow(btnShadow), Text.Get("SHIELD_500"), textFontNormalCenteredShadow);
 			GUI.Label(btnShadow, Text.Get("SHIELD_500"), textFontNormalCentered);
 			
@@ -1709,10 +1709,10 @@ public class HUDManager : MonoBehaviour {
 			
 			pauseBtnY += standardButtonHeight + btnY2;
 			
-			btn = new Rect(btnX, pauseBtnY, height2, standardButtonHeight);
+			btn = new Rect(btnX, pauseBtnY, btnWidth, standardButtonHeight);
 			GUI.DrawTexture(btn, pauseMenuButtonBg);
 			
-			btnShadow = new Rect(btnX, pauseBtnY, height2, standardButtonHeight);
+			btnShadow = new Rect(btnX, pauseBtnY, btnWidth, standardButtonHeight);
 			GUI.Label(Shadow(btnShadow), Text.Get("SHIELD_2000"), textFontNormalCenteredShadow);
 			GUI.Label(btnShadow, Text.Get("SHIELD_2000"), textFontNormalCentered);
 			
@@ -1724,10 +1724,10 @@ public class HUDManager : MonoBehaviour {
 			
 			pauseBtnY += standardButtonHeight + btnY2;
 			
-			btn = new Rect(btnX, pauseBtnY, height2, standardButtonHeight);
+			btn = new Rect(btnX, pauseBtnY, btnWidth, standardButtonHeight);
 			GUI.DrawTexture(btn, pauseMenuButtonBg);
 			
-			btnShadow = new Rect(btnX, pauseBtnY, height2, standardButtonHeight);
+			btnShadow = new Rect(btnX, pauseBtnY, btnWidth, standardButtonHeight);
 			GUI.Label(Shadow(btnShadow), Text.Get("SHIELD_10000"), textFontNormalCenteredShadow);
 			GUI.Label(btnShadow, Text.Get("SHIELD_10000"), textFontNormalCentered);
 			
@@ -1739,10 +1739,10 @@ public class HUDManager : MonoBehaviour {
 			
 			pauseBtnY += standardButtonHeight + btnY2;
 			
-			btn = new Rect(btnX, pauseBtnY, height2, standardButtonHeight);
+			btn = new Rect(btnX, pauseBtnY, btnWidth, standardButtonHeight);
 			GUI.DrawTexture(btn, pauseMenuButtonBg);
 			
-			btnShadow = new Rect(btnX, pauseBtnY, height2, standardButtonHeight);
+			btnShadow = new Rect(btnX, pauseBtnY, btnWidth, standardButtonHeight);
 			GUI.Label(Shadow(btnShadow), Text.Get("SHIELD_100000"), textFontNormalCenteredShadow);
 			GUI.Label(btnShadow, Text.Get("SHIELD_100000"), textFontNormalCentered);
 			
@@ -1755,10 +1755,10 @@ public class HUDManager : MonoBehaviour {
 		
 		pauseBtnY += standardButtonHeight + btnY2 + pauseBtnWidth;
 		
-		btn = new Rect(btnX, pauseBtnY, height2, standardButtonHeight);
+		btn = new Rect(btnX, pauseBtnY, btnWidth, standardButtonHeight);
 		GUI.DrawTexture(btn, pauseMenuButtonBg);
 		
-		btnShadow = new Rect(btnX, pauseBtnY, height2, standardButtonHeight);
+		btnShadow = new Rect(btnX, pauseBtnY, btnWidth, standardButtonHeight);
 		
 		if(waitingForAppStore) {
 			GUI.Label(Shadow(btnShadow), Text.Get("CANCEL"), textFontNormalCenteredShadow);
@@ -2203,8 +2203,8 @@ public class HUDManager : MonoBehaviour {
 		
 		float bgX = Mathf.Round((Screen.width/2f) - (width/2f));
 		
-		float height2 = width*0.8f;
-		float btnX = Mathf.Round((Screen.width/2f) - (height2/2f));
+		float btnWidth = width*0.8f;
+		float btnX = Mathf.Round((Screen.width/2f) - (btnWidth/2f));
 		float pauseBtnY = Screen.height*0.225f;
 		
 		float pauseBtnWidth = Screen.height*0.03f;
@@ -2216,10 +2216,10 @@ public class HUDManager : MonoBehaviour {
 		
 		GUI.DrawTexture(new Rect(bgX, bgY, width, bgHeight), pauseMenuBg);
 		
-		Rect btn = new Rect(btnX, pauseBtnY, height2, standardButtonHeight);
+		Rect btn = new Rect(btnX, pauseBtnY, btnWidth, standardButtonHeight);
 		GUI.DrawTexture(btn, pauseMenuButtonBg);
 		
-		Rect btnShadow = new Rect(btnX, pauseBtnY, height2, standardButtonHeight);
+		Rect btnShadow = new Rect(btnX, pauseBtnY, btnWidth, standardButtonHeight);
 		GUI.Label(Shadow(btnShadow), Text.Get("MENU_MISSILE"), textFontNormalCenteredShadow);
 		GUI.Label(btnShadow, Text.Get("MENU_MISSILE"), textFontNormalCentered);
 		
@@ -2236,10 +2236,10 @@ public class HUDManager : MonoBehaviour {
 			
 		pauseBtnY += standardButtonHeight + btnY2;
 		
-		btn = new Rect(btnX, pauseBtnY, height2, standardButtonHeight);
+		btn = new Rect(btnX, pauseBtnY, btnWidth, standardButtonHeight);
 		GUI.DrawTexture(btn, pauseMenuButtonBg);
 		
-		btnShadow = new Rect(btnX, pauseBtnY, height2, standardButtonHeight);
+		btnShadow = new Rect(btnX, pauseBtnY, btnWidth, standardButtonHeight);
 		GUI.Label(Shadow(btnShadow), Text.Get("MENU_DOUBLEMISSILE"), textFontNormalCenteredShadow);
 		GUI.Label(btnShadow, Text.Get("MENU_DOUBLEMISSILE"), textFontNormalCentered);
 		
@@ -2259,10 +2259,10 @@ public class HUDManager : MonoBehaviour {
 		
 		pauseBtnY += standardButtonHeight + btnY2;
 	
-		btn = new Rect(btnX, pauseBtnY, height2, standardButtonHeight);
+		btn = new Rect(btnX, pauseBtnY, btnWidth, standardButtonHeight);
 		GUI.DrawTexture(btn, pauseMenuButtonBg);
 		
-		btnShadow = new Rect(btnX, pauseBtnY, height2, standardButtonHeight);
+		btnShadow = new Rect(btnX, pauseBtnY, btnWidth, standardButtonHeight);
 		GUI.Label(Shadow(btnShadow), Text.Get("MENU_TRACKINGMISSILE"), textFontNormalCenteredShadow);
 		GUI.Label(btnShadow, Text.Get("MENU_TRACKINGMISSILE"), textFontNormalCentered);
 		
@@ -2283,10 +2283,10 @@ public class HUDManager : MonoBehaviour {
 		
 		pauseBtnY += standardButtonHeight + btnY2;
 	
-		btn = new Rect(btnX, pauseBtnY, height2, standardButtonHeight);
+		btn = new Rect(btnX, pauseBtnY, btnWidth, standardButtonHeight);
 		GUI.DrawTexture(btn, pauseMenuButtonBg);
 		
-		btnShadow = new Rect(btnX, pauseBtnY, height2, standardButtonHeight);
+		btnShadow = new Rect(btnX, pauseBtnY, btnWidth, standardButtonHeight);
 		GUI.Label(Shadow(btnShadow), Text.Get("MENU_PLASMARING"), textFontNormalCenteredShadow);
 		GUI.Label(btnShadow, Text.Get("MENU_PLASMARING"), textFontNormalCentered);
 		
@@ -2307,10 +2307,10 @@ public class HUDManager : MonoBehaviour {
 	
 		pauseBtnY += standardButtonHeight + btnY2;
 	
-		btn = new Rect(btnX, pauseBtnY, height2, standardButtonHeight);
+		btn = new Rect(btnX, pauseBtnY, btnWidth, standardButtonHeight);
 		GUI.DrawTexture(btn, pauseMenuButtonBg);
 		
-		btnShadow = new Rect(btnX, pauseBtnY, height2, standardButtonHeight);
+		btnShadow = new Rect(btnX, pauseBtnY, btnWidth, standardButtonHeight);
 		GUI.Label(Shadow(btnShadow), Text.Get("MENU_SCATTERDRONE"), textFontNormalCenteredShadow);
 		GUI.Label(btnShadow, Text.Get("MENU_SCATTERDRONE"), textFontNormalCentered);
 		
@@ -2332,10 +2332,10 @@ public class HUDManager : MonoBehaviour {
 		
 		pauseBtnY += standardButtonHeight + btnY2;
 	
-		btn = new Rect(btnX, pauseBtnY, height2, standardButtonHeight);
+		btn = new Rect(btnX, pauseBtnY, btnWidth, standardButtonHeight);
 		GUI.DrawTexture(btn, pauseMenuButtonBg);
 		
-		btnShadow = new Rect(btnX, pauseBtnY, height2, standardButtonHeight);
+		btnShadow = new Rect(btnX, pauseBtnY, btnWidth, standardButtonHeight);
 		GUI.Label(Shadow(btnShadow), Text.Get("NEXT_GT"), textFontNormalCenteredShadow);
 		GUI.Label(btnShadow, Text.Get("NEXT_GT"), textFontNormalCentered);
 		
@@ -2347,10 +2347,10 @@ public class HUDManager : MonoBehaviour {
 		
 		pauseBtnY += pauseBtnWidth;
 		
-		btn = new Rect(btnX, pauseBtnY, height2, standardButtonHeight);
+		btn = new Rect(btnX, pauseBtnY, btnWidth, standardButtonHeight);
 		GUI.DrawTexture(btn, pauseMenuButtonBg);
 		
-		btnShadow = new Rect(btnX, pauseBtnY, height2, standardButtonHeight);
+		btnShadow = new Rect(btnX, pauseBtnY, btnWidth, standardButtonHeight);
 		GUI.Label(Shadow(btnShadow), Text.Get("BACK"), textFontNormalCenteredShadow);
 		GUI.Label(btnShadow, Text.Get("BACK"), textFontNormalCentered);
 		if(Event.current.type == (EventType.MouseUp) && ButtonPushed(btn)) {
@@ -2370,8 +2370,8 @@ public class HUDManager : MonoBehaviour {
 		
 		float bgX = Mathf.Round((Screen.width/2f) - (width/2f));
 		
-		float height2 = width*0.8f;
-		float btnX = Mathf.Round((Screen.width/2f) - (height2/2f));
+		float btnWidth = width*0.8f;
+		float btnX = Mathf.Round((Screen.width/2f) - (btnWidth/2f));
 		float pauseBtnY = Screen.height*0.225f;
 		
 		float pauseBtnWidth = Screen.height*0.03f;
@@ -2383,10 +2383,10 @@ public class HUDManager : MonoBehaviour {
 		
 		GUI.DrawTexture(new Rect(bgX, bgY, width, bgHeight), pauseMenuBg);
 		
-		Rect btn = new Rect(btnX, pauseBtnY, height2, standardButtonHeight);
+		Rect btn = new Rect(btnX, pauseBtnY, btnWidth, standardButtonHeight);
 		GUI.DrawTexture(btn, pauseMenuButtonBg);
 		
-		Rect btnShadow = new Rect(btnX, pauseBtnY, height2, standardButtonHeight);
+		Rect btnShadow = new Rect(btnX, pauseBtnY, btnWidth, standardButtonHeight);
 		GUI.Label(Shadow(btnShadow), Text.Get("MENU_FLAMETHROWER"), textFontNormalCenteredShadow);
 		GUI.Label(btnShadow, Text.Get("MENU_FLAMETHROWER"), textFontNormalCentered);
 		
@@ -2406,10 +2406,10 @@ public class HUDManager : MonoBehaviour {
 		
 		pauseBtnY += standardButtonHeight + btnY2;
 		
-		btn = new Rect(btnX, pauseBtnY, height2, standardButtonHeight);
+		btn = new Rect(btnX, pauseBtnY, btnWidth, standardButtonHeight);
 		GUI.DrawTexture(btn, pauseMenuButtonBg);
 		
-		btnShadow = new Rect(btnX, pauseBtnY, height2, standardButtonHeight);
+		btnShadow = new Rect(btnX, pauseBtnY, btnWidth, standardButtonHeight);
 		GUI.Label(Shadow(btnShadow), Text.Get("MENU_PLASMATORPEDO"), textFontNormalCenteredShadow);
 		GUI.Label(btnShadow, Text.Get("MENU_PLASMATORPEDO"), textFontNormalCentered);
 		
@@ -2429,10 +2429,10 @@ public class HUDManager : MonoBehaviour {
 		
 		pauseBtnY += standardButtonHeight + btnY2;
 	
-		btn = new Rect(btnX, pauseBtnY, height2, standardButtonHeight);
+		btn = new Rect(btnX, pauseBtnY, btnWidth, standardButtonHeight);
 		GUI.DrawTexture(btn, pauseMenuButtonBg);
 		
-		btnShadow = new Rect(btnX, pauseBtnY, height2, standardButtonHeight);
+		btnShadow = new Rect(btnX, pauseBtnY, btnWidth, standardButtonHeight);
 		GUI.Label(Shadow(btnShadow), Text.Get("MENU_IONLASER"), textFontNormalCenteredShadow);
 		GUI.Label(btnShadow, Text.Get("MENU_IONLASER"), textFontNormalCentered);
 		
@@ -2452,10 +2452,10 @@ public class HUDManager : MonoBehaviour {
 		
 		pauseBtnY += standardButtonHeight + btnY2;
 	
-		btn = new Rect(btnX, pauseBtnY, height2, standardButtonHeight);
+		btn = new Rect(btnX, pauseBtnY, btnWidth, standardButtonHeight);
 		GUI.DrawTexture(btn, pauseMenuButtonBg);
 		
-		btnShadow = new Rect(btnX, pauseBtnY, height2, standardButtonHeight);
+		btnShadow = new Rect(btnX, pauseBtnY, btnWidth, standardButtonHeight);
 		GUI.Label(Shadow(btnShadow), Text.Get("MENU_MORNINGSTAR"), textFontNormalCenteredShadow);
 		GUI.Label(btnShadow, Text.Get("MENU_MORNINGSTAR"), textFontNormalCentered);
 		
@@ -2475,10 +2475,10 @@ public class HUDManager : MonoBehaviour {
 		
 		pauseBtnY += standardButtonHeight + btnY2;
 	
-		btn = new Rect(btnX, pauseBtnY, height2, standardButtonHeight);
+		btn = new Rect(btnX, pauseBtnY, btnWidth, standardButtonHeight);
 		GUI.DrawTexture(btn, pauseMenuButtonBg);
 		
-		btnShadow = new Rect(btnX, pauseBtnY, height2, standardButtonHeight);
+		btnShadow = new Rect(btnX, pauseBtnY, btnWidth, standardButtonHeight);
 		GUI.Label(Shadow(btnShadow), Text.Get("MENU_NUCLEARMISSILE"), textFontNormalCenteredShadow);
 		GUI.Label(btnShadow, Text.Get("MENU_NUCLEARMISSILE"), textFontNormalCentered);
 		
@@ -2498,10 +2498,10 @@ public class HUDManager : MonoBehaviour {
 		
 		pauseBtnY += standardButtonHeight + btnY2;
 	
-		btn = new Rect(btnX, pauseBtnY, height2, standardButtonHeight);
+		btn = new Rect(btnX, pauseBtnY, btnWidth, standardButtonHeight);
 		GUI.DrawTexture(btn, pauseMenuButtonBg);
 		
-		btnShadow = new Rect(btnX, pauseBtnY, height2, standardButtonHeight);
+		btnShadow = new Rect(btnX, pauseBtnY, btnWidth, standardButtonHeight);
 		GUI.Label(Shadow(btnShadow), Text.Get("BACK_LT"), textFontNormalCenteredShadow);
 		GUI.Label(btnShadow, Text.Get("BACK_LT"), textFontNormalCentered);
 		if(Event.current.type == (EventType.MouseUp) && ButtonPushed(btn)) {
@@ -2512,10 +2512,10 @@ public class HUDManager : MonoBehaviour {
 		
 		pauseBtnY += pauseBtnWidth;
 		
-		btn = new Rect(btnX, pauseBtnY, height2, standardButtonHeight);
+		btn = new Rect(btnX, pauseBtnY, btnWidth, standardButtonHeight);
 		GUI.DrawTexture(btn, pauseMenuButtonBg);
 		
-		btnShadow = new Rect(btnX, pauseBtnY, height2, standardButtonHeight);
+		btnShadow = new Rect(btnX, pauseBtnY, btnWidth, standardButtonHeight);
 		GUI.Label(Shadow(btnShadow), Text.Get("BACK"), textFontNormalCenteredShadow);
 		GUI.Label(btnShadow, Text.Get("BACK"), textFontNormalCentered);
 		if(Event.current.type == (EventType.MouseUp) && ButtonPushed(btn)) {
