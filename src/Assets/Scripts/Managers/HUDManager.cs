@@ -1130,9 +1130,9 @@ public class HUDManager : MonoBehaviour {
 		float btnX = Mathf.Round((Screen.width/2f) - (btnWidth/2f));
 		float pauseBtnY = Screen.height*0.225f;
 		
-		float pauseBtnWidth = Screen.height*0.03f;
+		float lastBtnGap = Screen.height*0.03f;
 		
-		float btnY2 = Screen.height*0.03f;
+		float btnGap = Screen.height*0.03f;
 		
 		
 		
@@ -1153,7 +1153,7 @@ public class HUDManager : MonoBehaviour {
 			}
 		}
 		
-		pauseBtnY += (standardButtonHeight + btnY2)*1.5f;
+		pauseBtnY += (standardButtonHeight + btnGap)*1.5f;
 		
 		Rect btnShadow = new Rect(btnX+1, pauseBtnY + 1, btnWidth, standardButtonHeight);
 		Rect btn = new Rect(btnX, pauseBtnY, btnWidth, standardButtonHeight);
@@ -1170,7 +1170,7 @@ public class HUDManager : MonoBehaviour {
 			currMenu = Menu.Shields;
 		}
 		
-		pauseBtnY += standardButtonHeight + btnY2;
+		pauseBtnY += standardButtonHeight + btnGap;
 		btnShadow = new Rect(btnX+1, pauseBtnY + 1, btnWidth, standardButtonHeight);
 		btn = new Rect(btnX, pauseBtnY, btnWidth, standardButtonHeight);
 		GUI.DrawTexture(btn, pauseMenuButtonBg);
@@ -1182,7 +1182,7 @@ public class HUDManager : MonoBehaviour {
 			currMenu = Menu.Weapons1;
 		}
 		
-		pauseBtnY += standardButtonHeight + btnY2;
+		pauseBtnY += standardButtonHeight + btnGap;
 		
 		btn = new Rect(btnX, pauseBtnY, btnWidth, standardButtonHeight);
 		btnShadow = new Rect(btnX+1, pauseBtnY + 1, btnWidth, standardButtonHeight);
@@ -1195,7 +1195,7 @@ public class HUDManager : MonoBehaviour {
 			currMenu = Menu.Settings;
 		}
 		
-		pauseBtnY += standardButtonHeight + btnY2;
+		pauseBtnY += standardButtonHeight + btnGap;
 		
 		btn = new Rect(btnX, pauseBtnY, btnWidth, standardButtonHeight);
 		btnShadow = new Rect(btnX+1, pauseBtnY + 1, btnWidth, standardButtonHeight);
@@ -1216,8 +1216,8 @@ public class HUDManager : MonoBehaviour {
 		
 		
 		
-		pauseBtnY += (standardButtonHeight + btnY2)*1.5f;
-		pauseBtnY += pauseBtnWidth;
+		pauseBtnY += (standardButtonHeight + btnGap)*1.5f;
+		pauseBtnY += lastBtnGap;
 		
 		btnShadow = new Rect(btnX+1, pauseBtnY + 1, btnWidth, standardButtonHeight);
 		btn = new Rect(btnX, pauseBtnY, btnWidth, standardButtonHeight);
@@ -1512,9 +1512,9 @@ public class HUDManager : MonoBehaviour {
 		float btnX = Mathf.Round((Screen.width/2f) - (btnWidth/2f));
 		float pauseBtnY = Screen.height*0.225f;
 		
-		float pauseBtnWidth = Screen.height*0.03f;
+		float lastBtnGap = Screen.height*0.03f;
 		
-		float btnY2 = Screen.height*0.03f;
+		float btnGap = Screen.height*0.03f;
 		
 		GUI.DrawTexture(new Rect(bgX, bgY, width, bgHeight), pauseMenuBg);
 		
@@ -1547,12 +1547,12 @@ public class HUDManager : MonoBehaviour {
 			GUI.Label(btnShadow2, Text.Get("OFF"), textFontNormalCentered);
 		}
 		
-		pauseBtnY += standardButtonHeight + btnY2;
+		pauseBtnY += standardButtonHeight + btnGap;
 		
-		btn = new Rect(btnX, pauseBtnY - btnY2*0.5f, btnWidth*0.66f, standardButtonHeight);
+		btn = new Rect(btnX, pauseBtnY - btnGap*0.5f, btnWidth*0.66f, standardButtonHeight);
 		GUI.DrawTexture(btn, pauseMenuButtonBg);
 		
-		btnShadow = new Rect(btnX, pauseBtnY - (btnY2*0.5f), btnWidth*0.66f, standardButtonHeight);
+		btnShadow = new Rect(btnX, pauseBtnY - (btnGap*0.5f), btnWidth*0.66f, standardButtonHeight);
 		GUI.Label(Shadow(btnShadow), Text.Get("EFFECTS"), textFontNormalCenteredShadow);
 		GUI.Label(btnShadow, Text.Get("EFFECTS"), textFontNormalCentered);
 		
@@ -1569,21 +1569,21 @@ public class HUDManager : MonoBehaviour {
 		}
 		
 		if(!fxMute) {
-			Rect btnShadow2 = new Rect(btnX + btnWidth*0.66f, pauseBtnY - (btnY2*0.5f), btnWidth*0.33f, standardButtonHeight);
+			Rect btnShadow2 = new Rect(btnX + btnWidth*0.66f, pauseBtnY - (btnGap*0.5f), btnWidth*0.33f, standardButtonHeight);
 			GUI.Label(Shadow(btnShadow2), Text.Get("ON"), textFontNormalCenteredShadow);
 			GUI.Label(btnShadow2, Text.Get("ON"), textFontNormalCentered);
 		} else {
-			Rect btnShadow2 = new Rect(btnX + btnWidth*0.66f, pauseBtnY - (btnY2*0.5f), btnWidth*0.33f, standardButtonHeight);
+			Rect btnShadow2 = new Rect(btnX + btnWidth*0.66f, pauseBtnY - (btnGap*0.5f), btnWidth*0.33f, standardButtonHeight);
 			GUI.Label(Shadow(btnShadow2), Text.Get("OFF"), textFontNormalCenteredShadow);
 			GUI.Label(btnShadow2, Text.Get("OFF"), textFontNormalCentered);
 		}
 		
-		pauseBtnY += standardButtonHeight + btnY2;
+		pauseBtnY += standardButtonHeight + btnGap;
 		
-		btn = new Rect(btnX, pauseBtnY - (btnY2*0.5f)*2, btnWidth*0.66f, standardButtonHeight);
+		btn = new Rect(btnX, pauseBtnY - (btnGap*0.5f)*2, btnWidth*0.66f, standardButtonHeight);
 		GUI.DrawTexture(btn, pauseMenuButtonBg);
 		
-		btnShadow = new Rect(btnX, pauseBtnY - (btnY2*0.5f)*2, btnWidth*0.66f, standardButtonHeight);
+		btnShadow = new Rect(btnX, pauseBtnY - (btnGap*0.5f)*2, btnWidth*0.66f, standardButtonHeight);
 		GUI.Label(Shadow(btnShadow), Text.Get("LANGUAGE"), textFontNormalCenteredShadow);
 		GUI.Label(btnShadow, Text.Get("LANGUAGE"), textFontNormalCentered);
 		
@@ -1600,16 +1600,16 @@ public class HUDManager : MonoBehaviour {
 		}
 		
 		if(Text.CurrLanguage==Language.En) {
-			Rect btnShadow2 = new Rect(btnX + btnWidth*0.66f, pauseBtnY - (btnY2*0.5f)*2, btnWidth*0.33f, standardButtonHeight);
+			Rect btnShadow2 = new Rect(btnX + btnWidth*0.66f, pauseBtnY - (btnGap*0.5f)*2, btnWidth*0.33f, standardButtonHeight);
 			GUI.Label(Shadow(btnShadow2), Text.Get("ENGLISH"), textFontNormalCenteredShadow);
 			GUI.Label(btnShadow2, Text.Get("ENGLISH"), textFontNormalCentered);
 		} else {
-			Rect btnShadow2 = new Rect(btnX + btnWidth*0.66f, pauseBtnY - (btnY2*0.5f)*2, btnWidth*0.33f, standardButtonHeight);
+			Rect btnShadow2 = new Rect(btnX + btnWidth*0.66f, pauseBtnY - (btnGap*0.5f)*2, btnWidth*0.33f, standardButtonHeight);
 			GUI.Label(Shadow(btnShadow2), Text.Get("ICELANDIC"), textFontNormalCenteredShadow);
 			GUI.Label(btnShadow2, Text.Get("ICELANDIC"), textFontNormalCentered);
 		}
 		
-		pauseBtnY += (standardButtonHeight + btnY2)*4 + pauseBtnWidth;
+		pauseBtnY += (standardButtonHeight + btnGap)*4 + lastBtnGap;
 		
 		btn = new Rect(btnX, pauseBtnY, btnWidth, standardButtonHeight);
 		GUI.DrawTexture(btn, pauseMenuButtonBg);
@@ -1643,9 +1643,9 @@ public class HUDManager : MonoBehaviour {
 		float btnX = Mathf.Round((Screen.width/2f) - (btnWidth/2f));
 		float pauseBtnY = Screen.height*0.225f;
 		
-		float pauseBtnWidth = Screen.height*0.03f;
+		float lastBtnGap = Screen.height*0.03f;
 		
-		float btnY2 = Screen.height*0.03f;
+		float btnGap = Screen.height*0.03f;
 		
 		GUI.DrawTexture(new Rect(bgX, bgY, width, bgHeight), pauseMenuBg);
 		
@@ -1653,7 +1653,7 @@ public class HUDManager : MonoBehaviour {
 		Rect btnShadow;
 		
 		if(waitingForAppStore) {
-			pauseBtnY += (standardButtonHeight + btnY2)*5;
+			pauseBtnY += (standardButtonHeight + btnGap)*5;
 			
 			Rect marketErrorRect = new Rect(bgX, bgY, width, bgHeight);
 			if(marketError!=null) {
@@ -1677,7 +1677,7 @@ public class HUDManager : MonoBehaviour {
 				waitingForAppStore = true;
 			}
 			
-			pauseBtnY += standardButtonHeight + btnY2;
+			pauseBtnY += standardButtonHeight + btnGap;
 			
 			btn = new Rect(btnX, pauseBtnY, btnWidth, standardButtonHeight);
 			GUI.DrawTexture(btn, pauseMenuButtonBg);
@@ -1692,7 +1692,7 @@ public class HUDManager : MonoBehaviour {
 				waitingForAppStore = true;
 			}
 			
-			pauseBtnY += standardButtonHeight + btnY2;
+			pauseBtnY += standardButtonHeight + btnGap;
 			
 			btn = new Rect(btnX, pauseBtnY, btnWidth, standardButtonHeight);
 			GUI.DrawTexture(btn, pauseMenuButtonBg);
@@ -1707,7 +1707,7 @@ public class HUDManager : MonoBehaviour {
 				waitingForAppStore = true;
 			}
 			
-			pauseBtnY += standardButtonHeight + btnY2;
+			pauseBtnY += standardButtonHeight + btnGap;
 			
 			btn = new Rect(btnX, pauseBtnY, btnWidth, standardButtonHeight);
 			GUI.DrawTexture(btn, pauseMenuButtonBg);
@@ -1722,7 +1722,7 @@ public class HUDManager : MonoBehaviour {
 				waitingForAppStore = true;
 			}
 			
-			pauseBtnY += standardButtonHeight + btnY2;
+			pauseBtnY += standardButtonHeight + btnGap;
 			
 			btn = new Rect(btnX, pauseBtnY, btnWidth, standardButtonHeight);
 			GUI.DrawTexture(btn, pauseMenuButtonBg);
@@ -1737,7 +1737,7 @@ public class HUDManager : MonoBehaviour {
 				waitingForAppStore = true;
 			}
 			
-			pauseBtnY += standardButtonHeight + btnY2;
+			pauseBtnY += standardButtonHeight + btnGap;
 			
 			btn = new Rect(btnX, pauseBtnY, btnWidth, standardButtonHeight);
 			GUI.DrawTexture(btn, pauseMenuButtonBg);
@@ -1753,7 +1753,7 @@ public class HUDManager : MonoBehaviour {
 			}
 		}
 		
-		pauseBtnY += standardButtonHeight + btnY2 + pauseBtnWidth;
+		pauseBtnY += standardButtonHeight + btnGap + lastBtnGap;
 		
 		btn = new Rect(btnX, pauseBtnY, btnWidth, standardButtonHeight);
 		GUI.DrawTexture(btn, pauseMenuButtonBg);
@@ -2207,9 +2207,9 @@ public class HUDManager : MonoBehaviour {
 		float btnX = Mathf.Round((Screen.width/2f) - (btnWidth/2f));
 		float pauseBtnY = Screen.height*0.225f;
 		
-		float pauseBtnWidth = Screen.height*0.03f;
+		float lastBtnGap = Screen.height*0.03f;
 		
-		float btnY2 = Screen.height*0.03f;
+		float btnGap = Screen.height*0.03f;
 		
 		float fieldX = Screen.height*0.015f;
 		float fieldWidthHeight = Screen.height*0.0273973f;
@@ -2234,7 +2234,7 @@ public class HUDManager : MonoBehaviour {
 			StartPreview(PreviewObject.RotorMissile);
 		}
 			
-		pauseBtnY += standardButtonHeight + btnY2;
+		pauseBtnY += standardButtonHeight + btnGap;
 		
 		btn = new Rect(btnX, pauseBtnY, btnWidth, standardButtonHeight);
 		GUI.DrawTexture(btn, pauseMenuButtonBg);
@@ -2257,7 +2257,7 @@ public class HUDManager : MonoBehaviour {
 			StartPreview(PreviewObject.RotorDoubleMissile);
 		}
 		
-		pauseBtnY += standardButtonHeight + btnY2;
+		pauseBtnY += standardButtonHeight + btnGap;
 	
 		btn = new Rect(btnX, pauseBtnY, btnWidth, standardButtonHeight);
 		GUI.DrawTexture(btn, pauseMenuButtonBg);
@@ -2281,7 +2281,7 @@ public class HUDManager : MonoBehaviour {
 			StartPreview(PreviewObject.RotorTrackingMissile);
 		}
 		
-		pauseBtnY += standardButtonHeight + btnY2;
+		pauseBtnY += standardButtonHeight + btnGap;
 	
 		btn = new Rect(btnX, pauseBtnY, btnWidth, standardButtonHeight);
 		GUI.DrawTexture(btn, pauseMenuButtonBg);
@@ -2305,7 +2305,7 @@ public class HUDManager : MonoBehaviour {
 			StartPreview(PreviewObject.RotorFireRing);
 		}
 	
-		pauseBtnY += standardButtonHeight + btnY2;
+		pauseBtnY += standardButtonHeight + btnGap;
 	
 		btn = new Rect(btnX, pauseBtnY, btnWidth, standardButtonHeight);
 		GUI.DrawTexture(btn, pauseMenuButtonBg);
@@ -2330,7 +2330,7 @@ public class HUDManager : MonoBehaviour {
 			StartPreview(PreviewObject.RotorShatterDrone);
 		}
 		
-		pauseBtnY += standardButtonHeight + btnY2;
+		pauseBtnY += standardButtonHeight + btnGap;
 	
 		btn = new Rect(btnX, pauseBtnY, btnWidth, standardButtonHeight);
 		GUI.DrawTexture(btn, pauseMenuButtonBg);
@@ -2343,9 +2343,9 @@ public class HUDManager : MonoBehaviour {
 			currMenu = Menu.Weapons2;
 		}
 		
-		pauseBtnY += standardButtonHeight + btnY2;
+		pauseBtnY += standardButtonHeight + btnGap;
 		
-		pauseBtnY += pauseBtnWidth;
+		pauseBtnY += lastBtnGap;
 		
 		btn = new Rect(btnX, pauseBtnY, btnWidth, standardButtonHeight);
 		GUI.DrawTexture(btn, pauseMenuButtonBg);
@@ -2374,9 +2374,9 @@ public class HUDManager : MonoBehaviour {
 		float btnX = Mathf.Round((Screen.width/2f) - (btnWidth/2f));
 		float pauseBtnY = Screen.height*0.225f;
 		
-		float pauseBtnWidth = Screen.height*0.03f;
+		float lastBtnGap = Screen.height*0.03f;
 		
-		float btnY2 = Screen.height*0.03f;
+		float btnGap = Screen.height*0.03f;
 		
 		float fieldX = Screen.height*0.015f;
 		float fieldWidthHeight = Screen.height*0.0273973f;
@@ -2404,7 +2404,7 @@ public class HUDManager : MonoBehaviour {
 			StartPreview(PreviewObject.RotorFlameThrower);
 		}
 		
-		pauseBtnY += standardButtonHeight + btnY2;
+		pauseBtnY += standardButtonHeight + btnGap;
 		
 		btn = new Rect(btnX, pauseBtnY, btnWidth, standardButtonHeight);
 		GUI.DrawTexture(btn, pauseMenuButtonBg);
@@ -2427,7 +2427,7 @@ public class HUDManager : MonoBehaviour {
 			StartPreview(PreviewObject.RotorPlasmaTorpedo);
 		}
 		
-		pauseBtnY += standardButtonHeight + btnY2;
+		pauseBtnY += standardButtonHeight + btnGap;
 	
 		btn = new Rect(btnX, pauseBtnY, btnWidth, standardButtonHeight);
 		GUI.DrawTexture(btn, pauseMenuButtonBg);
@@ -2450,7 +2450,7 @@ public class HUDManager : MonoBehaviour {
 			StartPreview(PreviewObject.RotorIonLaser);
 		}
 		
-		pauseBtnY += standardButtonHeight + btnY2;
+		pauseBtnY += standardButtonHeight + btnGap;
 	
 		btn = new Rect(btnX, pauseBtnY, btnWidth, standardButtonHeight);
 		GUI.DrawTexture(btn, pauseMenuButtonBg);
@@ -2473,7 +2473,7 @@ public class HUDManager : MonoBehaviour {
 			StartPreview(PreviewObject.RotorMorningStar);
 		}
 		
-		pauseBtnY += standardButtonHeight + btnY2;
+		pauseBtnY += standardButtonHeight + btnGap;
 	
 		btn = new Rect(btnX, pauseBtnY, btnWidth, standardButtonHeight);
 		GUI.DrawTexture(btn, pauseMenuButtonBg);
@@ -2496,7 +2496,7 @@ public class HUDManager : MonoBehaviour {
 			StartPreview(PreviewObject.RotorNuclearMissile);
 		}
 		
-		pauseBtnY += standardButtonHeight + btnY2;
+		pauseBtnY += standardButtonHeight + btnGap;
 	
 		btn = new Rect(btnX, pauseBtnY, btnWidth, standardButtonHeight);
 		GUI.DrawTexture(btn, pauseMenuButtonBg);
@@ -2508,9 +2508,9 @@ public class HUDManager : MonoBehaviour {
 			currMenu = Menu.Weapons1;
 		}
 		
-		pauseBtnY += standardButtonHeight + btnY2;
+		pauseBtnY += standardButtonHeight + btnGap;
 		
-		pauseBtnY += pauseBtnWidth;
+		pauseBtnY += lastBtnGap;
 		
 		btn = new Rect(btnX, pauseBtnY, btnWidth, standardButtonHeight);
 		GUI.DrawTexture(btn, pauseMenuButtonBg);
