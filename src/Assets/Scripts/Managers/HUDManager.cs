@@ -1246,7 +1246,7 @@ public class HUDManager : MonoBehaviour {
 		float btnHeight = Screen.height*0.225f;
 		
 		float btnWidth2 = Screen.width*0.5f;
-		float btnX2 = Screen.height*0.0273973f;
+		float iconSize = Screen.height*0.0273973f;
 		
 		if(showNoInternetWarning) {
 			if(msgStyle==null) {
@@ -1343,26 +1343,26 @@ public class HUDManager : MonoBehaviour {
 			SecondaryWeaponStatus status = SpaceShipControl.Current.GetSecondaryWeaponStatus(currPreviewWeapon);
 			
 			if(status==SecondaryWeaponStatus.Active) {
-				GUI.DrawTexture(new Rect(availibityX, availibityY, btnX2, btnX2), rotorWeaponActive);
+				GUI.DrawTexture(new Rect(availibityX, availibityY, iconSize, iconSize), rotorWeaponActive);
 				
-				Rect availRect = new Rect(availibityX + btnX2 + padding, availibityY, btnX2*3.5f, btnX2);
+				Rect availRect = new Rect(availibityX + iconSize + padding, availibityY, iconSize*3.5f, iconSize);
 				
 				GUI.Label(Shadow(availRect), Text.Get("ACTIVE"), textFontNormalCenteredShadow);
 				GUI.Label(availRect, Text.Get("ACTIVE"), textFontNormalCentered);
 			} else if(status==SecondaryWeaponStatus.InActiveButAvailable) {
-				Rect availRect = new Rect(availibityX, availibityY, btnX2, btnX2);
+				Rect availRect = new Rect(availibityX, availibityY, iconSize, iconSize);
 				GUI.DrawTexture(availRect, rotorWeaponAvailable);
 				
-				float buttonX = availibityX + btnX2;
+				float buttonX = availibityX + iconSize;
 				
-				Rect availRect2 = new Rect(buttonX, availibityY, btnX2*5, btnX2);
+				Rect availRect2 = new Rect(buttonX, availibityY, iconSize*5, iconSize);
 				GUI.Label(Shadow(availRect2), Text.Get("AVAILABLE"), textFontNormalCenteredShadow);
 				GUI.Label(availRect2, Text.Get("AVAILABLE"), textFontNormalCentered);
 				
 				float activateWidth = bgWidth*0.5f;
 				float activateX = Screen.width-availibityX-activateWidth;
 				
-				Rect activateBtn = new Rect(activateX, availibityY-btnX2/3f, activateWidth, standardButtonHeight);
+				Rect activateBtn = new Rect(activateX, availibityY-iconSize/3f, activateWidth, standardButtonHeight);
 				GUI.DrawTexture(activateBtn, pauseMenuButtonBg);
 			
 				GUI.Label(Shadow(activateBtn), Text.Get("ACTIVATE"), textFontNormalCenteredShadow);
@@ -1376,7 +1376,7 @@ public class HUDManager : MonoBehaviour {
 				
 				float perc = SpaceShipControl.Current.GetPercToNextSecondaryWeaponUpgrade();
 				int percInt = (int)perc;
-				Rect availRect = new Rect(availibityX, availibityY - btnX2*2 - y1*2, bgWidth, btnX2);
+				Rect availRect = new Rect(availibityX, availibityY - iconSize*2 - y1*2, bgWidth, iconSize);
 				
 				
 				GUI.Label(Shadow(availRect), Text.Get("ACTIVATION_PROGRESS").Replace("%%", percInt + "%"), textFontNormalLeftShadow);
@@ -1385,34 +1385,34 @@ public class HUDManager : MonoBehaviour {
 				if(SpaceShipControl.Current.GetNextSecondaryWeaponInLine()==(int)currPreviewWeapon) {
 					
 					float percRectWidth = bgWidth-(padding*2);
-					float percRectY = (availibityY-btnX2-y1*2);
+					float percRectY = (availibityY-iconSize-y1*2);
 					GUI.DrawTexture(new Rect(availibityX, percRectY,
-					percRectWidth, btnX2), rotorSecoWeaponProgressBackground);
+					percRectWidth, iconSize), rotorSecoWeaponProgressBackground);
 				
 					if(perc>0) {
-						float per16 = btnX2*0.2f;
-						float per2 = percRectWidth*0.025f;
-						float xPos = availibityX + per2;
-						float yPos = percRectY+per16;
-						float height = btnX2-per16*2;
+						float progressPadY = iconSize*0.2f;
+						float progressPadX = percRectWidth*0.025f;
+						float xPos = availibityX + progressPadX;
+						float yPos = percRectY+progressPadY;
+						float height = iconSize-progressPadY*2;
 						
-						float width = (perc/100f)*(percRectWidth-per2*2);
+						float width = (perc/100f)*(percRectWidth-progressPadX*2);
 						
 						GUI.DrawTexture(new Rect(xPos,yPos,width,height), rotorSecoWeaponProgress);
 					}
 					
-					GUI.DrawTexture(new Rect(availibityX, availibityY, btnX2, btnX2), rotorWeaponActivating);
+					GUI.DrawTexture(new Rect(availibityX, availibityY, iconSize, iconSize), rotorWeaponActivating);
 				} else {
-					Rect availRect4 = new Rect(availibityX, availibityY - btnX2- y1*2, bgWidth, btnX2);
+					Rect availRect4 = new Rect(availibityX, availibityY - iconSize- y1*2, bgWidth, iconSize);
 					GUI.Label(Shadow(availRect4), Text.Get("NOT_NEXT_IN_LINE"), textFontNormalLeftShadow);
 					GUI.Label(availRect4, Text.Get("NOT_NEXT_IN_LINE"), textFontNormalLeft);
 					
-					GUI.DrawTexture(new Rect(availibityX, availibityY, btnX2, btnX2), rotorWeaponNotReached);
+					GUI.DrawTexture(new Rect(availibityX, availibityY, iconSize, iconSize), rotorWeaponNotReached);
 				}
 				
-				float buttonX = availibityX + btnX2;
+				float buttonX = availibityX + iconSize;
 				
-				Rect availRect2 = new Rect(buttonX, availibityY, btnX2*5, btnX2);
+				Rect availRect2 = new Rect(buttonX, availibityY, iconSize*5, iconSize);
 				GUI.Label(Shadow(availRect2), Text.Get("INACTIVE"), textFontNormalCenteredShadow);
 				GUI.Label(availRect2, Text.Get("INACTIVE"), textFontNormalCentered);
 				
@@ -1424,7 +1424,7 @@ public class HUDManager : MonoBehaviour {
 					float buyWidth = bgWidth*0.5f;
 					float buyX = Screen.width-availibityX-buyWidth;
 					
-					Rect buyBtn = new Rect(buyX, availibityY-btnX2/3f, buyWidth, standardButtonHeight);
+					Rect buyBtn = new Rect(buyX, availibityY-iconSize/3f, buyWidth, standardButtonHeight);
 					GUI.DrawTexture(buyBtn, pauseMenuButtonBg);
 				
 					GUI.Label(Shadow(buyBtn), Text.Get("WEAPON_BUY"), textFontNormalCenteredShadow);
