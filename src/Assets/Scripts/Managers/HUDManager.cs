@@ -673,24 +673,24 @@ public class HUDManager : MonoBehaviour {
 		float btnX = bgX + padding*1.2f;
 		float btnY = bgY + bgHeight*(0.66f) + padding;
 		
-		Rect yesBtn = new Rect(btnX, btnY, btnWidth, standardButtonHeight);
-		GUI.DrawTexture(yesBtn, pauseMenuButtonBg);
+		Rect btn = new Rect(btnX, btnY, btnWidth, standardButtonHeight);
+		GUI.DrawTexture(btn, pauseMenuButtonBg);
 		
-		GUI.Label(Shadow(yesBtn), Text.Get("YES"), textFontNormalCenteredShadow);
-		GUI.Label(yesBtn, Text.Get("YES"), textFontNormalCentered);
+		GUI.Label(Shadow(btn), Text.Get("YES"), textFontNormalCenteredShadow);
+		GUI.Label(btn, Text.Get("YES"), textFontNormalCentered);
 		
-		if(Event.current.type == (EventType.MouseUp) && ButtonPushed(yesBtn)) {
+		if(Event.current.type == (EventType.MouseUp) && ButtonPushed(btn)) {
 			Application.Quit();
 		}
 		
 		btnX = bgX+bgWidth - pauseBtnWidth - padding*1.2f;
-		yesBtn = new Rect(btnX, btnY, btnWidth, standardButtonHeight);
-		GUI.DrawTexture(yesBtn, pauseMenuButtonBg);
+		btn = new Rect(btnX, btnY, btnWidth, standardButtonHeight);
+		GUI.DrawTexture(btn, pauseMenuButtonBg);
 		
-		GUI.Label(Shadow(yesBtn), Text.Get("NO"), textFontNormalCenteredShadow);
-		GUI.Label(yesBtn, Text.Get("NO"), textFontNormalCentered);
+		GUI.Label(Shadow(btn), Text.Get("NO"), textFontNormalCenteredShadow);
+		GUI.Label(btn, Text.Get("NO"), textFontNormalCentered);
 		
-		if(Event.current.type == (EventType.MouseUp) && ButtonPushed(yesBtn)) {
+		if(Event.current.type == (EventType.MouseUp) && ButtonPushed(btn)) {
 			if(currMenu==Menu.ConfirmQuitPause) {
 				currMenu = Menu.Pause;
 			} else {
@@ -2042,12 +2042,12 @@ public class HUDManager : MonoBehaviour {
 			float btnX = bgX + (bgWidth/2 - pauseBtnWidth/2);
 			float btnY = bgY + bgHeight*(0.66f) + padding;
 			
-			Rect yesBtn = new Rect(btnX, btnY, pauseBtnWidth, standardButtonHeight);
-			GUI.DrawTexture(yesBtn, pauseMenuButtonBg);
+			Rect btn = new Rect(btnX, btnY, pauseBtnWidth, standardButtonHeight);
+			GUI.DrawTexture(btn, pauseMenuButtonBg);
 			
-			GUI.Label(Shadow(yesBtn), Text.Get("CANCEL"), textFontNormalCenteredShadow);
-			GUI.Label(yesBtn, Text.Get("CANCEL"), textFontNormalCentered);
-			if(Event.current.type == (EventType.MouseUp) && ButtonPushed(yesBtn)) {
+			GUI.Label(Shadow(btn), Text.Get("CANCEL"), textFontNormalCenteredShadow);
+			GUI.Label(btn, Text.Get("CANCEL"), textFontNormalCentered);
+			if(Event.current.type == (EventType.MouseUp) && ButtonPushed(btn)) {
 				waitingForAppStore = false;
 				marketError = null;
 			}
@@ -2065,13 +2065,13 @@ public class HUDManager : MonoBehaviour {
 			float btnX = bgX + padding*1.2f;
 			float btnY = bgY + bgHeight*(0.66f) + padding;
 			pauseBtnWidth = pauseBtnWidth/2f;
-			Rect yesBtn = new Rect(btnX, btnY, pauseBtnWidth, standardButtonHeight);
-			GUI.DrawTexture(yesBtn, pauseMenuButtonBg);
+			Rect btn = new Rect(btnX, btnY, pauseBtnWidth, standardButtonHeight);
+			GUI.DrawTexture(btn, pauseMenuButtonBg);
 			
-			GUI.Label(Shadow(yesBtn), Text.Get("UH_YES"), textFontNormalCenteredShadow);
-			GUI.Label(yesBtn, Text.Get("UH_YES"), textFontNormalCentered);
+			GUI.Label(Shadow(btn), Text.Get("UH_YES"), textFontNormalCenteredShadow);
+			GUI.Label(btn, Text.Get("UH_YES"), textFontNormalCentered);
 			
-			if(Event.current.type == (EventType.MouseUp) && ButtonPushed(yesBtn)) {
+			if(Event.current.type == (EventType.MouseUp) && ButtonPushed(btn)) {
 				AndroidBuying.PurchaseItem(PreviewObject.RotorUpgrade);
 				GameController.Current.audio.PlayOneShot(GameController.Current.inAppBillingBleep);
 				
@@ -2080,13 +2080,13 @@ public class HUDManager : MonoBehaviour {
 			
 			
 			btnX = (bgX+bgWidth-pauseBtnWidth-padding*1.2f);
-			yesBtn = new Rect(btnX, btnY, pauseBtnWidth, standardButtonHeight);
-			GUI.DrawTexture(yesBtn, pauseMenuButtonBg);
+			btn = new Rect(btnX, btnY, pauseBtnWidth, standardButtonHeight);
+			GUI.DrawTexture(btn, pauseMenuButtonBg);
 			
-			GUI.Label(Shadow(yesBtn), Text.Get("NO"), textFontNormalCenteredShadow);
-			GUI.Label(yesBtn, Text.Get("NO"), textFontNormalCentered);
+			GUI.Label(Shadow(btn), Text.Get("NO"), textFontNormalCenteredShadow);
+			GUI.Label(btn, Text.Get("NO"), textFontNormalCentered);
 			
-			if(Event.current.type == (EventType.MouseUp) && ButtonPushed(yesBtn)) {
+			if(Event.current.type == (EventType.MouseUp) && ButtonPushed(btn)) {
 				fadeOutPauseMenu = true;
 				currPauseFadeInOut = 0;
 			}
