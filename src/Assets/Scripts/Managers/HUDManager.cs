@@ -382,7 +382,7 @@ public class HUDManager : MonoBehaviour {
 			GUI.DrawTexture(new Rect(progressBallX,processedBallYWithinBar, progressBallWidthHeight, progressBallWidthHeight), progressBall);
 			
 			
-			float shieldPerc = (SpaceShipControl.Current.Shields/100f);
+			float shieldPerc = (SpaceShipControl.Current.Shields/SpaceShipControl.BASE_SHIELDS);
 			if(demoMode) shieldPerc = 1f;
 			float currHeight = Mathf.Round(baseShieldHeight*(shieldPerc));
 			float yoff = shieldBarY + (baseShieldHeight-currHeight);
@@ -393,7 +393,7 @@ public class HUDManager : MonoBehaviour {
 			GUI.DrawTexture(new Rect(0,offsetY, shieldBarWidth, baseShieldHeight), shieldBar);
 			GUI.EndGroup();
 			
-			float hullPerc = (SpaceShipControl.Current.hull/100f);
+			float hullPerc = (SpaceShipControl.Current.hull/SpaceShipControl.BASE_HULL);
 			
 			currHeight = baseHullHeight*(hullPerc);
 			yoff = hullBarY + (baseHullHeight-currHeight);
@@ -408,19 +408,19 @@ public class HUDManager : MonoBehaviour {
 			
 			GUI.DrawTexture(new Rect(upgradesWireX,upgradesWireY, upgradesWireWidth, upgradesWireHeight), upgradesWire);
 			
-			float xx = lifePlugsX;
+			float plugX = lifePlugsX;
 			for(int i=0; i<numLifePlugs; i++) {
 				if(i>SpaceShipControl.Current.Lives) {
-					GUI.DrawTexture(new Rect(xx, lifePlugsY, lifePlugsWidth, lifePlugsHeight), lifePlugDead);	
+					GUI.DrawTexture(new Rect(plugX, lifePlugsY, lifePlugsWidth, lifePlugsHeight), lifePlugDead);	
 				}
-				xx += lifePlugsWidth;
+				plugX += lifePlugsWidth;
 			}
-			xx = lifePlugsX;
+			plugX = lifePlugsX;
 			for(int i=0; i<numLifePlugs; i++) {
 				if(i<=SpaceShipControl.Current.Lives) {
-					GUI.DrawTexture(new Rect(xx, lifePlugsY, lifePlugsWidth, lifePlugsHeight), lifePlugAlive);	
+					GUI.DrawTexture(new Rect(plugX, lifePlugsY, lifePlugsWidth, lifePlugsHeight), lifePlugAlive);	
 				}
-				xx += lifePlugsWidth;
+				plugX += lifePlugsWidth;
 			}
 			
 			if(SpaceShipControl.Current.TimeSinceSecondary<SpaceShipControl.Current.TimeBetweenSecondary) {	
@@ -436,15 +436,15 @@ public class HUDManager : MonoBehaviour {
 				GUI.color = org;
 			}
 			
-			xx = mainUpgradePlugX;
+			plugX = mainUpgradePlugX;
 			int numPlugs = (int)Mathf.Min(numMainPlugs, Mathf.Round((rotor.weaponsPoints/6f) * numMainPlugs));
 			if(demoMode) numPlugs = 10;
 			
 			for(int i=0; i<numPlugs; i++) {
-				GUI.DrawTexture(new Rect(xx,mainUpgradePlugY, mainUpgradePlugWidth, mainUpgradePlugHeight), mainUpgradePlug);
-				xx -= (mainUpgradePlugWidth);
+				GUI.DrawTexture(new Rect(plugX,mainUpgradePlugY, mainUpgradePlugWidth, mainUpgradePlugHeight), mainUpgradePlug);
+				plugX -= (mainUpgradePlugWidth);
 			}
-			xx = secoUpgradePlugX;
+			plugX = secoUpgradePlugX;
 			int secIdx = rotor.CurrSecondaryWeapon+1;
 			while(!rotor.secondaryWeaponUpgradePoints.ContainsKey(secIdx)) {
 				secIdx--;
@@ -452,8 +452,8 @@ public class HUDManager : MonoBehaviour {
 			numPlugs = (int)Mathf.Min(numSecoPlugs, Mathf.Round(((float)rotor.credits/(float)rotor.secondaryWeaponUpgradePoints[secIdx]) * numSecoPlugs));
 			if(demoMode) numPlugs = 5;
 			for(int i=0; i<numPlugs; i++) {
-				GUI.DrawTexture(new Rect(xx,secoUpgradePlugY, secoUpgradePlugWidth, secoUpgradePlugHeight), secoUpgradePlug);
-				xx -= (secoUpgradePlugReduceBy);
+				GUI.DrawTexture(new Rect(plugX,secoUpgradePlugY, secoUpgradePlugWidth, secoUpgradePlugHeight), secoUpgradePlug);
+				plugX -= (secoUpgradePlugReduceBy);
 			}
 			
 			int currWeapIdx = SpaceShipControl.Current.currMainWeaponLevel-1;
@@ -486,8 +486,8 @@ public class HUDManager : MonoBehaviour {
 			
 			if(!demoMode && Paused) {
 				if(fadeOutPauseMenu) {
-					float a = 1 - currPauseFadeInOut/pauseFadeInOut;
-					GUI.color = new Color(GUI.color.r, GUI.color.g, GUI.color.b, a);
+					float alpha = 1 - currPauseFadeInOut/pauseFadeInOut;
+					GUI.color = new Color(GUI.color.r, GUI.color.g, GUI.color.b, alpha);
 					RenderMenu();
 					
 					GUI.color = new Color(GUI.color.r, GUI.color.g, GUI.color.b, 1);
@@ -506,8 +506,8 @@ public class HUDManager : MonoBehaviour {
 					
 					if(Event.current.type == EventType.Repaint) currPauseFadeInOut += Time.deltaTime;
 				} else if(currPauseFadeInOut<pauseFadeInOut) {
-					float a = currPauseFadeInOut/pauseFadeInOut;
-					GUI.color = new Color(GUI.color.r, GUI.color.g, GUI.color.b, a);
+					float alpha = currPauseFadeInOut/pauseFadeInOut;
+					GUI.color = new Color(GUI.color.r, GUI.color.g, GUI.color.b, alpha);
 					RenderMenu();
 					
 					GUI.color = new Color(GUI.color.r, GUI.color.g, GUI.color.b, 1);
@@ -537,11 +537,11 @@ public class HUDManager : MonoBehaviour {
 			// no backdrop
 		} else if(currMenu==Menu.Preview || currMenu==Menu.Upgrade) {
 			// Masked
-			float xxx = Screen.height*0.043f;
+			float upperBarHeight = Screen.height*0.043f;
 			float upperBarWidth = Screen.width*0.15f;
-			GUI.DrawTexture(new Rect(0, 0, Screen.width, xxx), pauseMenuOpaq);
-			GUI.DrawTexture(new Rect(0, xxx, upperBarWidth, Screen.height), pauseMenuOpaq);
-			GUI.DrawTexture(new Rect(Screen.width-upperBarWidth, xxx, upperBarWidth, Screen.height), pauseMenuOpaq);
+			GUI.DrawTexture(new Rect(0, 0, Screen.width, upperBarHeight), pauseMenuOpaq);
+			GUI.DrawTexture(new Rect(0, upperBarHeight, upperBarWidth, Screen.height), pauseMenuOpaq);
+			GUI.DrawTexture(new Rect(Screen.width-upperBarWidth, upperBarHeight, upperBarWidth, Screen.height), pauseMenuOpaq);
 		} else {
 			GUI.DrawTexture(new Rect(0, 0, Screen.width, Screen.height), pauseMenuOpaq);
 		}
@@ -673,24 +673,24 @@ public class HUDManager : MonoBehaviour {
 		float btnX = bgX + padding*1.2f;
 		float btnY = bgY + bgHeight*(0.66f) + padding;
 		
-		Rect yesBtn = new Rect(btnX, btnY, btnWidth, standardButtonHeight);
-		GUI.DrawTexture(yesBtn, pauseMenuButtonBg);
+		Rect btn = new Rect(btnX, btnY, btnWidth, standardButtonHeight);
+		GUI.DrawTexture(btn, pauseMenuButtonBg);
 		
-		GUI.Label(Shadow(yesBtn), Text.Get("YES"), textFontNormalCenteredShadow);
-		GUI.Label(yesBtn, Text.Get("YES"), textFontNormalCentered);
+		GUI.Label(Shadow(btn), Text.Get("YES"), textFontNormalCenteredShadow);
+		GUI.Label(btn, Text.Get("YES"), textFontNormalCentered);
 		
-		if(Event.current.type == (EventType.MouseUp) && ButtonPushed(yesBtn)) {
+		if(Event.current.type == (EventType.MouseUp) && ButtonPushed(btn)) {
 			Application.Quit();
 		}
 		
 		btnX = bgX+bgWidth - pauseBtnWidth - padding*1.2f;
-		yesBtn = new Rect(btnX, btnY, btnWidth, standardButtonHeight);
-		GUI.DrawTexture(yesBtn, pauseMenuButtonBg);
+		btn = new Rect(btnX, btnY, btnWidth, standardButtonHeight);
+		GUI.DrawTexture(btn, pauseMenuButtonBg);
 		
-		GUI.Label(Shadow(yesBtn), Text.Get("NO"), textFontNormalCenteredShadow);
-		GUI.Label(yesBtn, Text.Get("NO"), textFontNormalCentered);
+		GUI.Label(Shadow(btn), Text.Get("NO"), textFontNormalCenteredShadow);
+		GUI.Label(btn, Text.Get("NO"), textFontNormalCentered);
 		
-		if(Event.current.type == (EventType.MouseUp) && ButtonPushed(yesBtn)) {
+		if(Event.current.type == (EventType.MouseUp) && ButtonPushed(btn)) {
 			if(currMenu==Menu.ConfirmQuitPause) {
 				currMenu = Menu.Pause;
 			} else {
@@ -724,10 +724,10 @@ public class HUDManager : MonoBehaviour {
 		for(int i=0; i<creditsEntries.Count; i++) {
 			string msg = creditsEntries[i];
 			
-			bool hasPreceedingHeader = false;
+			bool nextIsHeader = false;
 			if(i<creditsEntries.Count-1) {
 				if(creditsEntries[i+1].StartsWith("*")) {
-					hasPreceedingHeader = true;
+					nextIsHeader = true;
 				}
 			}
 			
@@ -754,7 +754,7 @@ public class HUDManager : MonoBehaviour {
 			
 			if(isHeader) {
 				y += yPadding*1.6f;
-			} else if(hasPreceedingHeader) {
+			} else if(nextIsHeader) {
 				y += yPadding*2.7f;
 			} else {
 				y += yPadding;
@@ -829,7 +829,7 @@ public class HUDManager : MonoBehaviour {
 	
 	public GUIStyle styleButton;
 	
-	int tickl = 0;
+	int instructionsTicks = 0;
 	void Update() {
 		if(release) {
 			if(currMenu==Menu.Instructions1) {
@@ -852,7 +852,7 @@ public class HUDManager : MonoBehaviour {
 				SpaceShipControl.Current.EndDemoMode(playerOrgPos);
 				playerOrgPos = new Vector3(-999, -999, -999);
 				
-				tickl = 0;
+				instructionsTicks = 0;
 				foreach(Transform t in orgPosses.Keys) {
 					t.position = orgPosses[t];
 				}
@@ -944,7 +944,7 @@ public class HUDManager : MonoBehaviour {
 			doHide = true;
 		}
 		
-		if(tickl<11) tickl++;
+		if(instructionsTicks<11) instructionsTicks++;
 		
 		float labelWidth = Screen.width*0.037953794f;
 		
@@ -1011,8 +1011,8 @@ public class HUDManager : MonoBehaviour {
 		float processedY = originalY + (totAllowedHeight - height - 5f);
 		
 		float width = Screen.width*0.1f;
-		float height2 = width*(65/27f);
-		float yOff = processedY-height2-10;
+		float handHeight = width*(65/27f);
+		float yOff = processedY-handHeight-10;
 		
 		float startX = Screen.width*0.25f-width/2;
 		float endX = Screen.width*0.75f-width/2f;
@@ -1036,7 +1036,7 @@ public class HUDManager : MonoBehaviour {
 					swingCnt = 0;
 				}
 			}
-			Rect lblRect2 = new Rect(xOff, yOff, width, height2);
+			Rect lblRect2 = new Rect(xOff, yOff, width, handHeight);
 			GUI.DrawTexture(lblRect2, fingerInstructions1);
 			
 			SpaceShipControl.Current.CalculatePosition(new Vector3(xOff, Screen.height-yOff-Screen.height*0.025f));
@@ -1049,7 +1049,7 @@ public class HUDManager : MonoBehaviour {
 				step++;
 				SpaceShipControl.Current.DemoOverrideShoot = false;
 			}
-			Rect lblRect2 = new Rect(xOff, yOff, width, height2);
+			Rect lblRect2 = new Rect(xOff, yOff, width, handHeight);
 			GUI.DrawTexture(lblRect2, fingerInstructions1);
 			
 			SpaceShipControl.Current.CalculatePosition(new Vector3(xOff, Screen.height-yOff-Screen.height*0.025f));
@@ -1062,7 +1062,7 @@ public class HUDManager : MonoBehaviour {
 				demoWeaponInst = ((GameObject)Instantiate(demoWeapon, SpaceShipControl.Current.transform.position, SpaceShipControl.Current.transform.rotation)).GetComponent<WeaponShatterBall>();
 				demoWeaponInst.demoMode = true;
 			}
-			Rect lblRect2 = new Rect(xOff, yOff, width, height2);
+			Rect lblRect2 = new Rect(xOff, yOff, width, handHeight);
 			GUI.DrawTexture(lblRect2, fingerInstructions1);
 			
 			SpaceShipControl.Current.CalculatePosition(new Vector3(xOff+5f, Screen.height-yOff-Screen.height*0.025f));
@@ -1076,7 +1076,7 @@ public class HUDManager : MonoBehaviour {
 				demoWeaponInst = null;
 				SpaceShipControl.Current.DemoOverrideShoot = true;
 			}
-			Rect lblRect2 = new Rect(xOff, yOff, width, height2);
+			Rect lblRect2 = new Rect(xOff, yOff, width, handHeight);
 			GUI.DrawTexture(lblRect2, fingerInstructions2);
 			SpaceShipControl.Current.CalculatePosition(new Vector3(xOff+5f, Screen.height-yOff-Screen.height*0.025f));
 		} else if(step==5) {
@@ -1087,7 +1087,7 @@ public class HUDManager : MonoBehaviour {
 				currHandTime = 0;
 				step = 1;
 			}
-			Rect lblRect2 = new Rect(xOff, yOff, width, height2);
+			Rect lblRect2 = new Rect(xOff, yOff, width, handHeight);
 			GUI.DrawTexture(lblRect2, fingerInstructions1);
 			SpaceShipControl.Current.CalculatePosition(new Vector3(xOff, Screen.height-yOff-Screen.height*0.025f));
 		}
@@ -1097,7 +1097,7 @@ public class HUDManager : MonoBehaviour {
 		GUI.Label(lblRect, msg, textFontNormalCenteredWrapped);
 		
 		Rect backIngame = new Rect(0, 0, Screen.width, Screen.height);
-		if(tickl>10 && Event.current.type == EventType.MouseUp && ButtonPushed(backIngame)) {
+		if(instructionsTicks>10 && Event.current.type == EventType.MouseUp && ButtonPushed(backIngame)) {
 			release = true;
 		}
 	}
@@ -1126,13 +1126,13 @@ public class HUDManager : MonoBehaviour {
 		
 		float bgX = Mathf.Round((Screen.width/2f) - (width/2f));
 		
-		float height2 = width*0.8f;
-		float btnX = Mathf.Round((Screen.width/2f) - (height2/2f));
+		float btnWidth = width*0.8f;
+		float btnX = Mathf.Round((Screen.width/2f) - (btnWidth/2f));
 		float pauseBtnY = Screen.height*0.225f;
 		
-		float pauseBtnWidth = Screen.height*0.03f;
+		float lastBtnGap = Screen.height*0.03f;
 		
-		float btnY2 = Screen.height*0.03f;
+		float btnGap = Screen.height*0.03f;
 		
 		
 		
@@ -1140,11 +1140,11 @@ public class HUDManager : MonoBehaviour {
 		
 		if(!PlayerPrefs.HasKey("backgroundColor") || PlayerPrefs.GetInt("backgroundColor", 0)==0) {
 			if(canUpgradeNormally) {
-				Rect b = new Rect(btnX, pauseBtnY, height2, standardButtonHeight);
+				Rect b = new Rect(btnX, pauseBtnY, btnWidth, standardButtonHeight);
 				GUI.DrawTexture(b, pauseMenuButtonBg);
 				
-				GUI.Label(new Rect(btnX+1, pauseBtnY+1, height2, standardButtonHeight), Text.Get("UPGRADE"), textFontNormalCenteredShadow);
-				GUI.Label(new Rect(btnX, pauseBtnY, height2, standardButtonHeight), Text.Get("UPGRADE"), textFontNormalCentered);
+				GUI.Label(new Rect(btnX+1, pauseBtnY+1, btnWidth, standardButtonHeight), Text.Get("UPGRADE"), textFontNormalCenteredShadow);
+				GUI.Label(new Rect(btnX, pauseBtnY, btnWidth, standardButtonHeight), Text.Get("UPGRADE"), textFontNormalCentered);
 				
 				if(Event.current.type == (EventType.MouseUp) && ButtonPushed(b)) {
 					StartPreview(PreviewObject.RotorUpgrade);
@@ -1153,16 +1153,16 @@ public class HUDManager : MonoBehaviour {
 			}
 		}
 		
-		pauseBtnY += (standardButtonHeight + btnY2)*1.5f;
+		pauseBtnY += (standardButtonHeight + btnGap)*1.5f;
 		
-		Rect btnShadow = new Rect(btnX+1, pauseBtnY + 1, height2, standardButtonHeight);
-		Rect btn = new Rect(btnX, pauseBtnY, height2, standardButtonHeight);
+		Rect btnShadow = new Rect(btnX+1, pauseBtnY + 1, btnWidth, standardButtonHeight);
+		Rect btn = new Rect(btnX, pauseBtnY, btnWidth, standardButtonHeight);
 		
 		if(canUpgradeNormally) {
 			GUI.DrawTexture(btn, pauseMenuButtonBg);
 		}
 		
-		int shieldPerc = (int)Mathf.Round((SpaceShipControl.Current.Shields/100f)*100f);
+		int shieldPerc = (int)Mathf.Round((SpaceShipControl.Current.Shields/SpaceShipControl.BASE_SHIELDS)*100f);
 		GUI.Label(btnShadow, Text.Get("SHIELDS_MENU").Replace("%%", "" + shieldPerc), textFontNormalCenteredShadow);
 		GUI.Label(btn, Text.Get("SHIELDS_MENU").Replace("%%", "" + shieldPerc), textFontNormalCentered);
 		
@@ -1170,9 +1170,9 @@ public class HUDManager : MonoBehaviour {
 			currMenu = Menu.Shields;
 		}
 		
-		pauseBtnY += standardButtonHeight + btnY2;
-		btnShadow = new Rect(btnX+1, pauseBtnY + 1, height2, standardButtonHeight);
-		btn = new Rect(btnX, pauseBtnY, height2, standardButtonHeight);
+		pauseBtnY += standardButtonHeight + btnGap;
+		btnShadow = new Rect(btnX+1, pauseBtnY + 1, btnWidth, standardButtonHeight);
+		btn = new Rect(btnX, pauseBtnY, btnWidth, standardButtonHeight);
 		GUI.DrawTexture(btn, pauseMenuButtonBg);
 		
 		GUI.Label(btnShadow, Text.Get("WEAPONS"), textFontNormalCenteredShadow);
@@ -1182,10 +1182,10 @@ public class HUDManager : MonoBehaviour {
 			currMenu = Menu.Weapons1;
 		}
 		
-		pauseBtnY += standardButtonHeight + btnY2;
+		pauseBtnY += standardButtonHeight + btnGap;
 		
-		btn = new Rect(btnX, pauseBtnY, height2, standardButtonHeight);
-		btnShadow = new Rect(btnX+1, pauseBtnY + 1, height2, standardButtonHeight);
+		btn = new Rect(btnX, pauseBtnY, btnWidth, standardButtonHeight);
+		btnShadow = new Rect(btnX+1, pauseBtnY + 1, btnWidth, standardButtonHeight);
 		GUI.DrawTexture(btn, pauseMenuButtonBg);
 		
 		GUI.Label(btnShadow, Text.Get("SETTINGS"), textFontNormalCenteredShadow);
@@ -1195,10 +1195,10 @@ public class HUDManager : MonoBehaviour {
 			currMenu = Menu.Settings;
 		}
 		
-		pauseBtnY += standardButtonHeight + btnY2;
+		pauseBtnY += standardButtonHeight + btnGap;
 		
-		btn = new Rect(btnX, pauseBtnY, height2, standardButtonHeight);
-		btnShadow = new Rect(btnX+1, pauseBtnY + 1, height2, standardButtonHeight);
+		btn = new Rect(btnX, pauseBtnY, btnWidth, standardButtonHeight);
+		btnShadow = new Rect(btnX+1, pauseBtnY + 1, btnWidth, standardButtonHeight);
 		GUI.DrawTexture(btn, pauseMenuButtonBg);
 		
 		GUI.Label(btnShadow, Text.Get("INSTRUCTIONS"), textFontNormalCenteredShadow);
@@ -1216,11 +1216,11 @@ public class HUDManager : MonoBehaviour {
 		
 		
 		
-		pauseBtnY += (standardButtonHeight + btnY2)*1.5f;
-		pauseBtnY += pauseBtnWidth;
+		pauseBtnY += (standardButtonHeight + btnGap)*1.5f;
+		pauseBtnY += lastBtnGap;
 		
-		btnShadow = new Rect(btnX+1, pauseBtnY + 1, height2, standardButtonHeight);
-		btn = new Rect(btnX, pauseBtnY, height2, standardButtonHeight);
+		btnShadow = new Rect(btnX+1, pauseBtnY + 1, btnWidth, standardButtonHeight);
+		btn = new Rect(btnX, pauseBtnY, btnWidth, standardButtonHeight);
 		GUI.DrawTexture(btn, pauseMenuButtonBg);
 		
 		GUI.Label(btnShadow, Text.Get("EXIT"), textFontNormalCenteredShadow);
@@ -1246,7 +1246,7 @@ public class HUDManager : MonoBehaviour {
 		float btnHeight = Screen.height*0.225f;
 		
 		float btnWidth2 = Screen.width*0.5f;
-		float btnX2 = Screen.height*0.0273973f;
+		float iconSize = Screen.height*0.0273973f;
 		
 		if(showNoInternetWarning) {
 			if(msgStyle==null) {
@@ -1343,26 +1343,26 @@ public class HUDManager : MonoBehaviour {
 			SecondaryWeaponStatus status = SpaceShipControl.Current.GetSecondaryWeaponStatus(currPreviewWeapon);
 			
 			if(status==SecondaryWeaponStatus.Active) {
-				GUI.DrawTexture(new Rect(availibityX, availibityY, btnX2, btnX2), rotorWeaponActive);
+				GUI.DrawTexture(new Rect(availibityX, availibityY, iconSize, iconSize), rotorWeaponActive);
 				
-				Rect availRect = new Rect(availibityX + btnX2 + padding, availibityY, btnX2*3.5f, btnX2);
+				Rect availRect = new Rect(availibityX + iconSize + padding, availibityY, iconSize*3.5f, iconSize);
 				
 				GUI.Label(Shadow(availRect), Text.Get("ACTIVE"), textFontNormalCenteredShadow);
 				GUI.Label(availRect, Text.Get("ACTIVE"), textFontNormalCentered);
 			} else if(status==SecondaryWeaponStatus.InActiveButAvailable) {
-				Rect availRect = new Rect(availibityX, availibityY, btnX2, btnX2);
+				Rect availRect = new Rect(availibityX, availibityY, iconSize, iconSize);
 				GUI.DrawTexture(availRect, rotorWeaponAvailable);
 				
-				float buttonX = availibityX + btnX2;
+				float buttonX = availibityX + iconSize;
 				
-				Rect availRect2 = new Rect(buttonX, availibityY, btnX2*5, btnX2);
+				Rect availRect2 = new Rect(buttonX, availibityY, iconSize*5, iconSize);
 				GUI.Label(Shadow(availRect2), Text.Get("AVAILABLE"), textFontNormalCenteredShadow);
 				GUI.Label(availRect2, Text.Get("AVAILABLE"), textFontNormalCentered);
 				
 				float activateWidth = bgWidth*0.5f;
 				float activateX = Screen.width-availibityX-activateWidth;
 				
-				Rect activateBtn = new Rect(activateX, availibityY-btnX2/3f, activateWidth, standardButtonHeight);
+				Rect activateBtn = new Rect(activateX, availibityY-iconSize/3f, activateWidth, standardButtonHeight);
 				GUI.DrawTexture(activateBtn, pauseMenuButtonBg);
 			
 				GUI.Label(Shadow(activateBtn), Text.Get("ACTIVATE"), textFontNormalCenteredShadow);
@@ -1376,7 +1376,7 @@ public class HUDManager : MonoBehaviour {
 				
 				float perc = SpaceShipControl.Current.GetPercToNextSecondaryWeaponUpgrade();
 				int percInt = (int)perc;
-				Rect availRect = new Rect(availibityX, availibityY - btnX2*2 - y1*2, bgWidth, btnX2);
+				Rect availRect = new Rect(availibityX, availibityY - iconSize*2 - y1*2, bgWidth, iconSize);
 				
 				
 				GUI.Label(Shadow(availRect), Text.Get("ACTIVATION_PROGRESS").Replace("%%", percInt + "%"), textFontNormalLeftShadow);
@@ -1385,34 +1385,34 @@ public class HUDManager : MonoBehaviour {
 				if(SpaceShipControl.Current.GetNextSecondaryWeaponInLine()==(int)currPreviewWeapon) {
 					
 					float percRectWidth = bgWidth-(padding*2);
-					float percRectY = (availibityY-btnX2-y1*2);
+					float percRectY = (availibityY-iconSize-y1*2);
 					GUI.DrawTexture(new Rect(availibityX, percRectY,
-					percRectWidth, btnX2), rotorSecoWeaponProgressBackground);
+					percRectWidth, iconSize), rotorSecoWeaponProgressBackground);
 				
 					if(perc>0) {
-						float per16 = btnX2*0.2f;
-						float per2 = percRectWidth*0.025f;
-						float xPos = availibityX + per2;
-						float yPos = percRectY+per16;
-						float height = btnX2-per16*2;
+						float progressPadY = iconSize*0.2f;
+						float progressPadX = percRectWidth*0.025f;
+						float xPos = availibityX + progressPadX;
+						float yPos = percRectY+progressPadY;
+						float height = iconSize-progressPadY*2;
 						
-						float width = (perc/100f)*(percRectWidth-per2*2);
+						float width = (perc/100f)*(percRectWidth-progressPadX*2);
 						
 						GUI.DrawTexture(new Rect(xPos,yPos,width,height), rotorSecoWeaponProgress);
 					}
 					
-					GUI.DrawTexture(new Rect(availibityX, availibityY, btnX2, btnX2), rotorWeaponActivating);
+					GUI.DrawTexture(new Rect(availibityX, availibityY, iconSize, iconSize), rotorWeaponActivating);
 				} else {
-					Rect availRect4 = new Rect(availibityX, availibityY - btnX2- y1*2, bgWidth, btnX2);
+					Rect availRect4 = new Rect(availibityX, availibityY - iconSize- y1*2, bgWidth, iconSize);
 					GUI.Label(Shadow(availRect4), Text.Get("NOT_NEXT_IN_LINE"), textFontNormalLeftShadow);
 					GUI.Label(availRect4, Text.Get("NOT_NEXT_IN_LINE"), textFontNormalLeft);
 					
-					GUI.DrawTexture(new Rect(availibityX, availibityY, btnX2, btnX2), rotorWeaponNotReached);
+					GUI.DrawTexture(new Rect(availibityX, availibityY, iconSize, iconSize), rotorWeaponNotReached);
 				}
 				
-				float buttonX = availibityX + btnX2;
+				float buttonX = availibityX + iconSize;
 				
-				Rect availRect2 = new Rect(buttonX, availibityY, btnX2*5, btnX2);
+				Rect availRect2 = new Rect(buttonX, availibityY, iconSize*5, iconSize);
 				GUI.Label(Shadow(availRect2), Text.Get("INACTIVE"), textFontNormalCenteredShadow);
 				GUI.Label(availRect2, Text.Get("INACTIVE"), textFontNormalCentered);
 				
@@ -1424,7 +1424,7 @@ public class HUDManager : MonoBehaviour {
 					float buyWidth = bgWidth*0.5f;
 					float buyX = Screen.width-availibityX-buyWidth;
 					
-					Rect buyBtn = new Rect(buyX, availibityY-btnX2/3f, buyWidth, standardButtonHeight);
+					Rect buyBtn = new Rect(buyX, availibityY-iconSize/3f, buyWidth, standardButtonHeight);
 					GUI.DrawTexture(buyBtn, pauseMenuButtonBg);
 				
 					GUI.Label(Shadow(buyBtn), Text.Get("WEAPON_BUY"), textFontNormalCenteredShadow);
@@ -1508,21 +1508,21 @@ public class HUDManager : MonoBehaviour {
 		
 		float bgX = Mathf.Round((Screen.width/2f) - (width/2f));
 		
-		float height2 = width*0.8f;
-		float btnX = Mathf.Round((Screen.width/2f) - (height2/2f));
+		float btnWidth = width*0.8f;
+		float btnX = Mathf.Round((Screen.width/2f) - (btnWidth/2f));
 		float pauseBtnY = Screen.height*0.225f;
 		
-		float pauseBtnWidth = Screen.height*0.03f;
+		float lastBtnGap = Screen.height*0.03f;
 		
-		float btnY2 = Screen.height*0.03f;
+		float btnGap = Screen.height*0.03f;
 		
 		GUI.DrawTexture(new Rect(bgX, bgY, width, bgHeight), pauseMenuBg);
 		
 		
-		Rect btn = new Rect(btnX, pauseBtnY, height2*0.66f, standardButtonHeight);
+		Rect btn = new Rect(btnX, pauseBtnY, btnWidth*0.66f, standardButtonHeight);
 		GUI.DrawTexture(btn, pauseMenuButtonBg);
 		
-		Rect btnShadow = new Rect(btnX, pauseBtnY, height2*0.66f, standardButtonHeight);
+		Rect btnShadow = new Rect(btnX, pauseBtnY, btnWidth*0.66f, standardButtonHeight);
 		GUI.Label(Shadow(btnShadow), Text.Get("MUSIC"), textFontNormalCenteredShadow);
 		GUI.Label(btnShadow, Text.Get("MUSIC"), textFontNormalCentered);
 		
@@ -1538,21 +1538,21 @@ public class HUDManager : MonoBehaviour {
 		}
 		
 		if(!musicMute) {
-			Rect btnShadow2 = new Rect(btnX + height2*0.66f, pauseBtnY, height2*0.33f, standardButtonHeight);
+			Rect btnShadow2 = new Rect(btnX + btnWidth*0.66f, pauseBtnY, btnWidth*0.33f, standardButtonHeight);
 			GUI.Label(Shadow(btnShadow2), Text.Get("ON"), textFontNormalCenteredShadow);
 			GUI.Label(btnShadow2, Text.Get("ON"), textFontNormalCentered);
 		} else {
-			Rect btnShadow2 = new Rect(btnX + height2*0.66f, pauseBtnY, height2*0.33f, standardButtonHeight);
+			Rect btnShadow2 = new Rect(btnX + btnWidth*0.66f, pauseBtnY, btnWidth*0.33f, standardButtonHeight);
 			GUI.Label(Shadow(btnShadow2), Text.Get("OFF"), textFontNormalCenteredShadow);
 			GUI.Label(btnShadow2, Text.Get("OFF"), textFontNormalCentered);
 		}
 		
-		pauseBtnY += standardButtonHeight + btnY2;
+		pauseBtnY += standardButtonHeight + btnGap;
 		
-		btn = new Rect(btnX, pauseBtnY - btnY2*0.5f, height2*0.66f, standardButtonHeight);
+		btn = new Rect(btnX, pauseBtnY - btnGap*0.5f, btnWidth*0.66f, standardButtonHeight);
 		GUI.DrawTexture(btn, pauseMenuButtonBg);
 		
-		btnShadow = new Rect(btnX, pauseBtnY - (btnY2*0.5f), height2*0.66f, standardButtonHeight);
+		btnShadow = new Rect(btnX, pauseBtnY - (btnGap*0.5f), btnWidth*0.66f, standardButtonHeight);
 		GUI.Label(Shadow(btnShadow), Text.Get("EFFECTS"), textFontNormalCenteredShadow);
 		GUI.Label(btnShadow, Text.Get("EFFECTS"), textFontNormalCentered);
 		
@@ -1569,21 +1569,21 @@ public class HUDManager : MonoBehaviour {
 		}
 		
 		if(!fxMute) {
-			Rect btnShadow2 = new Rect(btnX + height2*0.66f, pauseBtnY - (btnY2*0.5f), height2*0.33f, standardButtonHeight);
+			Rect btnShadow2 = new Rect(btnX + btnWidth*0.66f, pauseBtnY - (btnGap*0.5f), btnWidth*0.33f, standardButtonHeight);
 			GUI.Label(Shadow(btnShadow2), Text.Get("ON"), textFontNormalCenteredShadow);
 			GUI.Label(btnShadow2, Text.Get("ON"), textFontNormalCentered);
 		} else {
-			Rect btnShadow2 = new Rect(btnX + height2*0.66f, pauseBtnY - (btnY2*0.5f), height2*0.33f, standardButtonHeight);
+			Rect btnShadow2 = new Rect(btnX + btnWidth*0.66f, pauseBtnY - (btnGap*0.5f), btnWidth*0.33f, standardButtonHeight);
 			GUI.Label(Shadow(btnShadow2), Text.Get("OFF"), textFontNormalCenteredShadow);
 			GUI.Label(btnShadow2, Text.Get("OFF"), textFontNormalCentered);
 		}
 		
-		pauseBtnY += standardButtonHeight + btnY2;
+		pauseBtnY += standardButtonHeight + btnGap;
 		
-		btn = new Rect(btnX, pauseBtnY - (btnY2*0.5f)*2, height2*0.66f, standardButtonHeight);
+		btn = new Rect(btnX, pauseBtnY - (btnGap*0.5f)*2, btnWidth*0.66f, standardButtonHeight);
 		GUI.DrawTexture(btn, pauseMenuButtonBg);
 		
-		btnShadow = new Rect(btnX, pauseBtnY - (btnY2*0.5f)*2, height2*0.66f, standardButtonHeight);
+		btnShadow = new Rect(btnX, pauseBtnY - (btnGap*0.5f)*2, btnWidth*0.66f, standardButtonHeight);
 		GUI.Label(Shadow(btnShadow), Text.Get("LANGUAGE"), textFontNormalCenteredShadow);
 		GUI.Label(btnShadow, Text.Get("LANGUAGE"), textFontNormalCentered);
 		
@@ -1600,21 +1600,21 @@ public class HUDManager : MonoBehaviour {
 		}
 		
 		if(Text.CurrLanguage==Language.En) {
-			Rect btnShadow2 = new Rect(btnX + height2*0.66f, pauseBtnY - (btnY2*0.5f)*2, height2*0.33f, standardButtonHeight);
+			Rect btnShadow2 = new Rect(btnX + btnWidth*0.66f, pauseBtnY - (btnGap*0.5f)*2, btnWidth*0.33f, standardButtonHeight);
 			GUI.Label(Shadow(btnShadow2), Text.Get("ENGLISH"), textFontNormalCenteredShadow);
 			GUI.Label(btnShadow2, Text.Get("ENGLISH"), textFontNormalCentered);
 		} else {
-			Rect btnShadow2 = new Rect(btnX + height2*0.66f, pauseBtnY - (btnY2*0.5f)*2, height2*0.33f, standardButtonHeight);
+			Rect btnShadow2 = new Rect(btnX + btnWidth*0.66f, pauseBtnY - (btnGap*0.5f)*2, btnWidth*0.33f, standardButtonHeight);
 			GUI.Label(Shadow(btnShadow2), Text.Get("ICELANDIC"), textFontNormalCenteredShadow);
 			GUI.Label(btnShadow2, Text.Get("ICELANDIC"), textFontNormalCentered);
 		}
 		
-		pauseBtnY += (standardButtonHeight + btnY2)*4 + pauseBtnWidth;
+		pauseBtnY += (standardButtonHeight + btnGap)*4 + lastBtnGap;
 		
-		btn = new Rect(btnX, pauseBtnY, height2, standardButtonHeight);
+		btn = new Rect(btnX, pauseBtnY, btnWidth, standardButtonHeight);
 		GUI.DrawTexture(btn, pauseMenuButtonBg);
 		
-		btnShadow = new Rect(btnX, pauseBtnY, height2, standardButtonHeight);
+		btnShadow = new Rect(btnX, pauseBtnY, btnWidth, standardButtonHeight);
 		GUI.Label(Shadow(btnShadow), Text.Get("BACK"), textFontNormalCenteredShadow);
 		GUI.Label(btnShadow, Text.Get("BACK"), textFontNormalCentered);
 		
@@ -1639,13 +1639,13 @@ public class HUDManager : MonoBehaviour {
 		
 		float bgX = Mathf.Round((Screen.width/2f) - (width/2f));
 		
-		float height2 = width*0.8f;
-		float btnX = Mathf.Round((Screen.width/2f) - (height2/2f));
+		float btnWidth = width*0.8f;
+		float btnX = Mathf.Round((Screen.width/2f) - (btnWidth/2f));
 		float pauseBtnY = Screen.height*0.225f;
 		
-		float pauseBtnWidth = Screen.height*0.03f;
+		float lastBtnGap = Screen.height*0.03f;
 		
-		float btnY2 = Screen.height*0.03f;
+		float btnGap = Screen.height*0.03f;
 		
 		GUI.DrawTexture(new Rect(bgX, bgY, width, bgHeight), pauseMenuBg);
 		
@@ -1653,7 +1653,7 @@ public class HUDManager : MonoBehaviour {
 		Rect btnShadow;
 		
 		if(waitingForAppStore) {
-			pauseBtnY += (standardButtonHeight + btnY2)*5;
+			pauseBtnY += (standardButtonHeight + btnGap)*5;
 			
 			Rect marketErrorRect = new Rect(bgX, bgY, width, bgHeight);
 			if(marketError!=null) {
@@ -1664,10 +1664,10 @@ public class HUDManager : MonoBehaviour {
 				GUI.Label(marketErrorRect, Text.Get("WAITING_FOR_APP_STORE"), textFontNormalCentered);
 			}
 		} else {
-			btn = new Rect(btnX, pauseBtnY, height2, standardButtonHeight);
+			btn = new Rect(btnX, pauseBtnY, btnWidth, standardButtonHeight);
 			GUI.DrawTexture(btn, pauseMenuButtonBg);
 			
-			btnShadow = new Rect(btnX, pauseBtnY, height2, standardButtonHeight);
+			btnShadow = new Rect(btnX, pauseBtnY, btnWidth, standardButtonHeight);
 			GUI.Label(Shadow(btnShadow), Text.Get("SHIELD_100"), textFontNormalCenteredShadow);
 			GUI.Label(btnShadow, Text.Get("SHIELD_100"), textFontNormalCentered);
 			
@@ -1677,12 +1677,12 @@ public class HUDManager : MonoBehaviour {
 				waitingForAppStore = true;
 			}
 			
-			pauseBtnY += standardButtonHeight + btnY2;
+			pauseBtnY += standardButtonHeight + btnGap;
 			
-			btn = new Rect(btnX, pauseBtnY, height2, standardButtonHeight);
+			btn = new Rect(btnX, pauseBtnY, btnWidth, standardButtonHeight);
 			GUI.DrawTexture(btn, pauseMenuButtonBg);
 			
-			btnShadow = new Rect(btnX, pauseBtnY, height2, standardButtonHeight);
+			btnShadow = new Rect(btnX, pauseBtnY, btnWidth, standardButtonHeight);
 			GUI.Label(Shadow(btnShadow), Text.Get("SHIELD_200"), textFontNormalCenteredShadow);
 			GUI.Label(btnShadow, Text.Get("SHIELD_200"), textFontNormalCentered);
 			
@@ -1692,12 +1692,12 @@ public class HUDManager : MonoBehaviour {
 				waitingForAppStore = true;
 			}
 			
-			pauseBtnY += standardButtonHeight + btnY2;
+			pauseBtnY += standardButtonHeight + btnGap;
 			
-			btn = new Rect(btnX, pauseBtnY, height2, standardButtonHeight);
+			btn = new Rect(btnX, pauseBtnY, btnWidth, standardButtonHeight);
 			GUI.DrawTexture(btn, pauseMenuButtonBg);
 			
-			btnShadow = new Rect(btnX, pauseBtnY, height2, standardButtonHeight);
+			btnShadow = new Rect(btnX, pauseBtnY, btnWidth, standardButtonHeight);
 			GUI.Label(Shadow(btnShadow), Text.Get("SHIELD_500"), textFontNormalCenteredShadow);
 			GUI.Label(btnShadow, Text.Get("SHIELD_500"), textFontNormalCentered);
 			
@@ -1707,12 +1707,12 @@ public class HUDManager : MonoBehaviour {
 				waitingForAppStore = true;
 			}
 			
-			pauseBtnY += standardButtonHeight + btnY2;
+			pauseBtnY += standardButtonHeight + btnGap;
 			
-			btn = new Rect(btnX, pauseBtnY, height2, standardButtonHeight);
+			btn = new Rect(btnX, pauseBtnY, btnWidth, standardButtonHeight);
 			GUI.DrawTexture(btn, pauseMenuButtonBg);
 			
-			btnShadow = new Rect(btnX, pauseBtnY, height2, standardButtonHeight);
+			btnShadow = new Rect(btnX, pauseBtnY, btnWidth, standardButtonHeight);
 			GUI.Label(Shadow(btnShadow), Text.Get("SHIELD_2000"), textFontNormalCenteredShadow);
 			GUI.Label(btnShadow, Text.Get("SHIELD_2000"), textFontNormalCentered);
 			
@@ -1722,12 +1722,12 @@ public class HUDManager : MonoBehaviour {
 				waitingForAppStore = true;
 			}
 			
-			pauseBtnY += standardButtonHeight + btnY2;
+			pauseBtnY += standardButtonHeight + btnGap;
 			
-			btn = new Rect(btnX, pauseBtnY, height2, standardButtonHeight);
+			btn = new Rect(btnX, pauseBtnY, btnWidth, standardButtonHeight);
 			GUI.DrawTexture(btn, pauseMenuButtonBg);
 			
-			btnShadow = new Rect(btnX, pauseBtnY, height2, standardButtonHeight);
+			btnShadow = new Rect(btnX, pauseBtnY, btnWidth, standardButtonHeight);
 			GUI.Label(Shadow(btnShadow), Text.Get("SHIELD_10000"), textFontNormalCenteredShadow);
 			GUI.Label(btnShadow, Text.Get("SHIELD_10000"), textFontNormalCentered);
 			
@@ -1737,12 +1737,12 @@ public class HUDManager : MonoBehaviour {
 				waitingForAppStore = true;
 			}
 			
-			pauseBtnY += standardButtonHeight + btnY2;
+			pauseBtnY += standardButtonHeight + btnGap;
 			
-			btn = new Rect(btnX, pauseBtnY, height2, standardButtonHeight);
+			btn = new Rect(btnX, pauseBtnY, btnWidth, standardButtonHeight);
 			GUI.DrawTexture(btn, pauseMenuButtonBg);
 			
-			btnShadow = new Rect(btnX, pauseBtnY, height2, standardButtonHeight);
+			btnShadow = new Rect(btnX, pauseBtnY, btnWidth, standardButtonHeight);
 			GUI.Label(Shadow(btnShadow), Text.Get("SHIELD_100000"), textFontNormalCenteredShadow);
 			GUI.Label(btnShadow, Text.Get("SHIELD_100000"), textFontNormalCentered);
 			
@@ -1753,12 +1753,12 @@ public class HUDManager : MonoBehaviour {
 			}
 		}
 		
-		pauseBtnY += standardButtonHeight + btnY2 + pauseBtnWidth;
+		pauseBtnY += standardButtonHeight + btnGap + lastBtnGap;
 		
-		btn = new Rect(btnX, pauseBtnY, height2, standardButtonHeight);
+		btn = new Rect(btnX, pauseBtnY, btnWidth, standardButtonHeight);
 		GUI.DrawTexture(btn, pauseMenuButtonBg);
 		
-		btnShadow = new Rect(btnX, pauseBtnY, height2, standardButtonHeight);
+		btnShadow = new Rect(btnX, pauseBtnY, btnWidth, standardButtonHeight);
 		
 		if(waitingForAppStore) {
 			GUI.Label(Shadow(btnShadow), Text.Get("CANCEL"), textFontNormalCenteredShadow);
@@ -2042,12 +2042,12 @@ public class HUDManager : MonoBehaviour {
 			float btnX = bgX + (bgWidth/2 - pauseBtnWidth/2);
 			float btnY = bgY + bgHeight*(0.66f) + padding;
 			
-			Rect yesBtn = new Rect(btnX, btnY, pauseBtnWidth, standardButtonHeight);
-			GUI.DrawTexture(yesBtn, pauseMenuButtonBg);
+			Rect btn = new Rect(btnX, btnY, pauseBtnWidth, standardButtonHeight);
+			GUI.DrawTexture(btn, pauseMenuButtonBg);
 			
-			GUI.Label(Shadow(yesBtn), Text.Get("CANCEL"), textFontNormalCenteredShadow);
-			GUI.Label(yesBtn, Text.Get("CANCEL"), textFontNormalCentered);
-			if(Event.current.type == (EventType.MouseUp) && ButtonPushed(yesBtn)) {
+			GUI.Label(Shadow(btn), Text.Get("CANCEL"), textFontNormalCenteredShadow);
+			GUI.Label(btn, Text.Get("CANCEL"), textFontNormalCentered);
+			if(Event.current.type == (EventType.MouseUp) && ButtonPushed(btn)) {
 				waitingForAppStore = false;
 				marketError = null;
 			}
@@ -2065,13 +2065,13 @@ public class HUDManager : MonoBehaviour {
 			float btnX = bgX + padding*1.2f;
 			float btnY = bgY + bgHeight*(0.66f) + padding;
 			pauseBtnWidth = pauseBtnWidth/2f;
-			Rect yesBtn = new Rect(btnX, btnY, pauseBtnWidth, standardButtonHeight);
-			GUI.DrawTexture(yesBtn, pauseMenuButtonBg);
+			Rect btn = new Rect(btnX, btnY, pauseBtnWidth, standardButtonHeight);
+			GUI.DrawTexture(btn, pauseMenuButtonBg);
 			
-			GUI.Label(Shadow(yesBtn), Text.Get("UH_YES"), textFontNormalCenteredShadow);
-			GUI.Label(yesBtn, Text.Get("UH_YES"), textFontNormalCentered);
+			GUI.Label(Shadow(btn), Text.Get("UH_YES"), textFontNormalCenteredShadow);
+			GUI.Label(btn, Text.Get("UH_YES"), textFontNormalCentered);
 			
-			if(Event.current.type == (EventType.MouseUp) && ButtonPushed(yesBtn)) {
+			if(Event.current.type == (EventType.MouseUp) && ButtonPushed(btn)) {
 				AndroidBuying.PurchaseItem(PreviewObject.RotorUpgrade);
 				GameController.Current.audio.PlayOneShot(GameController.Current.inAppBillingBleep);
 				
@@ -2080,13 +2080,13 @@ public class HUDManager : MonoBehaviour {
 			
 			
 			btnX = (bgX+bgWidth-pauseBtnWidth-padding*1.2f);
-			yesBtn = new Rect(btnX, btnY, pauseBtnWidth, standardButtonHeight);
-			GUI.DrawTexture(yesBtn, pauseMenuButtonBg);
+			btn = new Rect(btnX, btnY, pauseBtnWidth, standardButtonHeight);
+			GUI.DrawTexture(btn, pauseMenuButtonBg);
 			
-			GUI.Label(Shadow(yesBtn), Text.Get("NO"), textFontNormalCenteredShadow);
-			GUI.Label(yesBtn, Text.Get("NO"), textFontNormalCentered);
+			GUI.Label(Shadow(btn), Text.Get("NO"), textFontNormalCenteredShadow);
+			GUI.Label(btn, Text.Get("NO"), textFontNormalCentered);
 			
-			if(Event.current.type == (EventType.MouseUp) && ButtonPushed(yesBtn)) {
+			if(Event.current.type == (EventType.MouseUp) && ButtonPushed(btn)) {
 				fadeOutPauseMenu = true;
 				currPauseFadeInOut = 0;
 			}
@@ -2203,23 +2203,23 @@ public class HUDManager : MonoBehaviour {
 		
 		float bgX = Mathf.Round((Screen.width/2f) - (width/2f));
 		
-		float height2 = width*0.8f;
-		float btnX = Mathf.Round((Screen.width/2f) - (height2/2f));
+		float btnWidth = width*0.8f;
+		float btnX = Mathf.Round((Screen.width/2f) - (btnWidth/2f));
 		float pauseBtnY = Screen.height*0.225f;
 		
-		float pauseBtnWidth = Screen.height*0.03f;
+		float lastBtnGap = Screen.height*0.03f;
 		
-		float btnY2 = Screen.height*0.03f;
+		float btnGap = Screen.height*0.03f;
 		
 		float fieldX = Screen.height*0.015f;
 		float fieldWidthHeight = Screen.height*0.0273973f;
 		
 		GUI.DrawTexture(new Rect(bgX, bgY, width, bgHeight), pauseMenuBg);
 		
-		Rect btn = new Rect(btnX, pauseBtnY, height2, standardButtonHeight);
+		Rect btn = new Rect(btnX, pauseBtnY, btnWidth, standardButtonHeight);
 		GUI.DrawTexture(btn, pauseMenuButtonBg);
 		
-		Rect btnShadow = new Rect(btnX, pauseBtnY, height2, standardButtonHeight);
+		Rect btnShadow = new Rect(btnX, pauseBtnY, btnWidth, standardButtonHeight);
 		GUI.Label(Shadow(btnShadow), Text.Get("MENU_MISSILE"), textFontNormalCenteredShadow);
 		GUI.Label(btnShadow, Text.Get("MENU_MISSILE"), textFontNormalCentered);
 		
@@ -2234,12 +2234,12 @@ public class HUDManager : MonoBehaviour {
 			StartPreview(PreviewObject.RotorMissile);
 		}
 			
-		pauseBtnY += standardButtonHeight + btnY2;
+		pauseBtnY += standardButtonHeight + btnGap;
 		
-		btn = new Rect(btnX, pauseBtnY, height2, standardButtonHeight);
+		btn = new Rect(btnX, pauseBtnY, btnWidth, standardButtonHeight);
 		GUI.DrawTexture(btn, pauseMenuButtonBg);
 		
-		btnShadow = new Rect(btnX, pauseBtnY, height2, standardButtonHeight);
+		btnShadow = new Rect(btnX, pauseBtnY, btnWidth, standardButtonHeight);
 		GUI.Label(Shadow(btnShadow), Text.Get("MENU_DOUBLEMISSILE"), textFontNormalCenteredShadow);
 		GUI.Label(btnShadow, Text.Get("MENU_DOUBLEMISSILE"), textFontNormalCentered);
 		
@@ -2257,12 +2257,12 @@ public class HUDManager : MonoBehaviour {
 			StartPreview(PreviewObject.RotorDoubleMissile);
 		}
 		
-		pauseBtnY += standardButtonHeight + btnY2;
+		pauseBtnY += standardButtonHeight + btnGap;
 	
-		btn = new Rect(btnX, pauseBtnY, height2, standardButtonHeight);
+		btn = new Rect(btnX, pauseBtnY, btnWidth, standardButtonHeight);
 		GUI.DrawTexture(btn, pauseMenuButtonBg);
 		
-		btnShadow = new Rect(btnX, pauseBtnY, height2, standardButtonHeight);
+		btnShadow = new Rect(btnX, pauseBtnY, btnWidth, standardButtonHeight);
 		GUI.Label(Shadow(btnShadow), Text.Get("MENU_TRACKINGMISSILE"), textFontNormalCenteredShadow);
 		GUI.Label(btnShadow, Text.Get("MENU_TRACKINGMISSILE"), textFontNormalCentered);
 		
@@ -2281,12 +2281,12 @@ public class HUDManager : MonoBehaviour {
 			StartPreview(PreviewObject.RotorTrackingMissile);
 		}
 		
-		pauseBtnY += standardButtonHeight + btnY2;
+		pauseBtnY += standardButtonHeight + btnGap;
 	
-		btn = new Rect(btnX, pauseBtnY, height2, standardButtonHeight);
+		btn = new Rect(btnX, pauseBtnY, btnWidth, standardButtonHeight);
 		GUI.DrawTexture(btn, pauseMenuButtonBg);
 		
-		btnShadow = new Rect(btnX, pauseBtnY, height2, standardButtonHeight);
+		btnShadow = new Rect(btnX, pauseBtnY, btnWidth, standardButtonHeight);
 		GUI.Label(Shadow(btnShadow), Text.Get("MENU_PLASMARING"), textFontNormalCenteredShadow);
 		GUI.Label(btnShadow, Text.Get("MENU_PLASMARING"), textFontNormalCentered);
 		
@@ -2305,12 +2305,12 @@ public class HUDManager : MonoBehaviour {
 			StartPreview(PreviewObject.RotorFireRing);
 		}
 	
-		pauseBtnY += standardButtonHeight + btnY2;
+		pauseBtnY += standardButtonHeight + btnGap;
 	
-		btn = new Rect(btnX, pauseBtnY, height2, standardButtonHeight);
+		btn = new Rect(btnX, pauseBtnY, btnWidth, standardButtonHeight);
 		GUI.DrawTexture(btn, pauseMenuButtonBg);
 		
-		btnShadow = new Rect(btnX, pauseBtnY, height2, standardButtonHeight);
+		btnShadow = new Rect(btnX, pauseBtnY, btnWidth, standardButtonHeight);
 		GUI.Label(Shadow(btnShadow), Text.Get("MENU_SCATTERDRONE"), textFontNormalCenteredShadow);
 		GUI.Label(btnShadow, Text.Get("MENU_SCATTERDRONE"), textFontNormalCentered);
 		
@@ -2330,12 +2330,12 @@ public class HUDManager : MonoBehaviour {
 			StartPreview(PreviewObject.RotorShatterDrone);
 		}
 		
-		pauseBtnY += standardButtonHeight + btnY2;
+		pauseBtnY += standardButtonHeight + btnGap;
 	
-		btn = new Rect(btnX, pauseBtnY, height2, standardButtonHeight);
+		btn = new Rect(btnX, pauseBtnY, btnWidth, standardButtonHeight);
 		GUI.DrawTexture(btn, pauseMenuButtonBg);
 		
-		btnShadow = new Rect(btnX, pauseBtnY, height2, standardButtonHeight);
+		btnShadow = new Rect(btnX, pauseBtnY, btnWidth, standardButtonHeight);
 		GUI.Label(Shadow(btnShadow), Text.Get("NEXT_GT"), textFontNormalCenteredShadow);
 		GUI.Label(btnShadow, Text.Get("NEXT_GT"), textFontNormalCentered);
 		
@@ -2343,14 +2343,14 @@ public class HUDManager : MonoBehaviour {
 			currMenu = Menu.Weapons2;
 		}
 		
-		pauseBtnY += standardButtonHeight + btnY2;
+		pauseBtnY += standardButtonHeight + btnGap;
 		
-		pauseBtnY += pauseBtnWidth;
+		pauseBtnY += lastBtnGap;
 		
-		btn = new Rect(btnX, pauseBtnY, height2, standardButtonHeight);
+		btn = new Rect(btnX, pauseBtnY, btnWidth, standardButtonHeight);
 		GUI.DrawTexture(btn, pauseMenuButtonBg);
 		
-		btnShadow = new Rect(btnX, pauseBtnY, height2, standardButtonHeight);
+		btnShadow = new Rect(btnX, pauseBtnY, btnWidth, standardButtonHeight);
 		GUI.Label(Shadow(btnShadow), Text.Get("BACK"), textFontNormalCenteredShadow);
 		GUI.Label(btnShadow, Text.Get("BACK"), textFontNormalCentered);
 		if(Event.current.type == (EventType.MouseUp) && ButtonPushed(btn)) {
@@ -2370,23 +2370,23 @@ public class HUDManager : MonoBehaviour {
 		
 		float bgX = Mathf.Round((Screen.width/2f) - (width/2f));
 		
-		float height2 = width*0.8f;
-		float btnX = Mathf.Round((Screen.width/2f) - (height2/2f));
+		float btnWidth = width*0.8f;
+		float btnX = Mathf.Round((Screen.width/2f) - (btnWidth/2f));
 		float pauseBtnY = Screen.height*0.225f;
 		
-		float pauseBtnWidth = Screen.height*0.03f;
+		float lastBtnGap = Screen.height*0.03f;
 		
-		float btnY2 = Screen.height*0.03f;
+		float btnGap = Screen.height*0.03f;
 		
 		float fieldX = Screen.height*0.015f;
 		float fieldWidthHeight = Screen.height*0.0273973f;
 		
 		GUI.DrawTexture(new Rect(bgX, bgY, width, bgHeight), pauseMenuBg);
 		
-		Rect btn = new Rect(btnX, pauseBtnY, height2, standardButtonHeight);
+		Rect btn = new Rect(btnX, pauseBtnY, btnWidth, standardButtonHeight);
 		GUI.DrawTexture(btn, pauseMenuButtonBg);
 		
-		Rect btnShadow = new Rect(btnX, pauseBtnY, height2, standardButtonHeight);
+		Rect btnShadow = new Rect(btnX, pauseBtnY, btnWidth, standardButtonHeight);
 		GUI.Label(Shadow(btnShadow), Text.Get("MENU_FLAMETHROWER"), textFontNormalCenteredShadow);
 		GUI.Label(btnShadow, Text.Get("MENU_FLAMETHROWER"), textFontNormalCentered);
 		
@@ -2404,12 +2404,12 @@ public class HUDManager : MonoBehaviour {
 			StartPreview(PreviewObject.RotorFlameThrower);
 		}
 		
-		pauseBtnY += standardButtonHeight + btnY2;
+		pauseBtnY += standardButtonHeight + btnGap;
 		
-		btn = new Rect(btnX, pauseBtnY, height2, standardButtonHeight);
+		btn = new Rect(btnX, pauseBtnY, btnWidth, standardButtonHeight);
 		GUI.DrawTexture(btn, pauseMenuButtonBg);
 		
-		btnShadow = new Rect(btnX, pauseBtnY, height2, standardButtonHeight);
+		btnShadow = new Rect(btnX, pauseBtnY, btnWidth, standardButtonHeight);
 		GUI.Label(Shadow(btnShadow), Text.Get("MENU_PLASMATORPEDO"), textFontNormalCenteredShadow);
 		GUI.Label(btnShadow, Text.Get("MENU_PLASMATORPEDO"), textFontNormalCentered);
 		
@@ -2427,12 +2427,12 @@ public class HUDManager : MonoBehaviour {
 			StartPreview(PreviewObject.RotorPlasmaTorpedo);
 		}
 		
-		pauseBtnY += standardButtonHeight + btnY2;
+		pauseBtnY += standardButtonHeight + btnGap;
 	
-		btn = new Rect(btnX, pauseBtnY, height2, standardButtonHeight);
+		btn = new Rect(btnX, pauseBtnY, btnWidth, standardButtonHeight);
 		GUI.DrawTexture(btn, pauseMenuButtonBg);
 		
-		btnShadow = new Rect(btnX, pauseBtnY, height2, standardButtonHeight);
+		btnShadow = new Rect(btnX, pauseBtnY, btnWidth, standardButtonHeight);
 		GUI.Label(Shadow(btnShadow), Text.Get("MENU_IONLASER"), textFontNormalCenteredShadow);
 		GUI.Label(btnShadow, Text.Get("MENU_IONLASER"), textFontNormalCentered);
 		
@@ -2450,12 +2450,12 @@ public class HUDManager : MonoBehaviour {
 			StartPreview(PreviewObject.RotorIonLaser);
 		}
 		
-		pauseBtnY += standardButtonHeight + btnY2;
+		pauseBtnY += standardButtonHeight + btnGap;
 	
-		btn = new Rect(btnX, pauseBtnY, height2, standardButtonHeight);
+		btn = new Rect(btnX, pauseBtnY, btnWidth, standardButtonHeight);
 		GUI.DrawTexture(btn, pauseMenuButtonBg);
 		
-		btnShadow = new Rect(btnX, pauseBtnY, height2, standardButtonHeight);
+		btnShadow = new Rect(btnX, pauseBtnY, btnWidth, standardButtonHeight);
 		GUI.Label(Shadow(btnShadow), Text.Get("MENU_MORNINGSTAR"), textFontNormalCenteredShadow);
 		GUI.Label(btnShadow, Text.Get("MENU_MORNINGSTAR"), textFontNormalCentered);
 		
@@ -2473,12 +2473,12 @@ public class HUDManager : MonoBehaviour {
 			StartPreview(PreviewObject.RotorMorningStar);
 		}
 		
-		pauseBtnY += standardButtonHeight + btnY2;
+		pauseBtnY += standardButtonHeight + btnGap;
 	
-		btn = new Rect(btnX, pauseBtnY, height2, standardButtonHeight);
+		btn = new Rect(btnX, pauseBtnY, btnWidth, standardButtonHeight);
 		GUI.DrawTexture(btn, pauseMenuButtonBg);
 		
-		btnShadow = new Rect(btnX, pauseBtnY, height2, standardButtonHeight);
+		btnShadow = new Rect(btnX, pauseBtnY, btnWidth, standardButtonHeight);
 		GUI.Label(Shadow(btnShadow), Text.Get("MENU_NUCLEARMISSILE"), textFontNormalCenteredShadow);
 		GUI.Label(btnShadow, Text.Get("MENU_NUCLEARMISSILE"), textFontNormalCentered);
 		
@@ -2496,26 +2496,26 @@ public class HUDManager : MonoBehaviour {
 			StartPreview(PreviewObject.RotorNuclearMissile);
 		}
 		
-		pauseBtnY += standardButtonHeight + btnY2;
+		pauseBtnY += standardButtonHeight + btnGap;
 	
-		btn = new Rect(btnX, pauseBtnY, height2, standardButtonHeight);
+		btn = new Rect(btnX, pauseBtnY, btnWidth, standardButtonHeight);
 		GUI.DrawTexture(btn, pauseMenuButtonBg);
 		
-		btnShadow = new Rect(btnX, pauseBtnY, height2, standardButtonHeight);
+		btnShadow = new Rect(btnX, pauseBtnY, btnWidth, standardButtonHeight);
 		GUI.Label(Shadow(btnShadow), Text.Get("BACK_LT"), textFontNormalCenteredShadow);
 		GUI.Label(btnShadow, Text.Get("BACK_LT"), textFontNormalCentered);
 		if(Event.current.type == (EventType.MouseUp) && ButtonPushed(btn)) {
 			currMenu = Menu.Weapons1;
 		}
 		
-		pauseBtnY += standardButtonHeight + btnY2;
+		pauseBtnY += standardButtonHeight + btnGap;
 		
-		pauseBtnY += pauseBtnWidth;
+		pauseBtnY += lastBtnGap;
 		
-		btn = new Rect(btnX, pauseBtnY, height2, standardButtonHeight);
+		btn = new Rect(btnX, pauseBtnY, btnWidth, standardButtonHeight);
 		GUI.DrawTexture(btn, pauseMenuButtonBg);
 		
-		btnShadow = new Rect(btnX, pauseBtnY, height2, standardButtonHeight);
+		btnShadow = new Rect(btnX, pauseBtnY, btnWidth, standardButtonHeight);
 		GUI.Label(Shadow(btnShadow), Text.Get("BACK"), textFontNormalCenteredShadow);
 		GUI.Label(btnShadow, Text.Get("BACK"), textFontNormalCentered);
 		if(Event.current.type == (EventType.MouseUp) && ButtonPushed(btn)) {
