@@ -339,12 +339,12 @@ public class SpaceShipControl : MonoBehaviour {
 		lostBeforeBoss = false;
 		exLostTime = 0;
         invulnerable = false;
-        hull = 100.0f;
+        hull = BASE_HULL;
 		if (PlayerPrefs.HasKey("keypturSkjoldur")) { // Bónus skipt út
 			PlayerPrefs.SetFloat("keypturSkjoldur", shields - 100f); // Track þennan extra buffer svo að skjöldurinn skili sér alveg fyrir næsta level
 		}
-		if (shields < 100.0f) {
-			shields = 100;
+		if (shields < BASE_SHIELDS) {
+			shields = BASE_SHIELDS;
 		}
         transform.position = spawnPos;
 		if (!betweenLevels) {
@@ -471,8 +471,8 @@ public class SpaceShipControl : MonoBehaviour {
             }
             else {
                 respawning = false;
-                hull = 100;
-                shields = 100;
+                hull = BASE_HULL;
+                shields = BASE_SHIELDS;
 				desiredPosition = startPos;
                 currRespawnCooldownTime = 0f;
             }
@@ -984,9 +984,9 @@ public class SpaceShipControl : MonoBehaviour {
 	void GameOver(bool deadInLevel) {
         activated = false;
         GameController.Current.GameOver(deadInLevel);
-        shields = 100;
+        shields = BASE_SHIELDS;
 		PlayerPrefs.SetFloat("keypturSkjoldur", 0f);
-        hull = 100;
+        hull = BASE_HULL;
 	}
 	
  	public void EndDemoMode(Vector3 pos) {

@@ -34,7 +34,7 @@ public class WeaponFireCone : WeaponBase
 
 	private void Start()
 	{
-		hpDamage = 180f;
+		hpDamage = orgHpDamage;
 		rotor = SpaceShipControl.Current.gameObject;
 		fire = base.gameObject.transform.Find("fire");
 		fireMaterial = ((MeshRenderer)fire.GetComponent(typeof(MeshRenderer))).materials[0];
@@ -90,7 +90,7 @@ public class WeaponFireCone : WeaponBase
 				startedLoop = true;
 				base.audio.Play();
 			}
-			if (!(age < 2f))
+			if (!(age < lifeTime))
 			{
 				base.audio.Stop();
 				if (isMotherCone)
@@ -107,9 +107,9 @@ public class WeaponFireCone : WeaponBase
 			myTransform.Translate(0f, 0f, num);
 			num = Time.deltaTime * 320f * rev;
 			fire.Rotate(num, num, num);
-			float num2 = Mathf.Lerp(0.729412f, 0f, age / 2f);
+			float num2 = Mathf.Lerp(0.729412f, 0f, age / lifeTime);
 			fireMaterial.SetColor("_TintColor", new Color(num2, num2, num2, 0.5019607f));
-			if (age <= 2f)
+			if (age <= lifeTime)
 			{
 				if (expansion < 0f)
 				{
@@ -117,8 +117,8 @@ public class WeaponFireCone : WeaponBase
 				}
 				float num3 = myTransform.localScale.x + expansion * Time.deltaTime;
 				myTransform.localScale = new Vector3(num3, num3, num3);
-				num2 = 1f - age / 2f;
-				hpDamage = Mathf.Max(30f, 180f * num2);
+				num2 = 1f - age / lifeTime;
+				hpDamage = Mathf.Max(30f, orgHpDamage * num2);
 			}
 			else
 			{

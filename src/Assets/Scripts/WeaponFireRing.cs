@@ -34,7 +34,7 @@ public class WeaponFireRing : WeaponBase
 
 	private void Start()
 	{
-		hpDamage = 600f;
+		hpDamage = orgHpDamage;
 		fire = base.gameObject.transform.Find("Fire");
 		fireMaterial = ((MeshRenderer)fire.GetComponent(typeof(MeshRenderer))).materials[0];
 		if (playSound)
@@ -67,19 +67,19 @@ public class WeaponFireRing : WeaponBase
 		fire.Rotate(num, num, num);
 		age += Time.deltaTime;
 		float num2 = Time.deltaTime * speed;
-		speed -= Time.deltaTime * 30f;
+		speed -= Time.deltaTime * stopSpeed;
 		speed = Mathf.Max(50f, speed);
 		myTransform.Translate(0f, 0f, num2);
-		if (age <= 3f)
+		if (age <= lifeTime)
 		{
-			float num3 = Mathf.Lerp(0.729412f, 0f, age / 3f);
+			float num3 = Mathf.Lerp(0.729412f, 0f, age / lifeTime);
 			fireMaterial.SetColor("_TintColor", new Color(num3, num3, num3, 0.5019607f));
 			num = Time.deltaTime * acceleration;
 			float num4 = myTransform.localScale.x + num;
 			myTransform.localScale = new Vector3(num4, num4, num4);
 			acceleration += Time.deltaTime * 0.45f;
-			num3 = 1f - age / 3f;
-			hpDamage = 600f * num3;
+			num3 = 1f - age / lifeTime;
+			hpDamage = orgHpDamage * num3;
 			hpDamage = Mathf.Max(100f, hpDamage);
 		}
 		else

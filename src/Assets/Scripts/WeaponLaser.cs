@@ -61,12 +61,12 @@ public class WeaponLaser : MonoBehaviour
 			Object.Destroy(base.gameObject);
 			return;
 		}
-		if (widening < 2f)
+		if (widening < width)
 		{
 			widening += Time.deltaTime * 2f;
-			if (widening > 2f)
+			if (widening > width)
 			{
-				widening = 2f;
+				widening = width;
 			}
 			myTransform.localScale = new Vector3(widening, widening, myTransform.localScale.z);
 		}
@@ -100,7 +100,7 @@ public class WeaponLaser : MonoBehaviour
 				BossWeaponBase component2 = hitInfo.collider.gameObject.GetComponent<BossWeaponBase>();
 				if (component2 != null)
 				{
-					component2.ApplyDamage(600f, false);
+					component2.ApplyDamage(hpDamage, false);
 				}
 			}
 			else
@@ -121,11 +121,11 @@ public class WeaponLaser : MonoBehaviour
 			return;
 		}
 		currApplyDamageTime += Time.deltaTime;
-		if (currApplyDamageTime > 0.35f)
+		if (currApplyDamageTime > applyDamageTime)
 		{
 			if (!barr)
 			{
-				obstacle.ApplyDamage(600f, obstacle.GetTransform().position);
+				obstacle.ApplyDamage(hpDamage, obstacle.GetTransform().position);
 			}
 			currApplyDamageTime = 0f;
 		}

@@ -20,7 +20,7 @@ public class WeaponMissileNucularBlast : WeaponBase
 
 	private void Start()
 	{
-		hpDamage = 1500f;
+		hpDamage = orgHpDamage;
 		GameController.Current.audio.PlayOneShot(explosionSound);
 		Transform transform = base.transform.Find("Fireball");
 		fireBallMat = transform.GetComponent<MeshRenderer>().materials[0];
@@ -45,7 +45,7 @@ public class WeaponMissileNucularBlast : WeaponBase
 				fireBallMat.SetColor("_TintColor", color);
 				blastRingMat.SetColor("_TintColor", color);
 			}
-			if (currExpansionTime > 3f)
+			if (currExpansionTime > expansionTime)
 			{
 				Object.Destroy(base.gameObject);
 			}

@@ -16,7 +16,7 @@ public class WeaponMissilePlain : WeaponBase
 
 	private void Start()
 	{
-		speed = 55f;
+		speed = orgSpeed;
 		hpDamage = 120f;
 		GameController.Current.audio.PlayOneShot(fireSound);
 		myTransform = base.transform;
@@ -69,7 +69,7 @@ public class WeaponMissilePlain : WeaponBase
 	public void Derail(bool derailLeft)
 	{
 		Quaternion rotation = default(Quaternion);
-		speed = 55f;
+		speed = orgSpeed;
 		float y = base.transform.rotation.eulerAngles.y;
 		if (derailLeft)
 		{

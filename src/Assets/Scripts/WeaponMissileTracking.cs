@@ -20,10 +20,10 @@ public class WeaponMissileTracking : WeaponBase
 	private void Start()
 	{
 		myTransform = base.transform;
-		speed = 20f;
+		speed = orgSpeed;
 		hpDamage = 160f;
 		trackingObject = GetTrackingSubject();
-		speed = 20f;
+		speed = orgSpeed;
 		acceleration = 1f;
 		GameController.Current.audio.PlayOneShot(fireSound);
 	}
@@ -127,7 +127,7 @@ public class WeaponMissileTracking : WeaponBase
 	public void Derail(bool derailLeft)
 	{
 		Quaternion rotation = default(Quaternion);
-		speed = 20f;
+		speed = orgSpeed;
 		float y = myTransform.rotation.eulerAngles.y;
 		if (derailLeft)
 		{
