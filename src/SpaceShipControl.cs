@@ -911,7 +911,7 @@ public class SpaceShipControl : MonoBehaviour {
     }
 
 	public float GetShieldPerc() {
-		return (float) shields / 100;
+		return shields / 100;
 	}
 	
 	private AudioClip PickHitSound() {
@@ -1165,7 +1165,7 @@ public class SpaceShipControl : MonoBehaviour {
 				FloatUpLabel ful = (FloatUpLabel)new2.GetComponent(typeof(FloatUpLabel));
 				Vector3 pos = GameController.Camera.WorldToScreenPoint(theObject.transform.position);
 				pos.x -= 5;
-				float tmpp = Mathf.Round((float)((float)weaponsPoints / (float)NUM_POINTS_TO_MAIN_WEAPON_UPGRADE * 100));
+				float tmpp = Mathf.Round((float)weaponsPoints / (float)NUM_POINTS_TO_MAIN_WEAPON_UPGRADE * 100);
 				if (tmpp >= 10) {
 					pos.x -= 5;
 				}

@@ -203,7 +203,7 @@ public class MineralsController : MonoBehaviour {
 		if( radioactiveWeight > 0 ) for( int i=0; i < radioactiveWeight; i++ ) bucket.Add( RADIOACTIVE );
 		if( exoticWeight > 0 ) for( int i=0; i < exoticWeight; i++ ) bucket.Add( EXOTIC );
 		
-		int mineralType = (int) UnityEngine.Random.Range( 0, bucket.Count );
+		int mineralType = UnityEngine.Random.Range( 0, bucket.Count );
 		mineralType = (int) bucket[mineralType];
 		
 		int amount;
@@ -213,8 +213,8 @@ public class MineralsController : MonoBehaviour {
 			int i = UnityEngine.Random.Range( 0, arrCommons.Count );
 			GenericMineral type = (GenericMineral)arrCommons[i];
 			
-			amount = (int) Mathf.RoundToInt( (enemyMass/400f)*MINERAL_SIZE_RANGE );
-			amount = (int)UnityEngine.Random.Range( 1, amount+4 );
+			amount = Mathf.RoundToInt( (enemyMass/400f)*MINERAL_SIZE_RANGE );
+			amount = UnityEngine.Random.Range( 1, amount+4 );
 
 			minerals = new MineralInstance( type, amount, mineralPrefab );
 		}
@@ -223,8 +223,8 @@ public class MineralsController : MonoBehaviour {
 			int i = UnityEngine.Random.Range( 0, arrCorrosives.Count );
 			GenericMineral type = (GenericMineral)arrCorrosives[i];
 
-			amount = (int)Mathf.RoundToInt( (enemyMass/400f)*MINERAL_SIZE_RANGE );
-			amount = (int)UnityEngine.Random.Range( 1, amount+2 );
+			amount = Mathf.RoundToInt( (enemyMass/400f)*MINERAL_SIZE_RANGE );
+			amount = UnityEngine.Random.Range( 1, amount+2 );
 
 			minerals = new MineralInstance( type, amount, mineralPrefab );
 		}
@@ -233,8 +233,8 @@ public class MineralsController : MonoBehaviour {
 			int i = UnityEngine.Random.Range( 0, arrBaseMetals.Count );
 			GenericMineral type = (GenericMineral)arrBaseMetals[i];
 
-			amount = (int) Mathf.RoundToInt( (enemyMass/400f)*MINERAL_SIZE_RANGE );
-			amount = (int)UnityEngine.Random.Range( 1, amount+1 );
+			amount = Mathf.RoundToInt( (enemyMass/400f)*MINERAL_SIZE_RANGE );
+			amount = UnityEngine.Random.Range( 1, amount+1 );
 
 			minerals = new MineralInstance( type, amount, mineralPrefab );
 		}
@@ -243,8 +243,8 @@ public class MineralsController : MonoBehaviour {
 			int i = UnityEngine.Random.Range( 0, arrNobles.Count );
 			GenericMineral type = (GenericMineral)arrNobles[i];
 
-			amount = (int)Mathf.RoundToInt( (enemyMass/400f)*MINERAL_SIZE_RANGE );
-			amount = (int)UnityEngine.Random.Range( 1, amount+0 );
+			amount = Mathf.RoundToInt( (enemyMass/400f)*MINERAL_SIZE_RANGE );
+			amount = UnityEngine.Random.Range( 1, amount+0 );
 
 			minerals = new MineralInstance( type, amount, mineralPrefab );
 		}
@@ -252,8 +252,8 @@ public class MineralsController : MonoBehaviour {
 		{
 			int i = UnityEngine.Random.Range( 0, arrRareEarths.Count );
 			GenericMineral type = (GenericMineral)arrRareEarths[i];
-			amount = (int)Mathf.RoundToInt( (enemyMass/400f)*MINERAL_SIZE_RANGE );
-			amount = (int)UnityEngine.Random.Range( 1, amount+0 );
+			amount = Mathf.RoundToInt( (enemyMass/400f)*MINERAL_SIZE_RANGE );
+			amount = UnityEngine.Random.Range( 1, amount+0 );
 
 			minerals = new MineralInstance( type, amount, mineralPrefab );
 		}
@@ -261,7 +261,7 @@ public class MineralsController : MonoBehaviour {
 		{
 			int i = UnityEngine.Random.Range( 0, arrPrecious.Count );
 			GenericMineral type = (GenericMineral)arrPrecious[i];
-			amount = (int)UnityEngine.Random.Range( 1, 25 );
+			amount = UnityEngine.Random.Range( 1, 25 );
 
 			minerals = new MineralInstance( type, amount, mineralPrefab );
 		}
@@ -270,8 +270,8 @@ public class MineralsController : MonoBehaviour {
 			int i = UnityEngine.Random.Range( 0, arrRadioactives.Count );
 			GenericMineral type = (GenericMineral)arrRadioactives[i];
 
-			amount = (int)Mathf.RoundToInt( (enemyMass/400f)*MINERAL_SIZE_RANGE );
-			amount = (int)UnityEngine.Random.Range( 1, 10 );
+			amount = Mathf.RoundToInt( (enemyMass/400f)*MINERAL_SIZE_RANGE );
+			amount = UnityEngine.Random.Range( 1, 10 );
 
 			minerals = new MineralInstance( type, amount, mineralPrefab );
 		}
@@ -280,7 +280,7 @@ public class MineralsController : MonoBehaviour {
 			int i = UnityEngine.Random.Range( 0, arrExotics.Count );
 			GenericMineral type = (GenericMineral)arrExotics[i];
 
-			amount = (int)UnityEngine.Random.Range( 1, 5 );
+			amount = UnityEngine.Random.Range( 1, 5 );
 
 			minerals = new MineralInstance( type, amount, mineralPrefab );
 		}
