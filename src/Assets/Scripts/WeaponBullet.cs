@@ -27,8 +27,8 @@ public class WeaponBullet : WeaponBase
 	{
 		if (!HUDManager.Paused || SpaceShipControl.Current.DemoMode)
 		{
-			float num = speed + 0.4f * (float)(SpaceShipControl.Current.currMainWeaponLevel - 1);
-			myTransform.Translate(0f, 0f, 0f - num);
+			float step = speed + 0.4f * (float)(SpaceShipControl.Current.currMainWeaponLevel - 1);
+			myTransform.Translate(0f, 0f, 0f - step);
 		}
 	}
 

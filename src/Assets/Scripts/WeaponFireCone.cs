@@ -78,8 +78,8 @@ public class WeaponFireCone : WeaponBase
 			if (spawnTime >= 0.1f)
 			{
 				spawnTime = 0f;
-				GameObject gameObject = (GameObject)Object.Instantiate(weaponSecondFireCone, myTransform.position, myTransform.rotation);
-				WeaponFireCone weaponFireCone = (WeaponFireCone)gameObject.GetComponent(typeof(WeaponFireCone));
+				GameObject cone = (GameObject)Object.Instantiate(weaponSecondFireCone, myTransform.position, myTransform.rotation);
+				WeaponFireCone weaponFireCone = (WeaponFireCone)cone.GetComponent(typeof(WeaponFireCone));
 				weaponFireCone.isMotherCone = false;
 			}
 			spawnTime += Time.deltaTime;
@@ -103,22 +103,22 @@ public class WeaponFireCone : WeaponBase
 		else
 		{
 			age += Time.deltaTime;
-			float num = Time.deltaTime * speed;
-			myTransform.Translate(0f, 0f, num);
-			num = Time.deltaTime * 320f * rev;
-			fire.Rotate(num, num, num);
-			float num2 = Mathf.Lerp(0.729412f, 0f, age / lifeTime);
-			fireMaterial.SetColor("_TintColor", new Color(num2, num2, num2, 0.5019607f));
+			float step = Time.deltaTime * speed;
+			myTransform.Translate(0f, 0f, step);
+			step = Time.deltaTime * 320f * rev;
+			fire.Rotate(step, step, step);
+			float fade = Mathf.Lerp(0.729412f, 0f, age / lifeTime);
+			fireMaterial.SetColor("_TintColor", new Color(fade, fade, fade, 0.5019607f));
 			if (age <= lifeTime)
 			{
 				if (expansion < 0f)
 				{
 					expansion = 0f;
 				}
-				float num3 = myTransform.localScale.x + expansion * Time.deltaTime;
-				myTransform.localScale = new Vector3(num3, num3, num3);
-				num2 = 1f - age / lifeTime;
-				hpDamage = Mathf.Max(30f, orgHpDamage * num2);
+				float scale = myTransform.localScale.x + expansion * Time.deltaTime;
+				myTransform.localScale = new Vector3(scale, scale, scale);
+				fade = 1f - age / lifeTime;
+				hpDamage = Mathf.Max(30f, orgHpDamage * fade);
 			}
 			else
 			{

@@ -63,23 +63,23 @@ public class WeaponFireRing : WeaponBase
 		{
 			return;
 		}
-		float num = Time.deltaTime * 80f * rev;
-		fire.Rotate(num, num, num);
+		float step = Time.deltaTime * 80f * rev;
+		fire.Rotate(step, step, step);
 		age += Time.deltaTime;
-		float num2 = Time.deltaTime * speed;
+		float distance = Time.deltaTime * speed;
 		speed -= Time.deltaTime * stopSpeed;
 		speed = Mathf.Max(50f, speed);
-		myTransform.Translate(0f, 0f, num2);
+		myTransform.Translate(0f, 0f, distance);
 		if (age <= lifeTime)
 		{
-			float num3 = Mathf.Lerp(0.729412f, 0f, age / lifeTime);
-			fireMaterial.SetColor("_TintColor", new Color(num3, num3, num3, 0.5019607f));
-			num = Time.deltaTime * acceleration;
-			float num4 = myTransform.localScale.x + num;
-			myTransform.localScale = new Vector3(num4, num4, num4);
+			float fade = Mathf.Lerp(0.729412f, 0f, age / lifeTime);
+			fireMaterial.SetColor("_TintColor", new Color(fade, fade, fade, 0.5019607f));
+			step = Time.deltaTime * acceleration;
+			float scale = myTransform.localScale.x + step;
+			myTransform.localScale = new Vector3(scale, scale, scale);
 			acceleration += Time.deltaTime * 0.45f;
-			num3 = 1f - age / lifeTime;
-			hpDamage = orgHpDamage * num3;
+			fade = 1f - age / lifeTime;
+			hpDamage = orgHpDamage * fade;
 			hpDamage = Mathf.Max(100f, hpDamage);
 		}
 		else

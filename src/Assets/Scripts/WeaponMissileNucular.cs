@@ -22,10 +22,10 @@ public class WeaponMissileNucular : WeaponBase
 		if (!HUDManager.Paused)
 		{
 			Tick();
-			float num = Time.deltaTime * speed;
+			float step = Time.deltaTime * speed;
 			acceleration += acceleration * Time.deltaTime;
 			speed += acceleration;
-			myTransform.Translate(0f, 0f, num);
+			myTransform.Translate(0f, 0f, step);
 			if (GameController.CheckOutsideBoundsOther(myTransform.position))
 			{
 				Object.Destroy(base.gameObject);

@@ -22,9 +22,9 @@ public class WeaponMissileNucularBlast : WeaponBase
 	{
 		hpDamage = orgHpDamage;
 		GameController.Current.audio.PlayOneShot(explosionSound);
-		Transform transform = base.transform.Find("Fireball");
-		fireBallMat = transform.GetComponent<MeshRenderer>().materials[0];
-		blastRingMat = transform.transform.Find("BlastRing").GetComponent<MeshRenderer>().materials[0];
+		Transform fireball = base.transform.Find("Fireball");
+		fireBallMat = fireball.GetComponent<MeshRenderer>().materials[0];
+		blastRingMat = fireball.transform.Find("BlastRing").GetComponent<MeshRenderer>().materials[0];
 		myTransform = base.transform;
 	}
 
@@ -32,16 +32,16 @@ public class WeaponMissileNucularBlast : WeaponBase
 	{
 		if (!HUDManager.Paused)
 		{
-			float num = speed * acceleration;
-			float num2 = myTransform.localScale.x + num;
-			myTransform.localScale = new Vector3(num2, 0.7635227f * num2, num2);
+			float growth = speed * acceleration;
+			float scale = myTransform.localScale.x + growth;
+			myTransform.localScale = new Vector3(scale, 0.7635227f * scale, scale);
 			acceleration = Mathf.Pow(acceleration, 0.996f);
 			if (currExpansionTime > 1.5f)
 			{
-				float num3 = 1.5f;
-				float num4 = currExpansionTime - num3;
-				float num5 = Mathfx.Coserp(1f, 0f, num4 / num3);
-				Color color = new Color(0.5f, 0.5f, 0.5f, 0.5f * num5);
+				float fadeTime = 1.5f;
+				float fadeAge = currExpansionTime - fadeTime;
+				float fade = Mathfx.Coserp(1f, 0f, fadeAge / fadeTime);
+				Color color = new Color(0.5f, 0.5f, 0.5f, 0.5f * fade);
 				fireBallMat.SetColor("_TintColor", color);
 				blastRingMat.SetColor("_TintColor", color);
 			}
