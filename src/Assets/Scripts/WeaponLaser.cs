@@ -34,7 +34,7 @@ public class WeaponLaser : MonoBehaviour
 
 	private Transform myTransform;
 
-	private bool barr;
+	private bool barrierHit;
 
 	private void Start()
 	{
@@ -71,41 +71,41 @@ public class WeaponLaser : MonoBehaviour
 			myTransform.localScale = new Vector3(widening, widening, myTransform.localScale.z);
 		}
 		Vector3 position = rotor.transform.position;
-		Vector3 position2 = new Vector3(position.x, position.y, position.z - length);
+		Vector3 end = new Vector3(position.x, position.y, position.z - length);
 		RaycastHit hitInfo = default(RaycastHit);
-		if (Physics.Linecast(position, position2, out hitInfo, mask.value))
+		if (Physics.Linecast(position, end, out hitInfo, mask.value))
 		{
 			if (hitInfo.collider.gameObject.name.StartsWith("Enemy_") || hitInfo.collider.gameObject.name.StartsWith("EnemyTurret") || hitInfo.collider.gameObject.name.StartsWith("fourship") || hitInfo.collider.gameObject.name.StartsWith("StructurePart") || (hitInfo.collider.gameObject.name.StartsWith("Boss") && !hitInfo.collider.gameObject.name.StartsWith("Boss_2")))
 			{
-				barr = false;
+				barrierHit = false;
 				HitEnemy(hitInfo.collider.gameObject, hitInfo.point);
 			}
 			else if (hitInfo.collider.gameObject.name.StartsWith("BarrierShield"))
 			{
-				barr = true;
+				barrierHit = true;
 				HitEnemy(hitInfo.collider.gameObject, hitInfo.point);
 			}
 			else if (hitInfo.collider.gameObject.name.StartsWith("Enemy"))
 			{
-				barr = false;
-				EnemyWeaponBase component = hitInfo.collider.gameObject.GetComponent<EnemyWeaponBase>();
-				if (component != null)
+				barrierHit = false;
+				EnemyWeaponBase enemyWeapon = hitInfo.collider.gameObject.GetComponent<EnemyWeaponBase>();
+				if (enemyWeapon != null)
 				{
-					component.BlowUp();
+					enemyWeapon.BlowUp();
 				}
 			}
 			else if (hitInfo.collider.gameObject.name.StartsWith("WeaponBoss"))
 			{
-				barr = false;
-				BossWeaponBase component2 = hitInfo.collider.gameObject.GetComponent<BossWeaponBase>();
-				if (component2 != null)
+				barrierHit = false;
+				BossWeaponBase bossWeapon = hitInfo.collider.gameObject.GetComponent<BossWeaponBase>();
+				if (bossWeapon != null)
 				{
-					component2.ApplyDamage(hpDamage, false);
+					bossWeapon.ApplyDamage(hpDamage, false);
 				}
 			}
 			else
 			{
-				barr = false;
+				barrierHit = false;
 				obstacle = null;
 			}
 		}
@@ -115,29 +115,27 @@ public class WeaponLaser : MonoBehaviour
 		}
 		if (obstacle == null)
 		{
-			Vector3 position3 = new Vector3(rotor.transform.position.x, myTransform.position.y, rotor.transform.position.z - offset);
-			myTransform.position = position3;
+			myTransform.position = new Vector3(rotor.transform.position.x, myTransform.position.y, rotor.transform.position.z - offset);
 			myTransform.localScale = new Vector3(myTransform.localScale.x, myTransform.localScale.y, originalScale.z);
 			return;
 		}
 		currApplyDamageTime += Time.deltaTime;
 		if (currApplyDamageTime > applyDamageTime)
 		{
-			if (!barr)
+			if (!barrierHit)
 			{
 				obstacle.ApplyDamage(hpDamage, obstacle.GetTransform().position);
 			}
 			currApplyDamageTime = 0f;
 		}
-		float num = 0f;
-		Vector3 position4 = obstacle.GetTransform().position;
-		position4 -= gap;
-		num = Vector3.Distance(position4, rotor.transform.position);
-		float num2 = 1f - num / length;
-		float x = num2 * length;
-		myTransform.localScale = new Vector3(myTransform.localScale.x, myTransform.localScale.x, length - x);
-		Vector3 position5 = new Vector3(rotor.transform.position.x, myTransform.position.y, rotor.transform.position.z - offset * (num / length));
-		myTransform.position = position5;
+		float distance = 0f;
+		Vector3 hitPoint = obstacle.GetTransform().position;
+		hitPoint -= gap;
+		distance = Vector3.Distance(hitPoint, rotor.transform.position);
+		float cutFraction = 1f - distance / length;
+		float cutLength = cutFraction * length;
+		myTransform.localScale = new Vector3(myTransform.localScale.x, myTransform.localScale.x, length - cutLength);
+		myTransform.position = new Vector3(rotor.transform.position.x, myTransform.position.y, rotor.transform.position.z - offset * (distance / length));
 	}
 
 	private void HitEnemy(GameObject hitObject, Vector3 hitPos)

@@ -52,11 +52,11 @@ public class WeaponMissileTracking : WeaponBase
 			rotation2.eulerAngles = new Vector3(0f, 0f, 0f);
 			myTransform.rotation = rotation2;
 		}
-		float num = Time.deltaTime * speed;
+		float step = Time.deltaTime * speed;
 		acceleration += acceleration * Time.deltaTime;
 		speed += acceleration;
 		speed = Mathf.Min(300f, speed);
-		myTransform.Translate(0f, 0f, 0f - num);
+		myTransform.Translate(0f, 0f, 0f - step);
 		if (GameController.CheckOutsideBoundsOther(myTransform.position))
 		{
 			Object.Destroy(base.gameObject);
@@ -65,45 +65,44 @@ public class WeaponMissileTracking : WeaponBase
 
 	private GameObject GetTrackingSubject()
 	{
-		GameObject[] array = GameObject.FindGameObjectsWithTag("BreakApartModule");
-		if (array.Length > 0)
+		GameObject[] breakApartModules = GameObject.FindGameObjectsWithTag("BreakApartModule");
+		if (breakApartModules.Length > 0)
 		{
-			return array[0];
+			return breakApartModules[0];
 		}
-		GameObject[] array2 = GameObject.FindGameObjectsWithTag("Boss");
-		if (array2.Length > 0)
+		GameObject[] bosses = GameObject.FindGameObjectsWithTag("Boss");
+		if (bosses.Length > 0)
 		{
-			return array2[0];
+			return bosses[0];
 		}
-		string text = string.Empty;
-		for (int num = 19; num > 0; num--)
+		string enemyTag = string.Empty;
+		for (int i = 19; i > 0; i--)
 		{
-			for (int num2 = 2; num2 > 0; num2--)
+			for (int j = 2; j > 0; j--)
 			{
-				text = "Enemy_" + num + "_" + num2;
-				GameObject[] array3 = GameObject.FindGameObjectsWithTag(text);
-				List<GameObject> list = new List<GameObject>();
-				GameObject[] array4 = array3;
-				foreach (GameObject value in array4)
+				enemyTag = "Enemy_" + i + "_" + j;
+				GameObject[] enemies = GameObject.FindGameObjectsWithTag(enemyTag);
+				List<GameObject> availableEnemies = new List<GameObject>();
+				foreach (GameObject enemy in enemies)
 				{
-					list.Add(value);
+					availableEnemies.Add(enemy);
 				}
-				int item = 0;
-				float num3 = 999f;
-				if (list.Count > 0)
+				int targetIndex = 0;
+				float closestDistance = 999f;
+				if (availableEnemies.Count > 0)
 				{
-					int num4 = 0;
-					foreach (GameObject item2 in list)
+					int index = 0;
+					foreach (GameObject potentialTarget in availableEnemies)
 					{
-						float num5 = Vector3.Distance(item2.transform.position, myTransform.position);
-						if (num3 > num5)
+						float distance = Vector3.Distance(potentialTarget.transform.position, myTransform.position);
+						if (closestDistance > distance)
 						{
-							num3 = num5;
-							item = num4;
+							closestDistance = distance;
+							targetIndex = index;
 						}
-						num4++;
+						index++;
 					}
-					return list[item];
+					return availableEnemies[targetIndex];
 				}
 			}
 		}
