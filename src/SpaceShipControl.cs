@@ -82,8 +82,8 @@ public class SpaceShipControl : MonoBehaviour {
 	private bool											betweenLevelCutScene = false;
 	private float											waitForExitTimer = 0.0f;
     private bool											gameOver = false;
-	private bool											bitty = false;
-	private int												bitty2 = 0;
+	private bool											alternateChute = false;
+	private int												chuteCycle = 0;
 	private float											timeSinceLastBullet = 0f;
 	public bool												bossHasLeftScene = false;
 	private bool											lostBeforeBoss = false;
@@ -654,13 +654,13 @@ public class SpaceShipControl : MonoBehaviour {
 			secondsBetweenBullets = 0.45f;
 			Quaternion quaternion = new Quaternion();
 	        quaternion.eulerAngles = new Vector3(0, 0, 0);
-			if (bitty) {
+			if (alternateChute) {
 	            Instantiate(weaponMainBulletPlain, cannonChute1.position, quaternion);
 			}
 			else {
 		        Instantiate(weaponMainBulletPlain, cannonChute2.position, quaternion);
 			}
-			bitty = !bitty; // Toggle
+			alternateChute = !alternateChute; // Toggle
 		}
 		
 		else if (currMainWeaponLevel == 2) {
@@ -668,7 +668,7 @@ public class SpaceShipControl : MonoBehaviour {
 			secondsBetweenBullets = 0.4f;
 			Quaternion quaternion = new Quaternion();
 	        quaternion.eulerAngles = new Vector3(0, 0, 0);
-			if (bitty) {
+			if (alternateChute) {
 				GameObject bullet = (GameObject)Instantiate(weaponMainBulletPlain, cannonChute1.position, quaternion);
 				bullet.transform.localScale *= 1.25f;
 			}
@@ -682,7 +682,7 @@ public class SpaceShipControl : MonoBehaviour {
 				GameObject bullet2 = (GameObject)Instantiate(weaponMainBulletPlain, cannonChute1Rear.position, quaternion2);
 				bullet2.transform.localScale *= 1.25f;
 			}
-			bitty = !bitty; // Toggle
+			alternateChute = !alternateChute; // Toggle
 		}
 		
 		else if (currMainWeaponLevel == 3) {
@@ -700,7 +700,7 @@ public class SpaceShipControl : MonoBehaviour {
 			Quaternion quaternion4 = new Quaternion();
 	        quaternion4.eulerAngles = new Vector3(0, 180, 0);
 			
-			if (bitty) {
+			if (alternateChute) {
 				
 	            Instantiate(weaponMainBulletMedium, cannonChute1.position, quaternion);
 	            Instantiate(weaponMainBulletMedium, cannonChute3.position, quaternion2);
@@ -710,7 +710,7 @@ public class SpaceShipControl : MonoBehaviour {
 	            Instantiate(weaponMainBulletMedium, cannonChute4.position, quaternion3);
 	            Instantiate(weaponMainBulletMedium, cannonChute1Rear.position, quaternion4);
 			}
-			bitty = !bitty; // Toggle
+			alternateChute = !alternateChute; // Toggle
 		}
 		
 		else if (currMainWeaponLevel == 4) {
@@ -722,11 +722,11 @@ public class SpaceShipControl : MonoBehaviour {
 	        Quaternion quaternion2 = new Quaternion();
 	        quaternion2.eulerAngles = new Vector3(0, 180, 0);
 			
-			if (bitty2 == 0) {
+			if (chuteCycle == 0) {
 				GameObject bullet = (GameObject)Instantiate(weaponMainBulletMedium, cannonChute1.position, quaternion);
 				bullet.transform.localScale *= 1.25f;
 			}
-			else if (bitty2 == 1) {
+			else if (chuteCycle == 1) {
 				GameObject bullet = (GameObject)Instantiate(weaponMainBulletMedium, cannonChute2.position, quaternion);
 				bullet.transform.localScale *= 1.25f;
 			}
@@ -734,9 +734,9 @@ public class SpaceShipControl : MonoBehaviour {
 				GameObject bullet2 = (GameObject)Instantiate(weaponMainBulletMedium, cannonChute1Rear.position, quaternion2);
 				bullet2.transform.localScale *= 1.25f;
 			}
-			bitty2++;
-			if (bitty2 > 2) {
-				bitty2 = 0;
+			chuteCycle++;
+			if (chuteCycle > 2) {
+				chuteCycle = 0;
 			}
 		}
 		else if (currMainWeaponLevel == 5) {
@@ -748,11 +748,11 @@ public class SpaceShipControl : MonoBehaviour {
 	        Quaternion quaternion2 = new Quaternion();
 	        quaternion2.eulerAngles = new Vector3(0, 180, 0);
 			
-			if (bitty2 == 0) {
+			if (chuteCycle == 0) {
 				GameObject bullet = (GameObject)Instantiate(weaponMainBulletMedium, cannonChute1.position, quaternion);
 				bullet.transform.localScale *= 1.5f;
 			}
-			else if (bitty2 == 1) {
+			else if (chuteCycle == 1) {
 				GameObject bullet = (GameObject)Instantiate(weaponMainBulletMedium, cannonChute2.position, quaternion);
 				bullet.transform.localScale *= 1.5f;
 			}
@@ -760,9 +760,9 @@ public class SpaceShipControl : MonoBehaviour {
 				GameObject bullet2 = (GameObject)Instantiate(weaponMainBulletMedium, cannonChute1Rear.position, quaternion2);
 				bullet2.transform.localScale *= 1.5f;
 			}
-			bitty2++;
-			if (bitty2 > 2) {
-				bitty2 = 0;
+			chuteCycle++;
+			if (chuteCycle > 2) {
+				chuteCycle = 0;
 			}
 		}
 		else if (currMainWeaponLevel == 6) {
@@ -774,18 +774,18 @@ public class SpaceShipControl : MonoBehaviour {
 	        Quaternion quaternion2 = new Quaternion();
 	        quaternion2.eulerAngles = new Vector3(0, 180, 0);
 			
-			if (bitty2 == 0) {
+			if (chuteCycle == 0) {
 	            Instantiate(weaponMainBulletBig, cannonChute1.position, quaternion);
 			}
-			else if (bitty2 == 1) {
+			else if (chuteCycle == 1) {
 	            Instantiate(weaponMainBulletBig, cannonChute2.position, quaternion);
 			}
 			else {
 	            Instantiate(weaponMainBulletBig, cannonChute1Rear.position, quaternion2);
 			}
-			bitty2++;
-			if (bitty2 > 2) {
-				bitty2 = 0;
+			chuteCycle++;
+			if (chuteCycle > 2) {
+				chuteCycle = 0;
 			}
 		}
 		else if (currMainWeaponLevel == 7) {
@@ -803,15 +803,15 @@ public class SpaceShipControl : MonoBehaviour {
 			Quaternion quaternion4 = new Quaternion();
 	        quaternion4.eulerAngles = new Vector3(0, 180, 0);
 			
-			if (bitty) {
+			if (alternateChute) {
 	            Instantiate(weaponMainBulletBig, cannonChute1.position, quaternion);
 			}
 			else {
 	            Instantiate(weaponMainBulletBig, cannonChute2.position, quaternion);
 			}
-			bitty = !bitty;
+			alternateChute = !alternateChute;
 			
-			if (bitty) {
+			if (alternateChute) {
 	            Instantiate(weaponMainBulletBig, cannonChute3.position, quaternion2);
 			}
 			else {
@@ -839,7 +839,7 @@ public class SpaceShipControl : MonoBehaviour {
 			Quaternion quaternion6 = new Quaternion();
 	        quaternion6.eulerAngles = new Vector3(0, 180, 0);
 			
-			if (bitty) {
+			if (alternateChute) {
 	            Instantiate(weaponMainBulletBig, cannonChute1.position, quaternion);
 	            Instantiate(weaponMainBulletBig, cannonChute2.position, quaternion);
 			}
@@ -848,7 +848,7 @@ public class SpaceShipControl : MonoBehaviour {
 	            Instantiate(weaponMainBulletBig, cannonChute6.position, quaternion5);
 	            Instantiate(weaponMainBulletBig, cannonChute1Rear.position, quaternion6);
 			}
-			bitty = !bitty;
+			alternateChute = !alternateChute;
 			
 	        Instantiate(weaponMainBulletBig, cannonChute3.position, quaternion2);
 	        Instantiate(weaponMainBulletBig, cannonChute4.position, quaternion3);
