@@ -112,7 +112,7 @@ public class SpaceShipControl : MonoBehaviour {
 	private bool											hasAskedToBuyFullVersionPrimary = false;
 	private bool											hasAskedToBuyFullVersionSecondary = false;
 	private bool											mobile = true;
-	private long											inst = 0;
+	private long											triggerCount = 0;
 	private int												lastConsumableHashCode = 0;
 #endregion
 #region public properties...
@@ -1123,7 +1123,7 @@ public class SpaceShipControl : MonoBehaviour {
 			ConsumeResource(UpgradeType.Mineral, coll.gameObject);
         }
 		
-		inst++;
+		triggerCount++;
     }
 	
 	/**
@@ -1138,8 +1138,8 @@ public class SpaceShipControl : MonoBehaviour {
         if (upgradeType == UpgradeType.Shield) {
             shields += ((ShieldPowerupBehaviour)theObject.GetComponent(typeof(ShieldPowerupBehaviour))).shieldAdd;
 			GameController.Current.audio.PlayOneShot(shieldScoopUp);
-			GameObject new2 = (GameObject)Instantiate(this.floatUpTextPrototype, transform.position, transform.rotation);
-			FloatUpLabel ful = (FloatUpLabel)new2.GetComponent(typeof(FloatUpLabel));
+			GameObject floatUp = (GameObject)Instantiate(this.floatUpTextPrototype, transform.position, transform.rotation);
+			FloatUpLabel ful = (FloatUpLabel)floatUp.GetComponent(typeof(FloatUpLabel));
 			Vector3 pos = GameController.Camera.WorldToScreenPoint(theObject.transform.position);
 			pos.x -= 30;
 			ful.Init(Text.Get("SHIELDS"), pos, LabelColor.Blue);
@@ -1161,15 +1161,15 @@ public class SpaceShipControl : MonoBehaviour {
 				GameController.Current.audio.PlayOneShot(upgradeScoopUp);
 			}
 			if (currMainWeaponLevel < MAX_MAIN_WEAPON) {
-				GameObject new2 = (GameObject)Instantiate(this.floatUpTextPrototype, transform.position, transform.rotation);
-				FloatUpLabel ful = (FloatUpLabel)new2.GetComponent(typeof(FloatUpLabel));
+				GameObject floatUp = (GameObject)Instantiate(this.floatUpTextPrototype, transform.position, transform.rotation);
+				FloatUpLabel ful = (FloatUpLabel)floatUp.GetComponent(typeof(FloatUpLabel));
 				Vector3 pos = GameController.Camera.WorldToScreenPoint(theObject.transform.position);
 				pos.x -= 5;
-				float tmpp = Mathf.Round((float)weaponsPoints / (float)NUM_POINTS_TO_MAIN_WEAPON_UPGRADE * 100);
-				if (tmpp >= 10) {
+				float perc = Mathf.Round((float)weaponsPoints / (float)NUM_POINTS_TO_MAIN_WEAPON_UPGRADE * 100);
+				if (perc >= 10) {
 					pos.x -= 5;
 				}
-				ful.Init(tmpp + "%", pos, LabelColor.Metallic);
+				ful.Init(perc + "%", pos, LabelColor.Metallic);
 			}
 			
             PlayerPrefs.SetInt("gra_vopnastig", weaponsPoints);
@@ -1198,15 +1198,15 @@ public class SpaceShipControl : MonoBehaviour {
 				currSecondaryWeapon = MAX_SECONDARY_WEAPON;
 			}
 			if (currSecondaryWeapon < MAX_SECONDARY_WEAPON && secondaryWeaponUpgradePoints.ContainsKey(GetNextSecondaryWeaponInLine())) { // Til ásamt því séu ekki nægjanlegir peningar til að fjárfesta í aukavopninu (t.d. nuclear missile), er þessi texti sýnilegur
-				GameObject new2 = (GameObject)Instantiate(this.floatUpTextPrototype, transform.position, transform.rotation);
-				FloatUpLabel ful = (FloatUpLabel)new2.GetComponent(typeof(FloatUpLabel));
+				GameObject floatUp = (GameObject)Instantiate(this.floatUpTextPrototype, transform.position, transform.rotation);
+				FloatUpLabel ful = (FloatUpLabel)floatUp.GetComponent(typeof(FloatUpLabel));
 				Vector3 pos = GameController.Camera.WorldToScreenPoint(theObject.transform.position);
 				pos.x -= 5;
-				float tmpp = GetPercToNextSecondaryWeaponUpgrade();
-				if (tmpp >= 10) {
+				float perc = GetPercToNextSecondaryWeaponUpgrade();
+				if (perc >= 10) {
 					pos.x -= 5;
 				}
-				ful.Init(tmpp + "%", pos, LabelColor.Green);
+				ful.Init(perc + "%", pos, LabelColor.Green);
 			}
 			
 			PlayerPrefs.SetInt("graen_peningar", credits);
