@@ -593,7 +593,7 @@ public class SpaceShipControl : MonoBehaviour {
 			float inByPerc = pos.y / Screen.height;
 			int rounded = (int) Mathf.Round(inByPerc * 100);
 			
-			int adjustment = rounded % MAX_SECONDARY_WEAPON;
+			int adjustment = rounded % 10;
 			
 			int gridTop = rounded;
 			if (adjustment >= 5) {
@@ -876,7 +876,7 @@ public class SpaceShipControl : MonoBehaviour {
         else if (currSecondaryWeapon == 4) {
             float rotValue = UnityEngine.Random.Range(0f, 360f);
 			bool playSound = true;
-            for (int i = 0; i < MAX_SECONDARY_WEAPON; i++) {
+            for (int i = 0; i < 10; i++) {
                 Quaternion rotation = new Quaternion();
                 rotation.eulerAngles = new Vector3(0, rotValue, 0);
                 rotValue += 36;

@@ -489,7 +489,7 @@ public class MineralsController : MonoBehaviour {
 		if( type == PRECIOUS )
 			return 50f;
 		if( type == RADIOACTIVE )
-			return MINERAL_SIZE_RANGE;
+			return 100f;
 		if( type == EXOTIC )
 			return 250f;
 		return 1.5f;
