@@ -9,9 +9,9 @@ public class NoShieldsHitEffect : MonoBehaviour {
 	}
 	
 	public void Hit (Vector3 position, float damagePoints, float totalShieldsAndHull) {
-		GameObject one = (GameObject)Instantiate(particleObject, position, transform.rotation);
-		one.transform.parent = gameObject.transform;
-		ParticleSystem ps = (ParticleSystem)one.GetComponent(typeof(ParticleSystem));
+		GameObject burst = (GameObject)Instantiate(particleObject, position, transform.rotation);
+		burst.transform.parent = gameObject.transform;
+		ParticleSystem ps = (ParticleSystem)burst.GetComponent(typeof(ParticleSystem));
 		float pct = damagePoints / totalShieldsAndHull;
 		int full = (int)(pct * 200.0f);
 		ps.Emit(full); //number of particles fired out
