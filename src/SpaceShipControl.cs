@@ -82,8 +82,8 @@ public class SpaceShipControl : MonoBehaviour {
 	private bool											betweenLevelCutScene = false;
 	private float											waitForExitTimer = 0.0f;
     private bool											gameOver = false;
-	private bool											bitty = false;
-	private int												bitty2 = 0;
+	private bool											alternateChute = false;
+	private int												chuteCycle = 0;
 	private float											timeSinceLastBullet = 0f;
 	public bool												bossHasLeftScene = false;
 	private bool											lostBeforeBoss = false;
@@ -112,7 +112,7 @@ public class SpaceShipControl : MonoBehaviour {
 	private bool											hasAskedToBuyFullVersionPrimary = false;
 	private bool											hasAskedToBuyFullVersionSecondary = false;
 	private bool											mobile = true;
-	private long											inst = 0;
+	private long											triggerCount = 0;
 	private int												lastConsumableHashCode = 0;
 #endregion
 #region public properties...
@@ -339,12 +339,12 @@ public class SpaceShipControl : MonoBehaviour {
 		lostBeforeBoss = false;
 		exLostTime = 0;
         invulnerable = false;
-        hull = 100.0f;
+        hull = BASE_HULL;
 		if (PlayerPrefs.HasKey("keypturSkjoldur")) { // Bónus skipt út
 			PlayerPrefs.SetFloat("keypturSkjoldur", shields - 100f); // Track þennan extra buffer svo að skjöldurinn skili sér alveg fyrir næsta level
 		}
-		if (shields < 100.0f) {
-			shields = 100;
+		if (shields < BASE_SHIELDS) {
+			shields = BASE_SHIELDS;
 		}
         transform.position = spawnPos;
 		if (!betweenLevels) {
@@ -471,8 +471,8 @@ public class SpaceShipControl : MonoBehaviour {
             }
             else {
                 respawning = false;
-                hull = 100;
-                shields = 100;
+                hull = BASE_HULL;
+                shields = BASE_SHIELDS;
 				desiredPosition = startPos;
                 currRespawnCooldownTime = 0f;
             }
@@ -593,7 +593,7 @@ public class SpaceShipControl : MonoBehaviour {
 			float inByPerc = pos.y / Screen.height;
 			int rounded = (int) Mathf.Round(inByPerc * 100);
 			
-			int adjustment = rounded % MAX_SECONDARY_WEAPON;
+			int adjustment = rounded % 10;
 			
 			int gridTop = rounded;
 			if (adjustment >= 5) {
@@ -654,13 +654,13 @@ public class SpaceShipControl : MonoBehaviour {
 			secondsBetweenBullets = 0.45f;
 			Quaternion quaternion = new Quaternion();
 	        quaternion.eulerAngles = new Vector3(0, 0, 0);
-			if (bitty) {
+			if (alternateChute) {
 	            Instantiate(weaponMainBulletPlain, cannonChute1.position, quaternion);
 			}
 			else {
 		        Instantiate(weaponMainBulletPlain, cannonChute2.position, quaternion);
 			}
-			bitty = !bitty; // Toggle
+			alternateChute = !alternateChute; // Toggle
 		}
 		
 		else if (currMainWeaponLevel == 2) {
@@ -668,7 +668,7 @@ public class SpaceShipControl : MonoBehaviour {
 			secondsBetweenBullets = 0.4f;
 			Quaternion quaternion = new Quaternion();
 	        quaternion.eulerAngles = new Vector3(0, 0, 0);
-			if (bitty) {
+			if (alternateChute) {
 				GameObject bullet = (GameObject)Instantiate(weaponMainBulletPlain, cannonChute1.position, quaternion);
 				bullet.transform.localScale *= 1.25f;
 			}
@@ -682,7 +682,7 @@ public class SpaceShipControl : MonoBehaviour {
 				GameObject bullet2 = (GameObject)Instantiate(weaponMainBulletPlain, cannonChute1Rear.position, quaternion2);
 				bullet2.transform.localScale *= 1.25f;
 			}
-			bitty = !bitty; // Toggle
+			alternateChute = !alternateChute; // Toggle
 		}
 		
 		else if (currMainWeaponLevel == 3) {
@@ -700,7 +700,7 @@ public class SpaceShipControl : MonoBehaviour {
 			Quaternion quaternion4 = new Quaternion();
 	        quaternion4.eulerAngles = new Vector3(0, 180, 0);
 			
-			if (bitty) {
+			if (alternateChute) {
 				
 	            Instantiate(weaponMainBulletMedium, cannonChute1.position, quaternion);
 	            Instantiate(weaponMainBulletMedium, cannonChute3.position, quaternion2);
@@ -710,7 +710,7 @@ public class SpaceShipControl : MonoBehaviour {
 	            Instantiate(weaponMainBulletMedium, cannonChute4.position, quaternion3);
 	            Instantiate(weaponMainBulletMedium, cannonChute1Rear.position, quaternion4);
 			}
-			bitty = !bitty; // Toggle
+			alternateChute = !alternateChute; // Toggle
 		}
 		
 		else if (currMainWeaponLevel == 4) {
@@ -722,11 +722,11 @@ public class SpaceShipControl : MonoBehaviour {
 	        Quaternion quaternion2 = new Quaternion();
 	        quaternion2.eulerAngles = new Vector3(0, 180, 0);
 			
-			if (bitty2 == 0) {
+			if (chuteCycle == 0) {
 				GameObject bullet = (GameObject)Instantiate(weaponMainBulletMedium, cannonChute1.position, quaternion);
 				bullet.transform.localScale *= 1.25f;
 			}
-			else if (bitty2 == 1) {
+			else if (chuteCycle == 1) {
 				GameObject bullet = (GameObject)Instantiate(weaponMainBulletMedium, cannonChute2.position, quaternion);
 				bullet.transform.localScale *= 1.25f;
 			}
@@ -734,9 +734,9 @@ public class SpaceShipControl : MonoBehaviour {
 				GameObject bullet2 = (GameObject)Instantiate(weaponMainBulletMedium, cannonChute1Rear.position, quaternion2);
 				bullet2.transform.localScale *= 1.25f;
 			}
-			bitty2++;
-			if (bitty2 > 2) {
-				bitty2 = 0;
+			chuteCycle++;
+			if (chuteCycle > 2) {
+				chuteCycle = 0;
 			}
 		}
 		else if (currMainWeaponLevel == 5) {
@@ -748,11 +748,11 @@ public class SpaceShipControl : MonoBehaviour {
 	        Quaternion quaternion2 = new Quaternion();
 	        quaternion2.eulerAngles = new Vector3(0, 180, 0);
 			
-			if (bitty2 == 0) {
+			if (chuteCycle == 0) {
 				GameObject bullet = (GameObject)Instantiate(weaponMainBulletMedium, cannonChute1.position, quaternion);
 				bullet.transform.localScale *= 1.5f;
 			}
-			else if (bitty2 == 1) {
+			else if (chuteCycle == 1) {
 				GameObject bullet = (GameObject)Instantiate(weaponMainBulletMedium, cannonChute2.position, quaternion);
 				bullet.transform.localScale *= 1.5f;
 			}
@@ -760,9 +760,9 @@ public class SpaceShipControl : MonoBehaviour {
 				GameObject bullet2 = (GameObject)Instantiate(weaponMainBulletMedium, cannonChute1Rear.position, quaternion2);
 				bullet2.transform.localScale *= 1.5f;
 			}
-			bitty2++;
-			if (bitty2 > 2) {
-				bitty2 = 0;
+			chuteCycle++;
+			if (chuteCycle > 2) {
+				chuteCycle = 0;
 			}
 		}
 		else if (currMainWeaponLevel == 6) {
@@ -774,18 +774,18 @@ public class SpaceShipControl : MonoBehaviour {
 	        Quaternion quaternion2 = new Quaternion();
 	        quaternion2.eulerAngles = new Vector3(0, 180, 0);
 			
-			if (bitty2 == 0) {
+			if (chuteCycle == 0) {
 	            Instantiate(weaponMainBulletBig, cannonChute1.position, quaternion);
 			}
-			else if (bitty2 == 1) {
+			else if (chuteCycle == 1) {
 	            Instantiate(weaponMainBulletBig, cannonChute2.position, quaternion);
 			}
 			else {
 	            Instantiate(weaponMainBulletBig, cannonChute1Rear.position, quaternion2);
 			}
-			bitty2++;
-			if (bitty2 > 2) {
-				bitty2 = 0;
+			chuteCycle++;
+			if (chuteCycle > 2) {
+				chuteCycle = 0;
 			}
 		}
 		else if (currMainWeaponLevel == 7) {
@@ -803,15 +803,15 @@ public class SpaceShipControl : MonoBehaviour {
 			Quaternion quaternion4 = new Quaternion();
 	        quaternion4.eulerAngles = new Vector3(0, 180, 0);
 			
-			if (bitty) {
+			if (alternateChute) {
 	            Instantiate(weaponMainBulletBig, cannonChute1.position, quaternion);
 			}
 			else {
 	            Instantiate(weaponMainBulletBig, cannonChute2.position, quaternion);
 			}
-			bitty = !bitty;
+			alternateChute = !alternateChute;
 			
-			if (bitty) {
+			if (alternateChute) {
 	            Instantiate(weaponMainBulletBig, cannonChute3.position, quaternion2);
 			}
 			else {
@@ -839,7 +839,7 @@ public class SpaceShipControl : MonoBehaviour {
 			Quaternion quaternion6 = new Quaternion();
 	        quaternion6.eulerAngles = new Vector3(0, 180, 0);
 			
-			if (bitty) {
+			if (alternateChute) {
 	            Instantiate(weaponMainBulletBig, cannonChute1.position, quaternion);
 	            Instantiate(weaponMainBulletBig, cannonChute2.position, quaternion);
 			}
@@ -848,7 +848,7 @@ public class SpaceShipControl : MonoBehaviour {
 	            Instantiate(weaponMainBulletBig, cannonChute6.position, quaternion5);
 	            Instantiate(weaponMainBulletBig, cannonChute1Rear.position, quaternion6);
 			}
-			bitty = !bitty;
+			alternateChute = !alternateChute;
 			
 	        Instantiate(weaponMainBulletBig, cannonChute3.position, quaternion2);
 	        Instantiate(weaponMainBulletBig, cannonChute4.position, quaternion3);
@@ -876,7 +876,7 @@ public class SpaceShipControl : MonoBehaviour {
         else if (currSecondaryWeapon == 4) {
             float rotValue = UnityEngine.Random.Range(0f, 360f);
 			bool playSound = true;
-            for (int i = 0; i < MAX_SECONDARY_WEAPON; i++) {
+            for (int i = 0; i < 10; i++) {
                 Quaternion rotation = new Quaternion();
                 rotation.eulerAngles = new Vector3(0, rotValue, 0);
                 rotValue += 36;
@@ -911,7 +911,7 @@ public class SpaceShipControl : MonoBehaviour {
     }
 
 	public float GetShieldPerc() {
-		return (float) shields / 100;
+		return shields / 100;
 	}
 	
 	private AudioClip PickHitSound() {
@@ -984,9 +984,9 @@ public class SpaceShipControl : MonoBehaviour {
 	void GameOver(bool deadInLevel) {
         activated = false;
         GameController.Current.GameOver(deadInLevel);
-        shields = 100;
+        shields = BASE_SHIELDS;
 		PlayerPrefs.SetFloat("keypturSkjoldur", 0f);
-        hull = 100;
+        hull = BASE_HULL;
 	}
 	
  	public void EndDemoMode(Vector3 pos) {
@@ -1123,7 +1123,7 @@ public class SpaceShipControl : MonoBehaviour {
 			ConsumeResource(UpgradeType.Mineral, coll.gameObject);
         }
 		
-		inst++;
+		triggerCount++;
     }
 	
 	/**
@@ -1138,8 +1138,8 @@ public class SpaceShipControl : MonoBehaviour {
         if (upgradeType == UpgradeType.Shield) {
             shields += ((ShieldPowerupBehaviour)theObject.GetComponent(typeof(ShieldPowerupBehaviour))).shieldAdd;
 			GameController.Current.audio.PlayOneShot(shieldScoopUp);
-			GameObject new2 = (GameObject)Instantiate(this.floatUpTextPrototype, transform.position, transform.rotation);
-			FloatUpLabel ful = (FloatUpLabel)new2.GetComponent(typeof(FloatUpLabel));
+			GameObject floatUp = (GameObject)Instantiate(this.floatUpTextPrototype, transform.position, transform.rotation);
+			FloatUpLabel ful = (FloatUpLabel)floatUp.GetComponent(typeof(FloatUpLabel));
 			Vector3 pos = GameController.Camera.WorldToScreenPoint(theObject.transform.position);
 			pos.x -= 30;
 			ful.Init(Text.Get("SHIELDS"), pos, LabelColor.Blue);
@@ -1161,15 +1161,15 @@ public class SpaceShipControl : MonoBehaviour {
 				GameController.Current.audio.PlayOneShot(upgradeScoopUp);
 			}
 			if (currMainWeaponLevel < MAX_MAIN_WEAPON) {
-				GameObject new2 = (GameObject)Instantiate(this.floatUpTextPrototype, transform.position, transform.rotation);
-				FloatUpLabel ful = (FloatUpLabel)new2.GetComponent(typeof(FloatUpLabel));
+				GameObject floatUp = (GameObject)Instantiate(this.floatUpTextPrototype, transform.position, transform.rotation);
+				FloatUpLabel ful = (FloatUpLabel)floatUp.GetComponent(typeof(FloatUpLabel));
 				Vector3 pos = GameController.Camera.WorldToScreenPoint(theObject.transform.position);
 				pos.x -= 5;
-				float tmpp = Mathf.Round((float)((float)weaponsPoints / (float)NUM_POINTS_TO_MAIN_WEAPON_UPGRADE * 100));
-				if (tmpp >= 10) {
+				float perc = Mathf.Round((float)weaponsPoints / (float)NUM_POINTS_TO_MAIN_WEAPON_UPGRADE * 100);
+				if (perc >= 10) {
 					pos.x -= 5;
 				}
-				ful.Init(tmpp + "%", pos, LabelColor.Metallic);
+				ful.Init(perc + "%", pos, LabelColor.Metallic);
 			}
 			
             PlayerPrefs.SetInt("gra_vopnastig", weaponsPoints);
@@ -1198,15 +1198,15 @@ public class SpaceShipControl : MonoBehaviour {
 				currSecondaryWeapon = MAX_SECONDARY_WEAPON;
 			}
 			if (currSecondaryWeapon < MAX_SECONDARY_WEAPON && secondaryWeaponUpgradePoints.ContainsKey(GetNextSecondaryWeaponInLine())) { // Til ásamt því séu ekki nægjanlegir peningar til að fjárfesta í aukavopninu (t.d. nuclear missile), er þessi texti sýnilegur
-				GameObject new2 = (GameObject)Instantiate(this.floatUpTextPrototype, transform.position, transform.rotation);
-				FloatUpLabel ful = (FloatUpLabel)new2.GetComponent(typeof(FloatUpLabel));
+				GameObject floatUp = (GameObject)Instantiate(this.floatUpTextPrototype, transform.position, transform.rotation);
+				FloatUpLabel ful = (FloatUpLabel)floatUp.GetComponent(typeof(FloatUpLabel));
 				Vector3 pos = GameController.Camera.WorldToScreenPoint(theObject.transform.position);
 				pos.x -= 5;
-				float tmpp = GetPercToNextSecondaryWeaponUpgrade();
-				if (tmpp >= 10) {
+				float perc = GetPercToNextSecondaryWeaponUpgrade();
+				if (perc >= 10) {
 					pos.x -= 5;
 				}
-				ful.Init(tmpp + "%", pos, LabelColor.Green);
+				ful.Init(perc + "%", pos, LabelColor.Green);
 			}
 			
 			PlayerPrefs.SetInt("graen_peningar", credits);

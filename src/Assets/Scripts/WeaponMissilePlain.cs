@@ -16,7 +16,7 @@ public class WeaponMissilePlain : WeaponBase
 
 	private void Start()
 	{
-		speed = 55f;
+		speed = orgSpeed;
 		hpDamage = 120f;
 		GameController.Current.audio.PlayOneShot(fireSound);
 		myTransform = base.transform;
@@ -34,10 +34,10 @@ public class WeaponMissilePlain : WeaponBase
 			return;
 		}
 		Tick();
-		float num = Time.deltaTime * speed;
+		float step = Time.deltaTime * speed;
 		acceleration += acceleration * Time.deltaTime;
 		speed += acceleration;
-		myTransform.Translate(0f, 0f, 0f - num);
+		myTransform.Translate(0f, 0f, 0f - step);
 		if (GameController.CheckOutsideBoundsOther(myTransform.position))
 		{
 			Object.Destroy(base.gameObject);
@@ -69,7 +69,7 @@ public class WeaponMissilePlain : WeaponBase
 	public void Derail(bool derailLeft)
 	{
 		Quaternion rotation = default(Quaternion);
-		speed = 55f;
+		speed = orgSpeed;
 		float y = base.transform.rotation.eulerAngles.y;
 		if (derailLeft)
 		{
