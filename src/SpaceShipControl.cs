@@ -652,13 +652,13 @@ public class SpaceShipControl : MonoBehaviour {
 		if (currMainWeaponLevel == 1) {
 			WeaponBullet.HPDamage = 32.0f;
 			secondsBetweenBullets = 0.45f;
-			Quaternion quaternion = new Quaternion();
-	        quaternion.eulerAngles = new Vector3(0, 0, 0);
+			Quaternion forward = new Quaternion();
+	        forward.eulerAngles = new Vector3(0, 0, 0);
 			if (alternateChute) {
-	            Instantiate(weaponMainBulletPlain, cannonChute1.position, quaternion);
+	            Instantiate(weaponMainBulletPlain, cannonChute1.position, forward);
 			}
 			else {
-		        Instantiate(weaponMainBulletPlain, cannonChute2.position, quaternion);
+		        Instantiate(weaponMainBulletPlain, cannonChute2.position, forward);
 			}
 			alternateChute = !alternateChute; // Toggle
 		}
@@ -666,20 +666,20 @@ public class SpaceShipControl : MonoBehaviour {
 		else if (currMainWeaponLevel == 2) {
 			WeaponBullet.HPDamage = 32.0f;
 			secondsBetweenBullets = 0.4f;
-			Quaternion quaternion = new Quaternion();
-	        quaternion.eulerAngles = new Vector3(0, 0, 0);
+			Quaternion forward = new Quaternion();
+	        forward.eulerAngles = new Vector3(0, 0, 0);
 			if (alternateChute) {
-				GameObject bullet = (GameObject)Instantiate(weaponMainBulletPlain, cannonChute1.position, quaternion);
+				GameObject bullet = (GameObject)Instantiate(weaponMainBulletPlain, cannonChute1.position, forward);
 				bullet.transform.localScale *= 1.25f;
 			}
 			else {
-		        Quaternion quaternion2 = new Quaternion();
-		        quaternion2.eulerAngles = new Vector3(0, 180, 0);
+		        Quaternion backward = new Quaternion();
+		        backward.eulerAngles = new Vector3(0, 180, 0);
 				
-				GameObject bullet = (GameObject)Instantiate(weaponMainBulletPlain, cannonChute2.position, quaternion);
+				GameObject bullet = (GameObject)Instantiate(weaponMainBulletPlain, cannonChute2.position, forward);
 				bullet.transform.localScale *= 1.25f;
 				
-				GameObject bullet2 = (GameObject)Instantiate(weaponMainBulletPlain, cannonChute1Rear.position, quaternion2);
+				GameObject bullet2 = (GameObject)Instantiate(weaponMainBulletPlain, cannonChute1Rear.position, backward);
 				bullet2.transform.localScale *= 1.25f;
 			}
 			alternateChute = !alternateChute; // Toggle
@@ -688,27 +688,27 @@ public class SpaceShipControl : MonoBehaviour {
 		else if (currMainWeaponLevel == 3) {
 			WeaponBullet.HPDamage = 62.0f;
 			secondsBetweenBullets = 0.35f;
-			Quaternion quaternion = new Quaternion();
-	        quaternion.eulerAngles = new Vector3(0, 0, 0);
+			Quaternion forward = new Quaternion();
+	        forward.eulerAngles = new Vector3(0, 0, 0);
 			
-			Quaternion quaternion2 = new Quaternion();
-	        quaternion2.eulerAngles = new Vector3(0, 20, 0);
+			Quaternion forwardPlus20 = new Quaternion();
+	        forwardPlus20.eulerAngles = new Vector3(0, 20, 0);
 
-	        Quaternion quaternion3 = new Quaternion();
-	        quaternion3.eulerAngles = new Vector3(0, -20, 0);
+	        Quaternion forwardMinus20 = new Quaternion();
+	        forwardMinus20.eulerAngles = new Vector3(0, -20, 0);
 			
-			Quaternion quaternion4 = new Quaternion();
-	        quaternion4.eulerAngles = new Vector3(0, 180, 0);
+			Quaternion backward = new Quaternion();
+	        backward.eulerAngles = new Vector3(0, 180, 0);
 			
 			if (alternateChute) {
 				
-	            Instantiate(weaponMainBulletMedium, cannonChute1.position, quaternion);
-	            Instantiate(weaponMainBulletMedium, cannonChute3.position, quaternion2);
+	            Instantiate(weaponMainBulletMedium, cannonChute1.position, forward);
+	            Instantiate(weaponMainBulletMedium, cannonChute3.position, forwardPlus20);
 			}
 			else {
-	            Instantiate(weaponMainBulletMedium, cannonChute2.position, quaternion);
-	            Instantiate(weaponMainBulletMedium, cannonChute4.position, quaternion3);
-	            Instantiate(weaponMainBulletMedium, cannonChute1Rear.position, quaternion4);
+	            Instantiate(weaponMainBulletMedium, cannonChute2.position, forward);
+	            Instantiate(weaponMainBulletMedium, cannonChute4.position, forwardMinus20);
+	            Instantiate(weaponMainBulletMedium, cannonChute1Rear.position, backward);
 			}
 			alternateChute = !alternateChute; // Toggle
 		}
@@ -716,22 +716,22 @@ public class SpaceShipControl : MonoBehaviour {
 		else if (currMainWeaponLevel == 4) {
 			WeaponBullet.HPDamage = 93.0f;
 			secondsBetweenBullets = 0.3f;
-			Quaternion quaternion = new Quaternion();
-	        quaternion.eulerAngles = new Vector3(0, 0, 0);
+			Quaternion forward = new Quaternion();
+	        forward.eulerAngles = new Vector3(0, 0, 0);
 			
-	        Quaternion quaternion2 = new Quaternion();
-	        quaternion2.eulerAngles = new Vector3(0, 180, 0);
+	        Quaternion backward = new Quaternion();
+	        backward.eulerAngles = new Vector3(0, 180, 0);
 			
 			if (chuteCycle == 0) {
-				GameObject bullet = (GameObject)Instantiate(weaponMainBulletMedium, cannonChute1.position, quaternion);
+				GameObject bullet = (GameObject)Instantiate(weaponMainBulletMedium, cannonChute1.position, forward);
 				bullet.transform.localScale *= 1.25f;
 			}
 			else if (chuteCycle == 1) {
-				GameObject bullet = (GameObject)Instantiate(weaponMainBulletMedium, cannonChute2.position, quaternion);
+				GameObject bullet = (GameObject)Instantiate(weaponMainBulletMedium, cannonChute2.position, forward);
 				bullet.transform.localScale *= 1.25f;
 			}
 			else {
-				GameObject bullet2 = (GameObject)Instantiate(weaponMainBulletMedium, cannonChute1Rear.position, quaternion2);
+				GameObject bullet2 = (GameObject)Instantiate(weaponMainBulletMedium, cannonChute1Rear.position, backward);
 				bullet2.transform.localScale *= 1.25f;
 			}
 			chuteCycle++;
@@ -742,22 +742,22 @@ public class SpaceShipControl : MonoBehaviour {
 		else if (currMainWeaponLevel == 5) {
 			WeaponBullet.HPDamage = 93.0f;
 			secondsBetweenBullets = 0.25f;
-			Quaternion quaternion = new Quaternion();
-	        quaternion.eulerAngles = new Vector3(0, 0, 0);
+			Quaternion forward = new Quaternion();
+	        forward.eulerAngles = new Vector3(0, 0, 0);
 			
-	        Quaternion quaternion2 = new Quaternion();
-	        quaternion2.eulerAngles = new Vector3(0, 180, 0);
+	        Quaternion backward = new Quaternion();
+	        backward.eulerAngles = new Vector3(0, 180, 0);
 			
 			if (chuteCycle == 0) {
-				GameObject bullet = (GameObject)Instantiate(weaponMainBulletMedium, cannonChute1.position, quaternion);
+				GameObject bullet = (GameObject)Instantiate(weaponMainBulletMedium, cannonChute1.position, forward);
 				bullet.transform.localScale *= 1.5f;
 			}
 			else if (chuteCycle == 1) {
-				GameObject bullet = (GameObject)Instantiate(weaponMainBulletMedium, cannonChute2.position, quaternion);
+				GameObject bullet = (GameObject)Instantiate(weaponMainBulletMedium, cannonChute2.position, forward);
 				bullet.transform.localScale *= 1.5f;
 			}
 			else {
-				GameObject bullet2 = (GameObject)Instantiate(weaponMainBulletMedium, cannonChute1Rear.position, quaternion2);
+				GameObject bullet2 = (GameObject)Instantiate(weaponMainBulletMedium, cannonChute1Rear.position, backward);
 				bullet2.transform.localScale *= 1.5f;
 			}
 			chuteCycle++;
@@ -768,20 +768,20 @@ public class SpaceShipControl : MonoBehaviour {
 		else if (currMainWeaponLevel == 6) {
 			WeaponBullet.HPDamage = 93.0f;
 			secondsBetweenBullets = 0.11f;
-			Quaternion quaternion = new Quaternion();
-	        quaternion.eulerAngles = new Vector3(0, 0, 0);
+			Quaternion forward = new Quaternion();
+	        forward.eulerAngles = new Vector3(0, 0, 0);
 			
-	        Quaternion quaternion2 = new Quaternion();
-	        quaternion2.eulerAngles = new Vector3(0, 180, 0);
+	        Quaternion backward = new Quaternion();
+	        backward.eulerAngles = new Vector3(0, 180, 0);
 			
 			if (chuteCycle == 0) {
-	            Instantiate(weaponMainBulletBig, cannonChute1.position, quaternion);
+	            Instantiate(weaponMainBulletBig, cannonChute1.position, forward);
 			}
 			else if (chuteCycle == 1) {
-	            Instantiate(weaponMainBulletBig, cannonChute2.position, quaternion);
+	            Instantiate(weaponMainBulletBig, cannonChute2.position, forward);
 			}
 			else {
-	            Instantiate(weaponMainBulletBig, cannonChute1Rear.position, quaternion2);
+	            Instantiate(weaponMainBulletBig, cannonChute1Rear.position, backward);
 			}
 			chuteCycle++;
 			if (chuteCycle > 2) {
@@ -791,67 +791,67 @@ public class SpaceShipControl : MonoBehaviour {
 		else if (currMainWeaponLevel == 7) {
 			WeaponBullet.HPDamage = 100.0f;
 			secondsBetweenBullets = 0.11f;
-			Quaternion quaternion = new Quaternion();
-	        quaternion.eulerAngles = new Vector3(0, 0, 0);
+			Quaternion forward = new Quaternion();
+	        forward.eulerAngles = new Vector3(0, 0, 0);
 			
-			Quaternion quaternion2 = new Quaternion();
-	        quaternion2.eulerAngles = new Vector3(0, 20, 0);
+			Quaternion forwardPlus20 = new Quaternion();
+	        forwardPlus20.eulerAngles = new Vector3(0, 20, 0);
 
-	        Quaternion quaternion3 = new Quaternion();
-	        quaternion3.eulerAngles = new Vector3(0, -20, 0);
+	        Quaternion forwardMinus20 = new Quaternion();
+	        forwardMinus20.eulerAngles = new Vector3(0, -20, 0);
 			
-			Quaternion quaternion4 = new Quaternion();
-	        quaternion4.eulerAngles = new Vector3(0, 180, 0);
+			Quaternion backward = new Quaternion();
+	        backward.eulerAngles = new Vector3(0, 180, 0);
 			
 			if (alternateChute) {
-	            Instantiate(weaponMainBulletBig, cannonChute1.position, quaternion);
+	            Instantiate(weaponMainBulletBig, cannonChute1.position, forward);
 			}
 			else {
-	            Instantiate(weaponMainBulletBig, cannonChute2.position, quaternion);
+	            Instantiate(weaponMainBulletBig, cannonChute2.position, forward);
 			}
 			alternateChute = !alternateChute;
 			
 			if (alternateChute) {
-	            Instantiate(weaponMainBulletBig, cannonChute3.position, quaternion2);
+	            Instantiate(weaponMainBulletBig, cannonChute3.position, forwardPlus20);
 			}
 			else {
-	            Instantiate(weaponMainBulletBig, cannonChute4.position, quaternion3);
-	            Instantiate(weaponMainBulletBig, cannonChute1Rear.position, quaternion4);
+	            Instantiate(weaponMainBulletBig, cannonChute4.position, forwardMinus20);
+	            Instantiate(weaponMainBulletBig, cannonChute1Rear.position, backward);
 			}
 		}
 		else if (currMainWeaponLevel >= 8) {
 			WeaponBullet.HPDamage = 100.0f;
 			secondsBetweenBullets = 0.11f;
-			Quaternion quaternion = new Quaternion();
-	        quaternion.eulerAngles = new Vector3(0, 0, 0);
+			Quaternion forward = new Quaternion();
+	        forward.eulerAngles = new Vector3(0, 0, 0);
 			
-			Quaternion quaternion2 = new Quaternion();
-	        quaternion2.eulerAngles = new Vector3(0, 20, 0);
+			Quaternion forwardPlus20 = new Quaternion();
+	        forwardPlus20.eulerAngles = new Vector3(0, 20, 0);
 
-	        Quaternion quaternion3 = new Quaternion();
-	        quaternion3.eulerAngles = new Vector3(0, -20, 0);
+	        Quaternion forwardMinus20 = new Quaternion();
+	        forwardMinus20.eulerAngles = new Vector3(0, -20, 0);
 			
-			Quaternion quaternion4 = new Quaternion();
-	        quaternion4.eulerAngles = new Vector3(0, 160, 0);
-			Quaternion quaternion5 = new Quaternion();
-	        quaternion5.eulerAngles = new Vector3(0, 200, 0);
+			Quaternion backwardMinus20 = new Quaternion();
+	        backwardMinus20.eulerAngles = new Vector3(0, 160, 0);
+			Quaternion backwardPlus20 = new Quaternion();
+	        backwardPlus20.eulerAngles = new Vector3(0, 200, 0);
 			
-			Quaternion quaternion6 = new Quaternion();
-	        quaternion6.eulerAngles = new Vector3(0, 180, 0);
+			Quaternion backward = new Quaternion();
+	        backward.eulerAngles = new Vector3(0, 180, 0);
 			
 			if (alternateChute) {
-	            Instantiate(weaponMainBulletBig, cannonChute1.position, quaternion);
-	            Instantiate(weaponMainBulletBig, cannonChute2.position, quaternion);
+	            Instantiate(weaponMainBulletBig, cannonChute1.position, forward);
+	            Instantiate(weaponMainBulletBig, cannonChute2.position, forward);
 			}
 			else {
-	            Instantiate(weaponMainBulletBig, cannonChute5.position, quaternion4);
-	            Instantiate(weaponMainBulletBig, cannonChute6.position, quaternion5);
-	            Instantiate(weaponMainBulletBig, cannonChute1Rear.position, quaternion6);
+	            Instantiate(weaponMainBulletBig, cannonChute5.position, backwardMinus20);
+	            Instantiate(weaponMainBulletBig, cannonChute6.position, backwardPlus20);
+	            Instantiate(weaponMainBulletBig, cannonChute1Rear.position, backward);
 			}
 			alternateChute = !alternateChute;
 			
-	        Instantiate(weaponMainBulletBig, cannonChute3.position, quaternion2);
-	        Instantiate(weaponMainBulletBig, cannonChute4.position, quaternion3);
+	        Instantiate(weaponMainBulletBig, cannonChute3.position, forwardPlus20);
+	        Instantiate(weaponMainBulletBig, cannonChute4.position, forwardMinus20);
 		}
     }
 
